@@ -1,0 +1,92 @@
+using System;
+using System.Linq;
+using Alrinor.Ct.CableLocators.Common.Contracts.Services.Bluetooth;
+using Alrinor.Ct.CableLocators.Common.Models.MultipleLocators;
+using Alrinor.Ct.CableLocators.Common.Services.Bluetooth;
+using Alrinor.Ct.Common.GalsaTra.Contracts.Repositories;
+using Alrinor.Ct.Common.GalsaTra.Contracts.Services;
+using Alrinor.Ct.Common.GalsaTra.Contracts.Services.Download;
+using Alrinor.Ct.Common.GalsaTra.Localization;
+using Alrinor.Ct.Common.GalsaTra.Models;
+using Alrinor.Ct.Common.GalsaTra.Repositories;
+using Alrinor.Ct.Common.GalsaTra.Services.Csv;
+using Alrinor.Ct.Common.GalsaTra.Services.Download;
+using Alrinor.GalsaTra.Contracts.Services;
+using Alrinor.GalsaTra.Services;
+using Unity;
+
+namespace Alrinor.GalsaTra.Extensions
+{
+    public static class ContainerExtensions
+    {
+        /// <summary>
+        /// Rebinds the locator-specific services to the given device. A locator type other than
+        /// CeDigi or Series leaves the earlier locator services registered.
+        /// </summary>
+        public static void RegisterLocatorServices(this IUnityContainer container, DxsDevice device)
+        {
+            if (device.LocatorType == LocatorType.CeDigi)
+            {
+                container.RegisterType<ILocatorRepository, DdLocatorRepository>();
+                container.RegisterType<IAlrinorCsvExportService, DdCsvExportService>();
+                container.RegisterSingleton<IBluetoothService, DdLocatorBluetoothService>();
+                container.RegisterSingleton<ILocatorWorkflowService, DdLocatorWorkflowService>();
+            }
+            else if (device.LocatorType == LocatorType.Series)//Series I
+            {
+                container.RegisterType<ILocatorRepository, SeriesILocatorRepository>();
+                container.RegisterType<IAlrinorCsvExportService, SeriesICsvExportService>();
+                container.RegisterSingleton<IBluetoothService, SeriesILocatorBluetoothService>();
+                container.RegisterSingleton<ILocatorWorkflowService, SeriesIWorkflowService>();
+            }
+
+            // The old device, manager and sharing service values are dropped so the next resolve
+            // builds them for the new device.
+            container.UnRegisterType<DxsDevice>();
+            container.UnRegisterType<IDxManagerService>();
+            container.UnRegisterType<ILogSharingService>();
+
+            container.RegisterType<IDxManagerService, DxManagerService>();
+            container.RegisterType<ILogSharingService, LogSharingService>();
+            container.RegisterInstance(device);
+        }
+
+        /// <summary>
+        /// Only the first registration of T has its stored value removed; the registration itself
+        /// stays.
+        /// </summary>
+        public static void UnRegisterType<T>(this IUnityContainer container)
+        {
+            var registration = container.Registrations.FirstOrDefault(registration => registration.RegisteredType == typeof(T));
+            registration?.LifetimeManager.RemoveValue();
+        }
+
+        /// <summary>
+        /// Each call resolves the repository from a new child container, so the parent's
+        /// ILocatorRepository mapping is left untouched.
+        /// </summary>
+        public static ILocatorRepository GetLocatorRepositoryForLocatorType(this IUnityContainer container, LocatorType locatorType)
+        {
+
+            IUnityContainer child = container.CreateChildContainer();
+            Type type;
+            switch (locatorType)
+            {
+                case LocatorType.CeDigi:
+                    type = typeof(DdLocatorRepository);
+                    break;
+
+                case LocatorType.Series:
+                    type = typeof(SeriesILocatorRepository);
+                    break;
+
+                default:
+                    // Any locator type other than CeDigi or Series throws.
+                    throw new NotSupportedException(GalsaTraTextStrings.UnsupportedLocatorType);
+            }
+
+            child.RegisterType(typeof(ILocatorRepository), type);
+            return child.Resolve<ILocatorRepository>();
+        }
+    }
+}

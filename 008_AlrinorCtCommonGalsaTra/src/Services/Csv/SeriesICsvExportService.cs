@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using Alrinor.Ct.CableLocators.Common.Attributes;
+using Alrinor.Ct.CableLocators.Common.Extensions;
+using Alrinor.Ct.CableLocators.Common.Models.SeriesILocator;
+using Alrinor.Ct.Common.GalsaTra.Contracts.Models;
+using Alrinor.Ct.Common.GalsaTra.Contracts.Services;
+using Alrinor.Ct.Common.GalsaTra.Extensions;
+using Alrinor.Ct.Common.GalsaTra.Models;
+
+namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
+{
+    /// <summary>
+    /// Writes this older locator family's log; the header block has no padding, unlike the other
+    /// exporter.
+    /// </summary>
+    public class SeriesICsvExportService : IAlrinorCsvExportService
+    {
+        /// <summary>
+        /// Latitude and longitude are only filled for new-model rows, so older rows have two fewer
+        /// fields than this title line.
+        /// </summary>
+        private const string TableHeader = "Time,Date,Cal Due,EST,Battery(0-9),Mode,Signal,Hazard,Unit,Line/Sonde,Depth,Latitude,Longitude";
+
+        public string Serialize(string serialNumber, IAlrinorLogHeader header, IEnumerable<IAlrinorLogRow> rows, string transferredBy)
+        {
+            var sb = new StringBuilder();
+            sb.Append(SerializeHeader(serialNumber, (SeriesILogHeader)header, transferredBy));
+            sb.AppendLine();
+            sb.Append(TableHeader);
+            sb.AppendLine();
+            foreach (SeriesILogRow row in rows)
+            {
+                sb.Append(SerializeRow(row));
+                sb.AppendLine();
+            }
+
+            return sb.ToString();
+        }
+
+        public string SerializeHeader(string serialNumber, SeriesILogHeader header, string transferredBy)
+        {
+            var sb = new StringBuilder();
+            var tableItems = new List<string>();
+
+            string name = $"Transferred By,{transferredBy}";
+            tableItems.Add(name);
+            // The literal text is quoted inside the format string, so one call writes both the
+            // date and the time fields.
+            string transferDate = DateTime.UtcNow.ToString("'Transfer Date,'dd/MM/yyyy',Transfer Time,'HH:mm:ss", CultureInfo.InvariantCulture);
+            tableItems.Add(transferDate);
+            string sessionDate = header.LogSessionTime.ToString("'RTC Date,'dd/MM/yyyy',RTC Time,'HH:mm", CultureInfo.InvariantCulture);
+            tableItems.Add(sessionDate);
+            tableItems.Add($"FileIndex,{header.DeviceSessionId}");
+            tableItems.Add($"FileStartAddr,{header.InternalMemoryPageOfLogSessionInLocator}");
+            string fileLength = $"FileLength,{header.NumberOfRows}";
+            tableItems.Add(fileLength);
+            string device = $"SerialNo,"+serialNumber;
+            tableItems.Add(device);
+            string user = $"UserID,"+header.UserName;
+            tableItems.Add(user);
+            string firmware = $"Firmware Ver,"+header.FirmwareVersion;
+            tableItems.Add(firmware);
+            // Model "175" is written as "750xf"; other names pass through unchanged.
+            string model = $"Model,"+(header.ModelName == "175"? "750xf":header.ModelName);
+            tableItems.Add(model);
+            sb.AppendJoin('\n', tableItems);
+            return sb.ToString();
+        }
+
+        public string SerializeRow(SeriesILogRow row)
+        {
+            var sb = new StringBuilder();
+            var tableItems = new List<string>();
+            
+            string time = row.Time.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
+            tableItems.Add(time);
+            string date = row.Time.ToString("dd/MM/yyy", CultureInfo.InvariantCulture);
+            tableItems.Add(date);
+            string calDate = row.MonthsToNextCalibration.ToString(CultureInfo.InvariantCulture);
+            tableItems.Add(calDate);
+            string est = row.Est.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
+            tableItems.Add(est);
+            string batteryLevel = row.BatteryLevel.ToString(CultureInfo.InvariantCulture);
+            tableItems.Add(batteryLevel);
+            string mode = ExportMode(row.Mode);
+            tableItems.Add(mode);
+            string signalStrenght = row.SignalStrength.ToString(CultureInfo.InvariantCulture);
+            tableItems.Add(signalStrenght);
+            var hazard = row.GetType().GetProperty("IsHazard").GetCustomAttribute<CsvBoolAttribute>();
+            string value = row.IsHazard ? hazard.True : hazard.False;
+            tableItems.Add(value);
+            string unit = row.Unit.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
+            tableItems.Add(unit);
+            string detectionType = row.DetectionType.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
+            tableItems.Add(detectionType);
+            string depth = ExportDepth(row.Depth, row.Unit);
+            tableItems.Add(depth);
+            if (row.IsNewModel)
+            {
+                tableItems.Add(ExportLatLong(row.LatitudeDegrees, true));
+                tableItems.Add(ExportLatLong(row.LongitudeDegrees, false));
+            }
+            sb.AppendJoin(',', tableItems);
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Writes signed degrees followed by decimal minutes. For example, -1.5 latitude gives
+        /// "-01" and "30.0000", which makes "-0130.0000".
+        /// </summary>
+        public static string ExportLatLong(double value, bool isLatitude)
+        {
+            // The cast truncates toward zero, so between 0 and -1 the degrees are 0 and print
+            // "+00", and the minus sign is lost.
+            int d = (int)value;
+            double mins = (Math.Abs(value) - Math.Abs(d)) * 60 ;
+            string degs = d.ToString(isLatitude?"+00;-00" : "+000;-000", CultureInfo.InvariantCulture);
+            string minutes = mins.ToString("00.0000", CultureInfo.InvariantCulture);
+            return degs + minutes;
+        }
+
+        /// <summary>
+        /// Letter codes and digit codes map to the same mode names; anything unknown becomes an
+        /// empty string.
+        /// </summary>
+        private static string ExportMode(string mode)
+        {
+            return mode switch
+            {
+                "A" => "Power",
+                "0" => "Power",
+                "B" => "Radio",
+                "1" => "Radio",
+                "C" => "8KHz",
+                "2" => "8KHz",
+                "D" => "33KHz",
+                "3" => "33KHz",
+                "E" => "Auto",
+                "4" => "Auto",
+                "F" => "512Hz",
+                "5" => "512Hz",
+                "G" => "640Hz",
+                "6" => "640Hz",
+                _ => ""
+            };
+        }
+
+        private static string ExportDepth(int? depth, SeriesILocator.SeriesILocatorUnit unit)
+        {
+            string depthValue = "";
+            if (!depth.HasValue)
+            {
+                depthValue = "---";
+            }
+            else if (unit == SeriesILocator.SeriesILocatorUnit.Metric)
+            {
+                depthValue = depth.ToString();
+            }
+            else
+            {
+                // Depth is divided by 2.54 to turn it into inches; 254 gives 100 inches.
+                double tmp = depth.Value / 2.53999996185303;
+                // Feet are not rounded down, so 100 inches prints as about 8.33 feet and 4 inches.
+                // The feet value is followed by a double quote and the inches by a single quote.
+                double foot = tmp / 12;
+                double inches = tmp % 12;
+                depthValue = $"{foot}\"{inches}'";
+            }
+
+            return depthValue;
+        }
+    }
+}
