@@ -25,14 +25,14 @@ namespace Alrinor.GalsaTra.Extensions
         /// </summary>
         public static void RegisterLocatorServices(this IUnityContainer container, DxsDevice device)
         {
-            if (device.LocatorType == LocatorType.CeDigi)
+            if (device.LocatorType == LocatorType.Dd)
             {
                 container.RegisterType<ILocatorRepository, DdLocatorRepository>();
                 container.RegisterType<IAlrinorCsvExportService, DdCsvExportService>();
                 container.RegisterSingleton<IBluetoothService, DdLocatorBluetoothService>();
                 container.RegisterSingleton<ILocatorWorkflowService, DdLocatorWorkflowService>();
             }
-            else if (device.LocatorType == LocatorType.Series)//Series I
+            else if (device.LocatorType == LocatorType.SeriesI)//Series I
             {
                 container.RegisterType<ILocatorRepository, SeriesILocatorRepository>();
                 container.RegisterType<IAlrinorCsvExportService, SeriesICsvExportService>();
@@ -72,11 +72,11 @@ namespace Alrinor.GalsaTra.Extensions
             Type type;
             switch (locatorType)
             {
-                case LocatorType.CeDigi:
+                case LocatorType.Dd:
                     type = typeof(DdLocatorRepository);
                     break;
 
-                case LocatorType.Series:
+                case LocatorType.SeriesI:
                     type = typeof(SeriesILocatorRepository);
                     break;
 

@@ -983,7 +983,7 @@ namespace Alrinor.GalsaTra.Locator
 
         private bool CheckForDdLocator()
         {
-            if (selectedLocator == null || selectedLocator.LocatorType != LocatorType.DigitalD)
+            if (selectedLocator == null || selectedLocator.LocatorType != LocatorType.Dd)
             {
                 MessageBoxes.ShowMessageBoxWithOkButton(Context, GalsaTraTextStrings.Error,
                     GalsaTraTextStrings.MustBeDdLocator);

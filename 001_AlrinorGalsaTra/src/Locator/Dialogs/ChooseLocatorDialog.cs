@@ -99,8 +99,8 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
                 // logs.
                 dbDevice.Logs = dbDevice.LocatorType switch
                 {
-                    LocatorType.Series_2 => await db.Table<DdLogSessionInfo>().Where(si => si.DeviceId == dbDevice.Id).CountAsync(),
-                    LocatorType.Series_3 => await db.Table<SeriesILogSessionInfo>().Where(si => si.DeviceId == dbDevice.Id).CountAsync(),
+                    LocatorType.Dd => await db.Table<DdLogSessionInfo>().Where(si => si.DeviceId == dbDevice.Id).CountAsync(),
+                    LocatorType.SeriesI => await db.Table<SeriesILogSessionInfo>().Where(si => si.DeviceId == dbDevice.Id).CountAsync(),
                     _ => 0
                 };
             }

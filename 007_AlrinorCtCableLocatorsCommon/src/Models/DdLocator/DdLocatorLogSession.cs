@@ -179,7 +179,7 @@ public class DdLocatorLogSession
                                                                         FileAccess.Read,
                                                                         FileShare.Read)).ConfigureAwait(false);
 
-        return await DeserializeAsync(fileStream).ConfigureAwait(true);
+        return await DeserializeAsync(fileStream, true).ConfigureAwait(true);
     }
 
     /// <summary>

@@ -122,9 +122,9 @@ namespace Alrinor.Ct.CableLocators.Common.Models.DdLocator
                  stringMessage = (string) stringMessage.Substring(1, stringMessage.Length - 1 -1);
             }
             
-            var ddLocatorMessage = new DdLocatorMessage(expectedMessageId);
             var valueArray = stringMessage.Split(',');
             if (valueArray.Length < 8) throw new InvalidDataException(CableLocatorTextStrings.IncompleteDdLocatorMessage);
+            var ddLocatorMessage = new DdLocatorMessage(ParseInt(valueArray[2]));
             
             var messageLength = ParseInt(valueArray[0]);
             ddLocatorMessage.SessionId = ParseInt(valueArray[1]);

@@ -97,6 +97,7 @@ namespace Alrinor.Ct.CableLocators.Common.Models.SeriesILocator
             set => SetProperty(ref detectionType, value);
         }
 
+        [Parseable("Depth")]
         public int? Depth
         {
             get => depth;
@@ -105,9 +106,8 @@ namespace Alrinor.Ct.CableLocators.Common.Models.SeriesILocator
 
         /// <summary>
         /// The date/time prefix comes from the Time attribute (D and T prefixes, with seconds).
-        /// Depth is three characters of digits or minus signs and has no Parseable attribute, so it
-        /// is not filled from the text. Only the new model adds signed latitude (4+4 digits) and
-        /// longitude (5+4 digits) before the newline.
+        /// Depth is three characters of digits or minus signs; "---" leaves it null. Only the new
+        /// model adds signed latitude (4+4 digits) and longitude (5+4 digits) before the newline.
         /// </summary>
         public static string RegexPattern(bool isNewModel) => SeriesILocatorService.GetDateTimeRegexPattern<SeriesILocatorLogRow>(nameof(Time)) + @"C(?<MonthsToNextCalibration>[0-9]{2})E(?<Est>[0-9])B(?<BatteryLevel>[0-9])M(?<Mode>.)S(?<SignalStrength>[0-9]{2})H(?<IsHazard>[01])(?<Unit>[MI])(?<DetectionType>[LS])D(?<Depth>[0-9\-]{3})" + (isNewModel ? @"(?<LatitudeDegrees>[\+\-][0-9]{4}\.[0-9]{4})(?<LongitudeDegrees>[\+\-][0-9]{5}\.[0-9]{4})" : string.Empty) + @"\n";
 

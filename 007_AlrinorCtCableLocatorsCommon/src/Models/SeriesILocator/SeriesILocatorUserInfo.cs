@@ -8,10 +8,10 @@ namespace Alrinor.Ct.CableLocators.Common.Models.SeriesILocator
     {
         /// <summary>
         /// The device name runs from "i" to an "m", the user name from there to a "p", and the
-        /// phone number allows digits, "+" and "?" up to a space. The greedy ".+" groups match up
-        /// to the last "m" and "p" that still let the rest match.
+        /// phone number allows digits, "+" and "?" up to a space. The device name ends at the first
+        /// "m", so a user name may hold an "m"; the user name runs to the last "p" before the number.
         /// </summary>
-        public static readonly string RegexPattern = @"i(?<DeviceName>.+)m(?<UserName>.+)p(?<PhoneNumber>[\+0-9\?]+) ";
+        public static readonly string RegexPattern = @"i(?<DeviceName>.+?)m(?<UserName>.+)p(?<PhoneNumber>[\+0-9\?]+) ";
 
         [Parseable("DeviceName", TrimEnd = true)]
         public string DeviceName

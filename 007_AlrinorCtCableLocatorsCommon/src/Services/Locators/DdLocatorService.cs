@@ -149,7 +149,7 @@ namespace Alrinor.Ct.CableLocators.Common.Services.Locators
         /// Throws if the start or end date cannot be read from the DDLocator.
         /// </summary>
         /// <returns>The start date and end date of the logs.</returns>
-        public async Task<(DateTime startDate, DateTime endDate)> GetDatesLogged()
+        public async Task<(DateTime StartDate, DateTime EndDate)> GetDatesLogged()
         {
             var response = await GetResponseForPayload("{\"Mod\":\"Log\",\"Cmd\":\"GetDatesLogged\"}").ConfigureAwait(false);
 
