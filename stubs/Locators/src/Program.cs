@@ -1,0 +1,66 @@
+// Stand-in for the DD and Series I cable locators: starts every locator of a data file on 127.0.0.1 and reads release/quit on stdin.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Locators;
+
+public static class Program
+{
+    public static async Task<int> Main(string[] args)
+    {
+        if (args.Length != 1)
+        {
+            Console.Error.WriteLine("usage: Locators <data file>");
+            return 2;
+        }
+
+        var stop = new CancellationTokenSource();
+        Console.CancelKeyPress += (_, e) => { e.Cancel = true; stop.Cancel(); };
+
+        var ddLocators = new List<DdLocator>();
+        var runs = new List<Task>();
+        foreach (var locator in LocatorData.Load(args[0]))
+        {
+            if (locator is DdLocatorData dd)
+            {
+                var simulator = new DdLocator(dd);
+                ddLocators.Add(simulator);
+                runs.Add(simulator.Run(stop.Token));
+            }
+            else if (locator is SeriesILocatorData seriesI)
+            {
+                runs.Add(new SeriesILocator(seriesI).Run(stop.Token));
+            }
+        }
+
+        // stdin runs on its own thread; without a console (stdin at end) the locators keep serving until Ctrl+C.
+        _ = Task.Run(() =>
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                switch (line.Trim())
+                {
+                    case "release":
+                        if (ddLocators.Sum(d => d.ReleaseHandle()) == 0)
+                            Console.WriteLine("release: no DD locator is waiting after AutoSynchRqst");
+                        break;
+                    case "quit":
+                        stop.Cancel();
+                        return;
+                    case "":
+                        break;
+                    default:
+                        Console.WriteLine("commands: release, quit");
+                        break;
+                }
+            }
+        });
+
+        await Task.WhenAll(runs);
+        return 0;
+    }
+}
