@@ -31,6 +31,10 @@ namespace Bradavia.Core.Conversion
                 return value.ToString();
             }
 
+            // A negative value is written as its absolute value behind a minus sign.
+            if (value < 0)
+                return "-" + Convert(-value, true, dplaces);
+
             decimal truncVal = Math.Truncate(value);
             decimal floatPart = value - truncVal;
 
@@ -54,8 +58,6 @@ namespace Bradavia.Core.Conversion
 
             StringBuilder sb = new StringBuilder();
 
-            // Only a positive whole part is written, so a negative value with a fraction loses its
-            // whole part and its sign.
             if (truncVal > 0)
                 sb.Append(truncVal);
 
@@ -200,7 +202,16 @@ namespace Bradavia.Core.Conversion
                     dDecimalPart = default(decimal);
             }
             else
+            {
                 dDecimalPart = Math.Round(dDecimalPart * 12, 2); // Round to 2 decimal places: e.g. 5.50000001 and 5.49999999 will become 5.50
+                // Inches are rounded to 1/16 here, so 5.999 ft carries to 6' and 5.001 ft gives 5'.
+                dDecimalPart = DecimalRound(dDecimalPart, 0.0625m);
+                if (dDecimalPart == 12)
+                {
+                    dWholePart += 1;
+                    dDecimalPart = decimal.Zero;
+                }
+            }
 
             // The whole part is now signed again. The separate dval >= 0 check below still writes
             // "-0'" for values between -1 and 0.
@@ -208,7 +219,7 @@ namespace Bradavia.Core.Conversion
             string whole, dec;
             if (dType == BradaviaDistanceUnits.duInchFractional)
             {
-                whole = whole = dWholePart.ToString();
+                whole = dval < decimal.Zero && dWholePart == decimal.Zero ? "-0" : dWholePart.ToString();
                 dec = "";
             }
             else
@@ -217,12 +228,14 @@ namespace Bradavia.Core.Conversion
                     whole = dWholePart == decimal.Zero ? "0'" : dWholePart + "'";
                 else
                     whole = dWholePart == decimal.Zero ? "-0'" : dWholePart + "'";
-                // Inch values below one get a "0 " prefix, so 0.25 ft is shown as 0' 0 3/16" after
+                // Inch values below one get a "0 " prefix, so 0.01 ft is shown as 0' 0 1/8" after
                 // rounding to 1/16.
                 dec = dDecimalPart < decimal.One ? "0 " : "";
             }
             // Inch-fractional rounds to 1/32 and other units to 1/16.
             string decimalAsStr = dDecimalPart == decimal.Zero ? "" : dec + Convert(dDecimalPart, dplaces: dType == BradaviaDistanceUnits.duInchFractional ? 0.03125m : 0.0625m) + "\"";
+            if (dType == BradaviaDistanceUnits.duInchFractional && decimalAsStr == "")
+                whole += "\"";
             line_type = $"{whole} {decimalAsStr}".Trim();
 
             if (String.IsNullOrEmpty(line_type))
@@ -408,14 +421,16 @@ namespace Bradavia.Core.Conversion
         /// </summary>
         public static string ToInchFraction(this double Value, int maxDenominator)
             {
+                // A negative value is written as its absolute value behind a minus sign.
+                if (Value < 0)
+                    return "-" + ToInchFraction(-Value, maxDenominator);
                 double roundedVal = RoundToNearest(Value, Math.Pow(maxDenominator, -1));
                 int wholeNumber = (int)Math.Truncate(roundedVal);
                 double remainder = roundedVal - wholeNumber;
                 
-                // A whole value is written with 1/maxDenominator appended, for example 3.0 with 16
-                // gives "3 1/16\"".
+                // A whole value is written without a fraction, for example 3.0 gives "3\"".
                 if (remainder == 0)
-                    return $"{wholeNumber} 1/{maxDenominator}\"";
+                    return $"{wholeNumber}\"";
 
                 for(int i = 1; i < (int)Math.Log(maxDenominator, 2) + 1; i++)
                 {
