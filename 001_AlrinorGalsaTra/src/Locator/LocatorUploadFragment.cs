@@ -546,7 +546,7 @@ namespace Alrinor.GalsaTra.Locator
                 {
                     BradaviaToast.MakeText(Context, GalsaTraTextStrings.DownloadCancelled, ToastLength.Long).Show();
                 }
-                catch (WorkflowException ex) when (ex.Error is WorkflowError.NoHeadersFound or WorkflowError.NoLogsReadFromDevice)
+                catch (WorkflowException ex) when (ex.Error is WorkflowError.NoLogsPresent or WorkflowError.NoLogsDownloaded)
                 {
                     statusDialog.Dismiss();
                     MessageBoxes.ShowMessageBoxWithOkButton(Context, GalsaTraTextStrings.NoLogsDownloadedCaption,

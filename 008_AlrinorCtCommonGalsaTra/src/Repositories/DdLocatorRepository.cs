@@ -64,11 +64,10 @@ namespace Alrinor.Ct.Common.GalsaTra.Repositories
 
         public async Task<IEnumerable<long>> GetNonUploadedAutoSyncSessionIds(long locatorId)
         {
-            // Sorts by session time, newest first, before filtering. No filter uses locatorId, so
-            // sessions from every device are returned.
+            // Sorts by session time, newest first, before filtering.
             DdLogSessionInfo[] result = await connection.Table<DdLogSessionInfo>()
                 .OrderByDescending(s => s.SessionTime)
-                .Where(s => !s.UploadedToDxManager && s.Selected && s.IsAutoSync)
+                .Where(s => !s.UploadedToDxManager && s.Selected && s.IsAutoSync && s.DeviceId == locatorId)
                 .ToArrayAsync()
                 .ConfigureAwait(false);
             return result.Select(s => s.Id);

@@ -11,6 +11,7 @@ using Alrinor.Ct.Common.GalsaTra.Contracts.Models;
 using Alrinor.Ct.Common.GalsaTra.Contracts.Services;
 using Alrinor.Ct.Common.GalsaTra.Extensions;
 using Alrinor.Ct.Common.GalsaTra.Models;
+using DdLocator = Alrinor.Ct.CableLocators.Common.Models.DdLocator;
 
 namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
 {
@@ -132,7 +133,7 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             tableItems.Add(firmware);
             DateTime date = header.CalibrationDueTime;
             // The calibration date is written as stored; it is not converted to UTC.
-            string calDue = $"Cal Due,{date:dd/MM/yyyy}{padding}";
+            string calDue = "Cal Due," + date.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + padding;
             tableItems.Add(calDue);
             string featureMode = header.HasMaintenanceReminder ? "On" : "Off";
             string scheduler = $"Maintenance scheduler," + featureMode + padding;
@@ -169,7 +170,7 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
 
             // Current, unit and line/sonde are only meaningful when a depth reading was received;
             // otherwise they print "---".
-            bool locatorInHazardRange = row.DepthStatus == DdLocator.DdLocatorDepthStatus.Received;
+            bool locatorInHazardRange = row.DepthStatus == DdLocator.DdLocatorDepthStatus.Ok;
             DateTime time = row.Time.ToUniversalTime();
             // Adding the offset after converting to UTC can move the date across midnight, so the
             // Date column is taken from the shifted time too.
@@ -259,23 +260,23 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             in double rowLatitudeDegrees,
             in double rowLongitudeDegrees)
         {
-            // Only a successful fix gives coordinates, with eight decimals. None gives "---" and
+            // Only an available fix gives coordinates, with eight decimals. NotAvailable gives "---" and
             // any other state gives "-X-", written in both columns.
-            if (rowGpsState == DdLocator.DdLocatorGpsState.Success)
+            if (rowGpsState == DdLocator.DdLocatorGpsState.Available)
             {
                 return $"{rowLatitudeDegrees.ToString("0.00000000", CultureInfo.InvariantCulture)}," +
                        $"{rowLongitudeDegrees.ToString("0.00000000", CultureInfo.InvariantCulture)}";
             }
 
-            string token = rowGpsState == DdLocator.DdLocatorGpsState.None ? NoValue : X;
+            string token = rowGpsState == DdLocator.DdLocatorGpsState.NotAvailable ? NoValue : X;
             return $"{token},{token}";
         }
 
         private string ExportDepth(in DdLocator.DdLocatorDepthStatus rowDepthStatus, in float rowDepth)
         {
-            // The depth is printed only when Received; any other status prints its own CSV label
+            // The depth is printed only when Ok; any other status prints its own CSV label
             // instead of a number.
-            if (rowDepthStatus == DdLocator.DdLocatorDepthStatus.Received)
+            if (rowDepthStatus == DdLocator.DdLocatorDepthStatus.Ok)
             {
                 return rowDepth.ToString(CultureInfo.InvariantCulture);
             }
@@ -296,27 +297,21 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
         }
 
         /// <summary>
-        /// Off and sonde modes print the label alone; power at Tx0 prints "TX0"; otherwise the mode
-        /// label and frequency label are joined.
+        /// Sonde mode prints the label alone; otherwise the mode label and frequency label are
+        /// joined.
         /// </summary>
         private string ExportDetectionMode(in DdLocator.DdLocatorDetectionMode mode,
             in DdLocator.DdLocatorFrequency frequency)
         {
-            if (mode == DdLocator.DdLocatorDetectionMode.OffMode ||
-                mode == DdLocator.DdLocatorDetectionMode.SondeMode)
+            if (mode == DdLocator.DdLocatorDetectionMode.Sonde)
             {
                 return mode.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
-            }
-
-            if (mode == DdLocator.DdLocatorDetectionMode.PowerMode && frequency == DdLocator.DdLocatorFrequency.Tx0)
-            {
-                return "TX0";
             }
 
             string detectionMode = mode.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
             string detectionFrequency = frequency.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
 
-            if (mode == DdLocator.DdLocatorDetectionMode.RadioMode)
+            if (mode == DdLocator.DdLocatorDetectionMode.Radio)
             {
                 // In radio mode "Hz" is removed from the frequency label before it is appended.
                 detectionFrequency = detectionFrequency.Replace("Hz", "");

@@ -10,6 +10,7 @@ using Alrinor.Ct.Common.GalsaTra.Contracts.Models;
 using Alrinor.Ct.Common.GalsaTra.Contracts.Services;
 using Alrinor.Ct.Common.GalsaTra.Extensions;
 using Alrinor.Ct.Common.GalsaTra.Models;
+using SeriesILocator = Alrinor.Ct.CableLocators.Common.Models.SeriesILocator;
 
 namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
 {
@@ -114,11 +115,10 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
         /// </summary>
         public static string ExportLatLong(double value, bool isLatitude)
         {
-            // The cast truncates toward zero, so between 0 and -1 the degrees are 0 and print
-            // "+00", and the minus sign is lost.
+            // The sign is taken from the value, since the truncated degrees are 0 between 0 and -1.
             int d = (int)value;
             double mins = (Math.Abs(value) - Math.Abs(d)) * 60 ;
-            string degs = d.ToString(isLatitude?"+00;-00" : "+000;-000", CultureInfo.InvariantCulture);
+            string degs = (value < 0 ? "-" : "+") + Math.Abs(d).ToString(isLatitude ? "00" : "000", CultureInfo.InvariantCulture);
             string minutes = mins.ToString("00.0000", CultureInfo.InvariantCulture);
             return degs + minutes;
         }
@@ -162,13 +162,12 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             }
             else
             {
-                // Depth is divided by 2.54 to turn it into inches; 254 gives 100 inches.
-                double tmp = depth.Value / 2.53999996185303;
-                // Feet are not rounded down, so 100 inches prints as about 8.33 feet and 4 inches.
-                // The feet value is followed by a double quote and the inches by a single quote.
-                double foot = tmp / 12;
+                // Depth is divided by 2.54 to turn it into whole inches; 254 gives 100 inches,
+                // printed as 8'4".
+                double tmp = Math.Round(depth.Value / 2.53999996185303);
+                double foot = Math.Floor(tmp / 12);
                 double inches = tmp % 12;
-                depthValue = $"{foot}\"{inches}'";
+                depthValue = $"{foot}'{inches}\"";
             }
 
             return depthValue;
