@@ -207,8 +207,9 @@ namespace Bradavia.Core.Droid
                 case 320: //xhdpi => 50px
                     height = 50;
                     break;
-                // xxhdpi (480) has no case of its own, so it also returns 25 even though the table
-                // above lists 75.
+                case 480: //xxhdpi => 75px
+                    height = 75;
+                    break;
                 default: //mdpi => 25px
                     height = 25;
                     break;

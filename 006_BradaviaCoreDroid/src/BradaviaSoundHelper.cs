@@ -25,6 +25,11 @@ namespace Bradavia.Core.Droid
         /// </summary>
         static readonly List<string> LstSounds2 = new List<string>() {};
 
+        /// <summary>
+        /// Completion callbacks, one entry for each queued path.
+        /// </summary>
+        static readonly List<EventHandler_SoundComplete> LstCallBacks = new List<EventHandler_SoundComplete>();
+
         public static void PlaySound(string fileAudio, EventHandler_SoundComplete completeCallBack = null)
         {
             try
@@ -35,10 +40,15 @@ namespace Bradavia.Core.Droid
                 }
 
                 // Duplicate suppression only compares with the last queued entry, so A,B,A is kept
-                // but A,A becomes a single A.
+                // but A,A becomes a single A, whose completion calls both callbacks.
                 if (LstSounds2.Count == 0 || LstSounds2[LstSounds2.Count - 1] != fileAudio)
                 {
                     LstSounds2.Add(fileAudio);    
+                    LstCallBacks.Add(completeCallBack);
+                }
+                else
+                {
+                    LstCallBacks[LstCallBacks.Count - 1] += completeCallBack;
                 }
 
                 // When playback is already running, the new entry just waits in the queue and the
@@ -49,24 +59,20 @@ namespace Bradavia.Core.Droid
                     {
                         m_player = new MediaPlayer();
 
-                        // The handler is attached only once, when the player is created, so it
-                        // captures the callback from that first call; callbacks passed later are
-                        // never used.
+                        // The handler is attached only once, when the player is created; it calls
+                        // the callback queued with the sound that finished.
                         m_player.Completion += delegate
                         {
                             IsPlaying = false;
-                            if(completeCallBack != null) { completeCallBack(); }
+                            EventHandler_SoundComplete callBack = LstCallBacks.Count > 0 ? LstCallBacks[0] : null;
                             // Drops the sound that just finished, then starts the next head, if
-                            // any, on the same player.
-                            if(LstSounds2.Count > 0) { LstSounds2.RemoveAt(0); }
+                            // any, through PlaySound, which handles a file that fails.
+                            if(LstSounds2.Count > 0) { LstSounds2.RemoveAt(0); LstCallBacks.RemoveAt(0); }
+                            if(callBack != null) { callBack(); }
 
-                            if (LstSounds2.Count > 0)
+                            if (LstSounds2.Count > 0 && !IsPlaying)
                             {
-                                IsPlaying = true;
-                                m_player.Reset();
-                                m_player.SetDataSource(LstSounds2[0]);
-                                m_player.Prepare();
-                                m_player.Start();
+                                PlaySound(LstSounds2[LstSounds2.Count - 1]);
                             }
                         };
                     }
@@ -80,9 +86,11 @@ namespace Bradavia.Core.Droid
             }
             catch
             {
-                // A failed Prepare or Start leaves IsPlaying true and the entry at the queue head,
-                // so later calls only add to the queue.
+                // A file that fails to play is dropped from the queue head, so later calls play.
                 Log.Debug("PlaySound", "ERROR");
+                IsPlaying = false;
+                LstSounds2.RemoveAt(0);
+                LstCallBacks.RemoveAt(0);
             }
         }
 
@@ -101,6 +109,11 @@ namespace Bradavia.Core.Droid
                         m_player2.Completion += delegate
                         {
                             IsPlaying = false;
+                            // Path sounds queued meanwhile start now.
+                            if (LstSounds2.Count > 0)
+                            {
+                                PlaySound(LstSounds2[LstSounds2.Count - 1]);
+                            }
                         };
                     }
 

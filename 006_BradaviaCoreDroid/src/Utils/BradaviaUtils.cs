@@ -130,8 +130,8 @@ namespace Bradavia.Core.Droid.Utils
                 fileName.Replace("/mnt/", "");
                 Android.Net.Uri uri = Android.Net.Uri.Parse("file:///" + fileName);
 
-                // From Android 10, a "content://" Uri is used
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
+                // From Android 7, a "content://" Uri is used (a "file://" one is refused there)
+                if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
                 {
                     // Needs a FileProvider declared with authority "<package>.fileprovider" whose
                     // paths cover the file, or GetUriForFile throws.
@@ -223,6 +223,22 @@ namespace Bradavia.Core.Droid.Utils
                 }
             }
 
+            // The attachment also goes on the generic intent, which is used when no mail app is found.
+            Android.Net.Uri attachment = null;
+            if (File.Exists(fileName))
+            {
+                fileName.Replace("/mnt/", "");
+                attachment = Android.Net.Uri.Parse("file:///" + fileName);
+
+                // From Android 7, a "content://" Uri is used (a "file://" one is refused there)
+                if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                {
+                    attachment = FileProvider.GetUriForFile(context, context.PackageName + ".fileprovider", new Java.IO.File(fileName));
+                }
+
+                emailIntent.PutExtra(Intent.ExtraStream, attachment);
+            }
+
             List<LabeledIntent> intents = new List<LabeledIntent>();
             // A mailto: SENDTO query is used only to list apps that handle e-mail, so that
             // non-mail share targets stay out of the chooser.
@@ -268,18 +284,9 @@ namespace Bradavia.Core.Droid.Utils
                     }
                 }
                 
-                if (File.Exists(fileName))
+                if (attachment != null)
                 {
-                    fileName.Replace("/mnt/", "");
-                    Android.Net.Uri uri = Android.Net.Uri.Parse("file:///" + fileName);
-
-                    // From Android 10, a "content://" Uri is used
-                    if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
-                    {
-                        uri = FileProvider.GetUriForFile(context, context.PackageName + ".fileprovider", new Java.IO.File(fileName));
-                    }
-
-                    intent.PutExtra(Intent.ExtraStream, uri);
+                    intent.PutExtra(Intent.ExtraStream, attachment);
                 }
 
                 intents.Add(new LabeledIntent(intent, packageName, resolveInfo.LoadLabel(packageManager), resolveInfo.Icon));
@@ -287,8 +294,7 @@ namespace Bradavia.Core.Droid.Utils
 
             LabeledIntent[] extraIntents = intents.ToArray();
             // When mail apps are found, they appear as labelled initial intents over an empty SEND
-            // chooser target. With none, the generic message/rfc822 intent is used, and it carries
-            // no attachment.
+            // chooser target. With none, the generic message/rfc822 intent is used.
             if (extraIntents.Length != 0)
             {
                 Intent chooserIntent = new Intent(Intent.ActionSend);
@@ -298,6 +304,26 @@ namespace Bradavia.Core.Droid.Utils
             }
 
             return Intent.CreateChooser(emailIntent, "Send e-mail with");
+        }
+
+        /// <summary>
+        /// Stops every group of a view tree from splitting touches between its children, so that
+        /// two controls cannot be pressed at once
+        /// </summary>
+        /// <param name="view">Root of the tree; a plain view is left as it is</param>
+        public static void DisableMultiTouch(View view)
+        {
+            ViewGroup group = view as ViewGroup;
+            if (group == null)
+            {
+                return;
+            }
+
+            group.MotionEventSplittingEnabled = false;
+            for (int i = 0; i < group.ChildCount; i++)
+            {
+                DisableMultiTouch(group.GetChildAt(i));
+            }
         }
     }
 }

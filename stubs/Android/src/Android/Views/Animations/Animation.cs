@@ -1,0 +1,39 @@
+// Stand-in for the Android platform (Android.Views.Animations: Animation, RotateAnimation): only the members this project calls.
+namespace Android.Views.Animations
+{
+    public enum Dimension
+    {
+        Absolute = 0, RelativeToSelf = 1, RelativeToParent = 2,
+    }
+
+    /// <summary>Nothing is drawn: an animation only keeps its settings.</summary>
+    public abstract partial class Animation : Java.Lang.Object
+    {
+        public const int Infinite = -1;
+
+        public long Duration { get; set; }
+        public int RepeatCount { get; set; }
+    }
+
+    public partial class RotateAnimation : Animation
+    {
+        public RotateAnimation(float fromDegrees, float toDegrees, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue)
+        {
+            FromDegrees = fromDegrees;
+            ToDegrees = toDegrees;
+        }
+
+        public float FromDegrees { get; }
+        public float ToDegrees { get; }
+    }
+}
+
+namespace Android.Views
+{
+    public partial class View
+    {
+        /// <summary>The animation running on the view (shown as is: nothing moves).</summary>
+        public Animations.Animation Animation { get; private set; }
+        public void StartAnimation(Animations.Animation animation) => Animation = animation;
+    }
+}

@@ -1,0 +1,35 @@
+// Stand-in for the Android platform (Java.Lang.String and Java.Lang.ICharSequence).
+using System.Collections;
+using System.Collections.Generic;
+using Android.Runtime;
+
+namespace Java.Lang
+{
+    public partial interface ICharSequence : IJavaObject, IEnumerable<char>
+    {
+        char CharAt(int index);
+        int Length();
+        ICharSequence SubSequenceFormatted(int start, int end);
+        string ToString();
+    }
+
+    public sealed partial class String : Object, ICharSequence
+    {
+        readonly string m_value;
+
+        public String() : this("") { }
+        public String(string value) { m_value = value ?? ""; }
+
+        public char CharAt(int index) => m_value[index];
+        public int Length() => m_value.Length;
+        public ICharSequence SubSequenceFormatted(int start, int end) => new String(m_value.Substring(start, end - start));
+        public override string ToString() => m_value;
+        public override bool Equals(object obj) => obj is String other && other.m_value == m_value;
+        public override int GetHashCode() => m_value.GetHashCode();
+        public IEnumerator<char> GetEnumerator() => m_value.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => m_value.GetEnumerator();
+
+        public static implicit operator String(string value) => value == null ? null : new String(value);
+        public static implicit operator string(String value) => value?.m_value;
+    }
+}
