@@ -36,7 +36,7 @@ namespace NorriLio.HelloCharts.Utils
         }
 
         [Register(".ctor", "()V", "")]
-        public FloatUtils() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        public unsafe FloatUtils() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             // A subclass or activation may already have bound a Java instance. In that case no
             // second one is created.

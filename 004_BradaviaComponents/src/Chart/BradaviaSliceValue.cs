@@ -1,6 +1,5 @@
 using Android.Graphics;
 using NorriLio.HelloCharts.Models;
-using NorriLio.HelloCharts.Formatter;
 
 namespace Bradavia.Components.Chart
 {

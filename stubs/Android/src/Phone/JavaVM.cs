@@ -28,10 +28,26 @@ namespace Phone
         /// <summary>Each call as its "name.signature" id and its arguments as Java values.</summary>
         public List<(string Member, object[] Args)> Calls { get; } = new List<(string Member, object[] Args)>();
 
-        internal Java.Lang.Object Peer { get; set; }
+        object m_peer;
 
-        public override string ToString() => ClassName.Substring(ClassName.LastIndexOf('/') + 1)
-            + "{" + string.Join(", ", Values.Select(v => v.Key + "=" + JavaVM.Describe(v.Value))) + "}";
+        /// <summary>
+        /// The managed peer. A binding's peer lives as long as its Java object; another object's (a Context, a
+        /// Typeface ...) only from the time it is handed to Java (Hold), so objects Java never sees can be collected.
+        /// </summary>
+        internal Java.Lang.Object Peer => m_peer is WeakReference<Java.Lang.Object> weak ? (weak.TryGetTarget(out var peer) ? peer : null) : (Java.Lang.Object)m_peer;
+
+        internal void SetPeer(Java.Lang.Object peer, bool held) => m_peer = held ? peer : new WeakReference<Java.Lang.Object>(peer);
+
+        internal JavaObject Hold()
+        {
+            m_peer = Peer;
+            return this;
+        }
+
+        /// <summary>"Class{name=value, ...}", leaving out managed objects handed to Java (a Context ...).</summary>
+        public override string ToString() => ClassName.Substring(ClassName.LastIndexOf('/') + 1) + "{" + string.Join(", ", Values
+            .Where(v => !(v.Value is JavaObject java && !java.ClassName.Contains('/')))
+            .Select(v => v.Key + "=" + JavaVM.Describe(v.Value))) + "}";
     }
 
     /// <summary>
@@ -46,7 +62,7 @@ namespace Phone
         static readonly HashSet<IntPtr> pinned = new HashSet<IntPtr>();
         static readonly Dictionary<string, IntPtr> classes = new Dictionary<string, IntPtr>();
         static readonly ConcurrentDictionary<string, Type> bindings = new ConcurrentDictionary<string, Type>();
-        static readonly ConcurrentDictionary<Type, bool> boundTypes = new ConcurrentDictionary<Type, bool>();
+        static readonly ConcurrentDictionary<Type, bool> bindingTypes = new ConcurrentDictionary<Type, bool>();
         static long next = 0x10000;
 
         /// <summary>The Java object behind a managed peer.</summary>
@@ -106,13 +122,17 @@ namespace Phone
         }
 
         /// <summary>Makes the Java object of handle the one behind peer; the handle becomes the peer's own.</summary>
-        internal static void Bind(IntPtr handle, Java.Lang.Object peer)
+        internal static void Bind(IntPtr handle, Java.Lang.Object peer, bool held = true)
         {
+            JavaObject java;
             lock (gate)
             {
                 pinned.Add(handle);
-                ((JavaObject)refs[handle]).Peer = peer;
+                java = (JavaObject)refs[handle];
+                java.SetPeer(peer, held);
             }
+            if (peer is Android.Views.View view && java.Calls.Count > 0)
+                view.OnJavaConstructed(java.Calls[0].Args);
         }
 
         /// <summary>
@@ -124,9 +144,11 @@ namespace Phone
         {
             if (handle == IntPtr.Zero)
             {
-                if (boundTypes.GetOrAdd(peer.GetType(), type => type.GetCustomAttribute<RegisterAttribute>(true) != null))
+                if (bindingTypes.GetOrAdd(peer.GetType(), type => type.GetCustomAttribute<RegisterAttribute>(true) != null))
                     return IntPtr.Zero;
                 handle = NewLocalRef(new JavaObject(peer.GetType().FullName));
+                Bind(handle, peer, false);
+                return handle;
             }
             Bind(handle, peer);
             return handle;
@@ -146,7 +168,7 @@ namespace Phone
 
         internal static T ToManaged<T>(object value) => value is JavaObject java ? (T)Peer(java, typeof(T)) : (T)value;
 
-        internal static object ToJava(object value) => value is IJavaObject peer ? Deref(peer.Handle) : value;
+        internal static object ToJava(object value) => value is IJavaObject peer ? ((JavaObject)Deref(peer.Handle))?.Hold() : value;
 
         internal static unsafe IntPtr NewObject(string jniName, string signature, Type declaringType, JniArgumentValue* parameters)
         {
@@ -187,6 +209,9 @@ namespace Phone
             return get != null && java.Values.TryGetValue(get, out object value) ? value : Default(returns);
         }
 
+        /// <summary>" Class{...}" for a bound view (the screen shows what its Java side holds), else "".</summary>
+        internal static string ScreenText(Java.Lang.Object view) => Deref(view.Handle) is JavaObject java && java.ClassName.Contains('/') ? " " + java : "";
+
         internal static string Describe(object value) => value switch
         {
             null => "null",
@@ -210,7 +235,8 @@ namespace Phone
                 if (signature[i] == 'L')
                     i = signature.IndexOf(';', i);
                 object value = parameters[args.Count].Read(kind);
-                args.Add(kind == 'L' || kind == '[' ? Deref((IntPtr)value) : value);
+                value = kind == 'L' || kind == '[' ? Deref((IntPtr)value) : value;
+                args.Add(value is JavaObject java ? java.Hold() : value);
             }
             return args.ToArray();
         }

@@ -57,6 +57,7 @@ namespace Phone
         {
             var sb = new StringBuilder();
             sb.Append(IdName(v.Id)).Append(' ').Append(v.GetType().Name);
+            sb.Append(JavaVM.ScreenText(v));
             switch (v)
             {
                 case TextView tv:
