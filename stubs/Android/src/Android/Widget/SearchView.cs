@@ -1,0 +1,52 @@
+// Stand-in for the Android platform (Android.Widget.SearchView): a query field that reports each change of its text.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android
+{
+    public partial class Resource
+    {
+        public partial class Id
+        {
+            /// <summary>The query field inside a SearchView (android:id/search_src_text), so the phone can type into it.</summary>
+            public const int SearchSrcText = 0x01020420;
+        }
+    }
+}
+
+namespace Android.Widget
+{
+    public partial class SearchView : LinearLayout
+    {
+        readonly EditText m_query;
+
+        public SearchView(Context context) : this(context, null, 0, 0) { }
+        public SearchView(Context context, IAttributeSet attrs) : this(context, attrs, 0, 0) { }
+        public SearchView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0) { }
+        public SearchView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
+        {
+            m_query = new EditText(context) { Id = Android.Resource.Id.SearchSrcText };
+            m_query.TextChanged += (s, e) => QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, m_query.Text));
+            AddView(m_query);
+        }
+        protected SearchView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public void SetQueryHint(string hint) => m_query.Hint = hint;
+
+        public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
+
+        public partial class QueryTextChangeEventArgs : EventArgs
+        {
+            public QueryTextChangeEventArgs(bool handled, string newText)
+            {
+                Handled = handled;
+                NewText = newText;
+            }
+
+            public bool Handled { get; set; }
+            public string NewText { get; }
+        }
+    }
+}
