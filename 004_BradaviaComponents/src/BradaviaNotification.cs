@@ -8,7 +8,6 @@ using Android.Graphics;
 using System;
 using System.Timers;
 using System.Threading.Tasks;
-using Bradavia.Core.Utils;
 
 namespace Bradavia.Components
 {

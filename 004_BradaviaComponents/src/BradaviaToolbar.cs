@@ -394,6 +394,7 @@ namespace Bradavia.Components
                     break;
 
                 case BradaviaToolbarTitleType.Text:
+                case BradaviaToolbarTitleType.ApplicationVersion:
                     m_Title.PaintFlags &= ~PaintFlags.UnderlineText;
                     m_TitleLogo.Visibility = ViewStates.Gone;
                     m_Title.Visibility = ViewStates.Visible;

@@ -7,7 +7,8 @@ namespace Bradavia.Components
     {
         Icon,
         Text,
-        TextLink
+        TextLink,
+        ApplicationVersion
     }
 
     public interface IBradaviaFragmentListener

@@ -136,7 +136,7 @@ namespace GalsaTra.Dialogs.Tests
             try
             {
                 Device.Run(() => new DxManagerEmployeeDialog(activity).Show());
-                Device.Type("search_view/android:searchSrcText", "trench");
+                Device.Type("search_view", "trench");
 
                 string screen = Device.Screen();
                 Assert.Contains("\"Trench, David\"", screen);

@@ -22,12 +22,10 @@ namespace Bradavia.Components.Buttons
 		public event BradaviaEventHandler_SelectedItemIndex OnSelectedItemIndex;
 
 		/// <summary>
-		/// Base constructor already calls the virtual InitControl, which resolves to the override,
-		/// so this second call inflates the layout again and replaces m_Items.
+		/// Base constructor already calls the virtual InitControl, which resolves to the override.
 		/// </summary>
 		public BradaviaGroupCheckedButtons(Context context) : base(context)
         {
-			this.InitControl();
         }
 		public BradaviaGroupCheckedButtons(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -40,16 +38,12 @@ namespace Bradavia.Components.Buttons
 
                 a.Recycle();
             }
-
-            this.InitControl();
         }
 		public BradaviaGroupCheckedButtons(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) 
 		{
-			this.InitControl();
 		}
 		public BradaviaGroupCheckedButtons(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)  
 		{
-			this.InitControl();
 		}
 
 		public BradaviaGroupCheckedButtons(System.IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)

@@ -96,10 +96,15 @@ namespace Bradavia.Components.Buttons
                     }
                     break;
 
+                // A cancelled gesture (a parent took it over) leaves the state as it was.
+                case MotionEventActions.Cancel:
+                    mIsDragging = false;
+                    mActivePointerId = INVALID_POINTER;
+                    break;
+
                 // Both a drag and a tap flip the state once on release; a tap returns early and
                 // leaves the drag fields as they were.
                 case MotionEventActions.Up:
-                case MotionEventActions.Cancel:
                     if (mIsDragging)
                     {
                         Checked = !Checked;

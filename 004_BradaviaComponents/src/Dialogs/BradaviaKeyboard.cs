@@ -15,7 +15,6 @@ using Bradavia.Core.Droid.Utils;
 using Bradavia.Core.Conversion;
 
 using Bradavia.Components.Input;
-using Bradavia.Components.Adapters;
 
 using AndroidX.ViewPager.Widget;
 using Android.Text.Style;
@@ -428,6 +427,7 @@ namespace Bradavia.Components.Dialogs
                 ((Input.BradaviaEditDistance)input).MaxValue = ((Input.BradaviaEditDistance)inputSource).MaxValue;
                 ((Input.BradaviaEditDistance)input).CheckMinValue = ((Input.BradaviaEditDistance)inputSource).CheckMinValue;
                 ((Input.BradaviaEditDistance)input).CheckMaxValue = ((Input.BradaviaEditDistance)inputSource).CheckMaxValue;
+                ((Input.BradaviaEditDistance)input).Delta = ((Input.BradaviaEditDistance)inputSource).Delta;
                 // Fractional units need typed characters such as '/' or spaces, so the numeric
                 // keyboard is replaced by a text one.
                 if (BradaviaStringConverter.IsUnitFractional(((Input.BradaviaEditDistance)input).DistanceType))

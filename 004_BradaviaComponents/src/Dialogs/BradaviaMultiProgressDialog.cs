@@ -14,7 +14,6 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using static Android.Widget.TextView;
 using Bradavia.Core.Droid.Utils;
-using Bradavia.Core.Droid.Android;
 using AndroidX.ViewPager.Widget;
 using AndroidX.AppCompat.App;
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;

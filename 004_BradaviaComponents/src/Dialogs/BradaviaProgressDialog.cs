@@ -14,7 +14,6 @@ using Bradavia.Core.Droid.Utils;
 using Bradavia.Core.Conversion;
 
 using Bradavia.Components.Input;
-using Bradavia.Components.Adapters;
 
 using AndroidX.ViewPager.Widget;
 using Android.Text.Style;
@@ -22,7 +21,6 @@ using Android.Graphics;
 using Java.Lang;
 using Android.Animation;
 using Android.OS;
-using Bradavia.Components.Images;
 using Android.Graphics.Drawables;
 using Android.Views.Animations;
 

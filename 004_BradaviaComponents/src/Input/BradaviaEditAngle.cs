@@ -54,8 +54,8 @@ namespace Bradavia.Components.Input
          m_dValue = 0.0;
          // Defaults: 4 decimals, azimuthal direction, degrees-minutes-seconds.
          m_iDecDigits = 4;
-         m_ADir = BradaviaAngleDirection.Azimuthal;
-         m_AType = BradaviaAngleType.DegMinSec;
+         m_ADir = BradaviaAngleDirection.adNorthClockwise;
+         m_AType = BradaviaAngleType.atDegreeDMS;
          //
          this.Gravity = GravityFlags.Right | GravityFlags.CenterVertical;
          this.InputType = InputTypes.ClassNumber | InputTypes.NumberFlagSigned | InputTypes.NumberFlagDecimal;
@@ -121,9 +121,9 @@ namespace Bradavia.Components.Input
       private double CalcValueBase()
       {
          string sValue = Text.Trim();
-         // In Decimals mode the text is first reformatted as deg60 input before parsing.
-         if (m_AType == BradaviaAngleType.Decimals)
-            sValue = BradaviaStringConverter.FormatInputAngle(sValue, BradaviaAzimuthMode.deg60);
+         // In decimal-degree mode the text is first tidied as standard angle input before parsing.
+         if (m_AType == BradaviaAngleType.atDegree)
+            sValue = BradaviaStringConverter.FormatInputAngle(sValue, BradaviaAzimuthMode.Standard);
          bool bInvalid;
          // The invalid flag is ignored here, so the parser's result is returned as it is.
          double dRes = BradaviaStringConverter.StringToAngle(sValue, m_AType, m_ADir, true, out bInvalid);
@@ -138,8 +138,8 @@ namespace Bradavia.Components.Input
       {
          string sValue = Text.Trim();
          // Same pre-formatting as CalcValueBase, so both read the text the same way.
-         if (m_AType == BradaviaAngleType.Decimals)
-            sValue = BradaviaStringConverter.FormatInputAngle(sValue, BradaviaAzimuthMode.deg60);
+         if (m_AType == BradaviaAngleType.atDegree)
+            sValue = BradaviaStringConverter.FormatInputAngle(sValue, BradaviaAzimuthMode.Standard);
          bool bInvalid;
          double dRes = BradaviaStringConverter.StringToAngle(sValue, m_AType, m_ADir, true, out bInvalid);
          if (!bInvalid) {
@@ -170,9 +170,9 @@ namespace Bradavia.Components.Input
          }
          else {
             base.OnFocusChanged(gainFocus, direction, previouslyFocusedRect);
-            // In Decimals mode editing happens in DegDec form; CalcValue reformats it on leave.
-            if (m_AType == BradaviaAngleType.Decimals) {
-               Text = BradaviaStringConverter.AngleToString(m_dValue, BradaviaAngleType.DegDec, m_ADir, m_iDecDigits, true, false);
+            // In decimal-degree mode editing happens in plain degrees; CalcValue reformats it on leave.
+            if (m_AType == BradaviaAngleType.atDegree) {
+               Text = BradaviaStringConverter.AngleToString(m_dValue, BradaviaAngleType.atDegree, m_ADir, m_iDecDigits, true, false);
             }
          }
       }

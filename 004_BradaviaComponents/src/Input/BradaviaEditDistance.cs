@@ -62,7 +62,7 @@ namespace Bradavia.Components.Input
 
          m_dValue = 0.0;
          m_iDecDigits = 3;
-         m_DType = BradaviaDistanceUnits.Meter;
+         m_DType = BradaviaDistanceUnits.duMeters;
          m_bAcceptBlankField = false;
 
          // Focusing selects the whole text, so typing replaces the old value.
@@ -78,7 +78,7 @@ namespace Bradavia.Components.Input
          set {
             // Only the text is rebuilt in the new unit; the stored value stays as it is.
             m_DType = value;
-            base.Text = BradaviaStringConverter.DistanceToString(m_dValue, m_DType, m_iDecDigits, true);
+            base.Text = BradaviaStringConverter.DistanceToString(m_dValue + m_deltaCoords.Delta, m_DType, m_iDecDigits, true);
          }
       }
       //-----------------------------------------------------------------------

@@ -11,7 +11,6 @@ using Bradavia.Core.Conversion;
 using Bradavia.Core.Droid;
 using Bradavia.Core.Droid.Locations;
 using Bradavia.Core.Helper;
-using Bradavia.Core.Translator;
 using Bradavia.Core.Units;
 
 namespace Bradavia.Components.Input
@@ -200,9 +199,9 @@ namespace Bradavia.Components.Input
          }
          else {
             this.Text = BradaviaStringConverter.LatLongToString(
-                  m_Location.Latitude, BradaviaAngleType.Decimals, 6, true, false)
+                  m_Location.Latitude, BradaviaAngleType.atDegree, 6, true, false)
                   + ", " + BradaviaStringConverter.LatLongToString(
-                  m_Location.Longitude, BradaviaAngleType.Decimals, 6, false, false);
+                  m_Location.Longitude, BradaviaAngleType.atDegree, 6, false, false);
             if (this.OnInternetConnectionMissing != null) {
                this.OnInternetConnectionMissing(this, null);
             }

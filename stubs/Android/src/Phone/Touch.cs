@@ -116,7 +116,8 @@ namespace Phone
         /// <summary>Focuses a text field and replaces its text, as typing would.</summary>
         public static void Type(string path, string text) => Run(() =>
         {
-            var field = Need(path) as TextView ?? throw new PhoneException(path + " is not a text field");
+            var target = Need(path);
+            var field = (target is SearchView search ? search.GetChildAt(0) : target) as TextView ?? throw new PhoneException(path + " is not a text field");
             if (!field.IsFocused)
                 field.RequestFocus();
             field.Text = text;

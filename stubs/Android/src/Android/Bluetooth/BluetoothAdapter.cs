@@ -25,16 +25,17 @@ namespace Android.Bluetooth
 
         static BluetoothAdapter s_default;
 
+        readonly Phone.PhoneOptions m_options = Phone.Device.Options;
         Handler m_discovery;
 
-        BluetoothAdapter()
-        {
-            IsEnabled = Phone.Device.Options.Bluetooth != "off";
-            Phone.Device.IntentHandlers.Add(AnswerEnableRequest);
-        }
+        static BluetoothAdapter() => Phone.Device.IntentHandlers.Add(AnswerEnableRequest);
 
+        BluetoothAdapter() { IsEnabled = m_options.Bluetooth != "off"; }
+
+        /// <summary>One adapter for each set of phone options (tests give each phone new options).</summary>
         public static BluetoothAdapter DefaultAdapter =>
-            Phone.Device.Options.Bluetooth == "absent" ? null : s_default ?? (s_default = new BluetoothAdapter());
+            Phone.Device.Options.Bluetooth == "absent" ? null
+            : s_default?.m_options == Phone.Device.Options ? s_default : s_default = new BluetoothAdapter();
 
         public bool IsEnabled { get; private set; }
 
@@ -97,12 +98,12 @@ namespace Android.Bluetooth
         }
 
         /// <summary>The system's "turn Bluetooth on?" question, answered as the options say.</summary>
-        bool AnswerEnableRequest(Context from, Intent intent, int requestCode)
+        static bool AnswerEnableRequest(Context from, Intent intent, int requestCode)
         {
-            if (intent.Action != ActionRequestEnable)
+            if (intent.Action != ActionRequestEnable || DefaultAdapter == null)
                 return false;
             bool allow = Phone.Device.Options.Get("bluetooth-enable") != "refuse";
-            IsEnabled |= allow;
+            DefaultAdapter.IsEnabled |= allow;
             Phone.Device.Print("BLUETOOTH: enable request " + (allow ? "allowed" : "refused"));
             Phone.Device.DeliverResult(from, requestCode, allow ? Result.Ok : Result.Canceled, null);
             return true;

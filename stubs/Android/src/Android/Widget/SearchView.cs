@@ -4,18 +4,6 @@ using Android.Content;
 using Android.Runtime;
 using Android.Util;
 
-namespace Android
-{
-    public partial class Resource
-    {
-        public partial class Id
-        {
-            /// <summary>The query field inside a SearchView (android:id/search_src_text), so the phone can type into it.</summary>
-            public const int SearchSrcText = 0x01020420;
-        }
-    }
-}
-
 namespace Android.Widget
 {
     public partial class SearchView : LinearLayout
@@ -27,7 +15,7 @@ namespace Android.Widget
         public SearchView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0) { }
         public SearchView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
         {
-            m_query = new EditText(context) { Id = Android.Resource.Id.SearchSrcText };
+            m_query = new EditText(context);
             m_query.TextChanged += (s, e) => QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, m_query.Text));
             AddView(m_query);
         }

@@ -17,23 +17,6 @@ namespace Android.Views.Animations
 
     public partial class RotateAnimation : Animation
     {
-        public RotateAnimation(float fromDegrees, float toDegrees, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue)
-        {
-            FromDegrees = fromDegrees;
-            ToDegrees = toDegrees;
-        }
-
-        public float FromDegrees { get; }
-        public float ToDegrees { get; }
-    }
-}
-
-namespace Android.Views
-{
-    public partial class View
-    {
-        /// <summary>The animation running on the view (shown as is: nothing moves).</summary>
-        public Animations.Animation Animation { get; private set; }
-        public void StartAnimation(Animations.Animation animation) => Animation = animation;
+        public RotateAnimation(float fromDegrees, float toDegrees, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue) { }
     }
 }

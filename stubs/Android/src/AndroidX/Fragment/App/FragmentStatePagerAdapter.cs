@@ -6,10 +6,9 @@ namespace AndroidX.Fragment.App
 {
     public abstract partial class FragmentStatePagerAdapter : AndroidX.ViewPager.Widget.PagerAdapter
     {
-        protected FragmentStatePagerAdapter(FragmentManager fm) { FragmentManager = fm; }
+        protected FragmentStatePagerAdapter(FragmentManager fm) { }
         protected FragmentStatePagerAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        protected FragmentManager FragmentManager { get; }
         public abstract Fragment GetItem(int position);
     }
 }

@@ -25,7 +25,6 @@ namespace AndroidX.RecyclerView.Widget
         public bool HasFixedSize { get; set; }
 
         public void SetLayoutManager(LayoutManager layout) => m_layoutManager = layout;
-        public LayoutManager GetLayoutManager() => m_layoutManager;
 
         public void AddItemDecoration(ItemDecoration decoration) => m_decorations.Add(decoration);
 
