@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
 using Alrinor.Ct.CableLocators.Common.Contracts.Services.Bluetooth;
+using Alrinor.Ct.CableLocators.Common.Contracts.Services.Locators;
 using Alrinor.Ct.CableLocators.Common.Models.MultipleLocators;
 using Alrinor.Ct.CableLocators.Common.Services.Bluetooth;
+using Alrinor.Ct.CableLocators.Common.Services.Locators;
 using Alrinor.Ct.Common.GalsaTra.Contracts.Repositories;
 using Alrinor.Ct.Common.GalsaTra.Contracts.Services;
 using Alrinor.Ct.Common.GalsaTra.Contracts.Services.Download;
@@ -25,11 +27,14 @@ namespace Alrinor.GalsaTra.Extensions
         /// </summary>
         public static void RegisterLocatorServices(this IUnityContainer container, DxsDevice device)
         {
+            container.RegisterType<IPlatformSpecificBluetoothService, AndroidBluetoothService>();
             if (device.LocatorType == LocatorType.Dd)
             {
                 container.RegisterType<ILocatorRepository, DdLocatorRepository>();
                 container.RegisterType<IAlrinorCsvExportService, DdCsvExportService>();
                 container.RegisterSingleton<IBluetoothService, DdLocatorBluetoothService>();
+                // The locator service talks through the link the fragment opens.
+                container.RegisterFactory<IDdLocatorService>(c => new DdLocatorService((IDdLocatorCommunicationService)c.Resolve<IBluetoothService>()));
                 container.RegisterSingleton<ILocatorWorkflowService, DdLocatorWorkflowService>();
             }
             else if (device.LocatorType == LocatorType.SeriesI)//Series I
@@ -37,6 +42,7 @@ namespace Alrinor.GalsaTra.Extensions
                 container.RegisterType<ILocatorRepository, SeriesILocatorRepository>();
                 container.RegisterType<IAlrinorCsvExportService, SeriesICsvExportService>();
                 container.RegisterSingleton<IBluetoothService, SeriesILocatorBluetoothService>();
+                container.RegisterFactory<ISeriesILocatorService>(c => new SeriesILocatorService((ISeriesICommunicationService)c.Resolve<IBluetoothService>()));
                 container.RegisterSingleton<ILocatorWorkflowService, SeriesIWorkflowService>();
             }
 

@@ -15,13 +15,11 @@ using Android.Views;
 using Android.Widget;
 using GalsaTra.Resources;
 using Bradavia.Components;
-using Bradavia.Components.Adapters;
 using Bradavia.Components.Buttons;
 using Bradavia.Components.Dialogs;
 using Bradavia.Components.Toast;
 using Bradavia.Components.Toolbar;
 using Alrinor.Ct.CableLocators.Common.Contracts.Services.Bluetooth;
-using Alrinor.Ct.CableLocators.Common.Enums;
 using Alrinor.Ct.CableLocators.Common.Extensions;
 using Alrinor.Ct.CableLocators.Common.Localization;
 using Alrinor.Ct.CableLocators.Common.Models.MultipleLocators;
@@ -39,7 +37,6 @@ using Alrinor.GalsaTra.Alrinor.GalsaTra.SoapApi;
 using Alrinor.GalsaTra.Locator.Dialogs;
 using Alrinor.GalsaTra.Misc;
 using Alrinor.GalsaTra.Models;
-using Alrinor.GalsaTra.Resources;
 using Alrinor.GalsaTra.Services;
 using Alrinor.GalsaTra.Unity;
 using SQLite;
@@ -53,6 +50,7 @@ using SeriesILogRow = Alrinor.Ct.Common.GalsaTra.Models.SeriesILogRow;
 using SeriesILogSessionInfo = Alrinor.Ct.Common.GalsaTra.Models.SeriesILogSessionInfo;
 using DxsDevice = Alrinor.Ct.Common.GalsaTra.Models.DxsDevice;
 using AppSetting = Alrinor.Ct.Common.GalsaTra.Models.AppSetting;
+using Environment = System.Environment;
 
 // ReSharper disable FunctionNeverReturns
 
@@ -77,7 +75,7 @@ namespace Alrinor.GalsaTra.Locator
         private string currentDownloadThreadMessage = GalsaTraTextStrings.PleaseWait;
         private Button selectLocatorButton;
 
-        private BradaviaActionbar actionBar;
+        private BradaviaSidebar actionBar;
         private Thread autoSyncDownloadThread;
 
         private Thread autoSyncUploadThread;
@@ -242,7 +240,7 @@ namespace Alrinor.GalsaTra.Locator
         {
             var view = inflater.Inflate(Resource.Layout.locator_upload, viewGroup, false);
 
-            actionBar = view.FindViewById<BradaviaActionbar>(Resource.Id.dualbar_locator_logs);
+            actionBar = view.FindViewById<BradaviaSidebar>(Resource.Id.dualbar_locator_logs);
             actionBar.SetItemDimension(Resources.GetDimensionPixelSize(Resource.Dimension.sidebar_item_dimension));
             selectLocatorButton = view.FindViewById<Button>(Resource.Id.btn_locator_description);
 
@@ -421,7 +419,7 @@ namespace Alrinor.GalsaTra.Locator
                     // when it enumerates, unlike the manual download which snapshots with ToArray.
                     var autoSyncLogSessionsToLocal = this.groupedLocatorLogs
                         .SelectMany(item => item.Child);
-                    await ((IDdLocatorWorkflowService) IoC.Get<ILocatorWorkflowService>()).DownloadDataAndWriteToDatabase(autoSyncDownloadTokenSource, selectedLocator, autoSyncLogSessionsToLocal, FromDate, ToDate,
+                    await ((IDdLocatorWorkflowService) IoC.Get<ILocatorWorkflowService>()).AutoSync(autoSyncDownloadTokenSource, selectedLocator, autoSyncLogSessionsToLocal,
                         DispatchMessageToDialogAndUpdateDownloadThreadMessage, logSessionInfo =>
                         {
                             AddLogSessionToAdapter(logSessionInfo);
@@ -440,6 +438,8 @@ namespace Alrinor.GalsaTra.Locator
                         statusDialog?.Dispose();
                         statusDialog = null;
                     });
+                    autoSyncDownloadTokenSource.Dispose();
+                    autoSyncDownloadTokenSource = new CancellationTokenSource();
                     break;
                 }
                 catch (Exception ex)
@@ -1201,7 +1201,9 @@ namespace Alrinor.GalsaTra.Locator
                     // The list is reloaded after upload so changed session state is shown, and the
                     // header switch is matched to the new selection.
                     await UpdateSessionsFromDataBase();
+                    autoSyncHeader.OnChangedValue -= SwLocatorLogsButtonHeaderOnChangedValue;
                     autoSyncHeader.Checked = groupedListAdapter.IsAllSelected();
+                    autoSyncHeader.OnChangedValue += SwLocatorLogsButtonHeaderOnChangedValue;
                 }
             }
 

@@ -241,8 +241,8 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
             if (!bluetoothAdapter.IsEnabled)
             {
                 Intent enableBtIntent = new Intent(BluetoothAdapter.ActionRequestEnable);
-                // The request code goes to the fragment's activity result; discovery is not
-                // started here, so the user has to tap search again after enabling Bluetooth.
+                // The request code goes to the fragment's activity result, which calls this
+                // method again once Bluetooth is on, so discovery then starts.
                 fragment.StartActivityForResult(enableBtIntent, 7003);
                 return;
             }
@@ -258,10 +258,10 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
 
         private void DevicesListView_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            // The position is checked against the full device list, not the filtered one.
-            if (e.Position >= 0 && e.Position < devices.Count)
+            // The position is one of the filtered list the adapter shows.
+            if (e.Position >= 0 && e.Position < adapter.Count)
             {
-                OnSelectItem?.Invoke(devices[e.Position]);
+                OnSelectItem?.Invoke(adapter[e.Position]);
             }
 
             // Closes even when the position was out of range and no item was reported.

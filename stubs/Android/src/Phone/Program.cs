@@ -6,7 +6,7 @@ namespace Phone
 {
     public static class Program
     {
-        const string Usage = "usage: dotnet run --project stubs/Android -- <app assembly> [--storage DIR] [--devices FILE] [--bluetooth on|off|absent] "
+        const string Usage = "usage: dotnet run --project stubs/Android -- <app assembly> [--storage DIR] [--devices FILE] [--bluetooth on|off|absent] [--bluetooth-enable allow|refuse] "
             + "[--position LAT,LON[,ALT]] [--build manufacturer=..,brand=..,model=..,device=..,sdk=..] [--screen WxH[@density]] [--rotation 0|90|180|270] "
             + "[--network wifi|mobile|none] [--wifi RSSI[,MBPS]] [--mail-apps PKG,..|none] [--package NAME] [--log]";
 

@@ -54,7 +54,7 @@ namespace Phone
         }
 
         /// <summary>
-        /// A view by path: segments separated by '/', each an id name, "#id", or a text shown by a TextView; a number
+        /// A view by path: segments separated by '/', each an id name, "#id", "@drawable", or a text shown by a TextView; a number
         /// after a list is its row. The top dialog is searched first, then the ones below, then the activity.
         /// </summary>
         public static View Find(string path)
@@ -96,6 +96,9 @@ namespace Phone
             if (seg.StartsWith("#") && int.TryParse(seg.Substring(1), out int id))
                 return v.Id == id;
             if (v.Id != -1 && v.Id != 0 && Resources.GetName(v.Id) == seg)
+                return true;
+            // "@name": an image showing that drawable (an icon-only button), as the screen prints it.
+            if (seg.StartsWith("@") && v is ImageView iv && iv.Drawable != null && iv.Drawable.ToString() == seg)
                 return true;
             string text = seg.Trim('"');
             return v is TextView tv && tv.Text == text;

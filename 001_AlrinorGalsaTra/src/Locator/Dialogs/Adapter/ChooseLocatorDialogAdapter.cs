@@ -8,6 +8,7 @@ using Android.Views;
 using Android.Widget;
 using Alrinor.Ct.CableLocators.Common.Localization;
 using Alrinor.Ct.Common.GalsaTra.Models;
+using Alrinor.GalsaTra.Extensions;
 using Alrinor.GalsaTra.Unity;
 using Unity;
 

@@ -4,7 +4,7 @@ namespace Android.Views
     public partial class View
     {
         /// <summary>The animation running on the view (kept as is: nothing moves).</summary>
-        public Animations.Animation Animation { get; private set; }
+        public Animations.Animation Animation { get; set; }
         public void StartAnimation(Animations.Animation animation) => Animation = animation;
     }
 }
