@@ -403,6 +403,8 @@ namespace Alrinor.GalsaTra.Locator
                     // wait for connection
                     dispatcher.Post(() =>
                     {
+                        // The last pass's dialog is replaced, not left on screen.
+                        statusDialog?.Dismiss();
                         statusDialog = CreateProgressStatusDialog(autoSyncDownloadTokenSource, GalsaTraTextStrings.AutoSyncCaption,
                             GalsaTraTextStrings.WaitForConnect);
                     });

@@ -196,9 +196,9 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
             if (e.KeyCode != Keycode.Back) return;
 
             // Marked handled so the back key closes through Dispose, which also releases the
-            // receiver.
+            // receiver; the key comes down, then up, and the dialog closes once, on the up.
             e.Handled = true;
-            Dispose();
+            if (e.Event.Action == KeyEventActions.Up) Dispose();
         }
 
         public void Dispose()
