@@ -78,17 +78,20 @@ namespace Common.GalsaTra.Tests
         [InlineData("Headset dd", LocatorType.Unknown)]
         public void LocatorType_FollowsTheBluetoothName(string name, LocatorType type) => Assert.Equal(type, new DxsDevice { Name = name }.LocatorType);
 
+        // The period ends at the last tick of the local day of the device's last log.
+        private static DateTime EndOfLocalDay(DateTime time) => time.ToLocalTime().Date.AddDays(1).ToUniversalTime().AddTicks(-1);
+
         [Theory]
-        [InlineData(-5, 20, 0, 10)]
-        [InlineData(2, 8, 2, 8)]
-        public void AdjustDates_ClampsThePeriodToTheDeviceDates(int from, int to, int expectedFrom, int expectedTo)
+        [InlineData(-5, 20, 0)]
+        [InlineData(2, 8, 2)]
+        public void AdjustDates_ClampsThePeriodToTheDeviceDates(int from, int to, int expectedFrom)
         {
             ILocatorWorkflowService workflow = new DdLocatorWorkflowService(null, null);
             DateTime fromDate = March.AddDays(from), toDate = March.AddDays(to);
 
             workflow.AdjustDates(ref fromDate, ref toDate, March, March.AddDays(10));
 
-            Assert.Equal((March.AddDays(expectedFrom), March.AddDays(expectedTo)), (fromDate, toDate));
+            Assert.Equal((March.AddDays(expectedFrom), to > 10 ? EndOfLocalDay(March.AddDays(10)) : March.AddDays(to)), (fromDate, toDate));
         }
 
         [Fact]
@@ -102,7 +105,7 @@ namespace Common.GalsaTra.Tests
             await new DdLocatorWorkflowService(fake, Db).DownloadAndWriteToDatabase(new CancellationTokenSource(), device,
                 new[] { new DdLogSessionInfo { SessionName = "EC4O0700" } }, March, March.AddDays(30), null, stored.Add, (f, t) => period = (f, t));
 
-            Assert.Equal((March.AddDays(3), March.AddDays(6)), period);
+            Assert.Equal((March.AddDays(3), EndOfLocalDay(March.AddDays(6))), period);
             var session = Assert.IsType<DdLogSessionInfo>(Assert.Single(stored));
             Assert.Equal(("ECAP0800", device.Id, true, false), (session.SessionName, session.DeviceId, session.Selected, session.IsAutoSync));
             DdLogHeader header = await Db.Table<DdLogHeader>().FirstAsync(h => h.LogSessionId == session.Id);

@@ -27,7 +27,9 @@ namespace Alrinor.Ct.Common.GalsaTra.Contracts.Services.Download
             Action<DateTime, DateTime> updateDates = null);
 
         /// <summary>
-        /// Narrows the period to the device's first and last log dates.
+        /// Narrows the period to the device's first and last log dates. The period ends, like the
+        /// screen's, at the end of the local day of the last log, so a session later that day
+        /// than the device's date for it stays inside.
         /// </summary>
         void AdjustDates(ref DateTime fromDate, ref DateTime toDate, DateTime firstDate, DateTime lastDate)
         {
@@ -36,9 +38,10 @@ namespace Alrinor.Ct.Common.GalsaTra.Contracts.Services.Download
                 fromDate = firstDate;
             }
 
-            if (toDate > lastDate)
+            var endOfLastDay = lastDate.ToLocalTime().Date.AddTicks(863999999999L).ToUniversalTime();
+            if (toDate > endOfLastDay)
             {
-                toDate = lastDate;
+                toDate = endOfLastDay;
             }
         }
     }
