@@ -15,26 +15,14 @@ namespace Bradavia.Components.Indicator
 	{
 		private int m_iSelection;
 
-		public BradaviaDotsIndicator(Context context) : base(context)
-		{
-			InitControl();
-		}
-
 		public BradaviaDotsIndicator(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
-			InitControl();
+			Orientation = Orientation.Horizontal;
+			SetGravity(GravityFlags.Center);
 		}
 
 		public BradaviaDotsIndicator(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
-		}
-
-		protected virtual void InitControl()
-		{
-			m_iSelection = 0;
-
-			Orientation = Orientation.Horizontal;
-			SetGravity(GravityFlags.Center);
 		}
 
 		/// <summary>
