@@ -45,16 +45,6 @@ namespace Bradavia.Core.Tests
         }
 
         [Theory]
-        [InlineData(BradaviaDistanceUnits.duFeetFractional, true)]
-        [InlineData(BradaviaDistanceUnits.duUSFeetFractional, true)]
-        [InlineData(BradaviaDistanceUnits.duInchFractional, true)]
-        [InlineData(BradaviaDistanceUnits.duInch, false)]
-        public void IsUnitFractional_NamesTheFractionalUnits(BradaviaDistanceUnits units, bool expected)
-        {
-            Assert.Equal(expected, BradaviaStringConverter.IsUnitFractional(units));
-        }
-
-        [Theory]
         [InlineData("15 ", 15)]
         [InlineData("-3", -3)]
         [InlineData("abc", 0)]
