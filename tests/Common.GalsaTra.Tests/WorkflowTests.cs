@@ -50,9 +50,10 @@ namespace Common.GalsaTra.Tests
 
         private class FakeSeriesI : ISeriesILocatorService
         {
-            // Session 7 on 5 March and 8 on 6 March, each with two rows from 14:07.
+            // Session 7 on 5 March and 8 on 6 March, each with two rows from 14:07; the device's
+            // dates are local days, as the header parser reads them.
             public SeriesILocatorLogHeader[] Headers = new[] { 7, 8 }
-                .Select(id => new SeriesILocatorLogHeader { DeviceSessionId = id, NumberOfRows = 2, LogSessionTime = March.AddDays(id - 3) }).ToArray();
+                .Select(id => new SeriesILocatorLogHeader { DeviceSessionId = id, NumberOfRows = 2, LogSessionTime = new DateTime(2021, 3, id - 2, 0, 0, 0, DateTimeKind.Local).ToUniversalTime() }).ToArray();
             public bool InLogMode = true;
 
             public SeriesILocatorDeviceInfo SeriesILocatorDeviceInfo { get; } = new SeriesILocatorDeviceInfo { FirmwareVersion = "1.23", ModelName = "175" };
