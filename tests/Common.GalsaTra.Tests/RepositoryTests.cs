@@ -66,7 +66,7 @@ namespace Common.GalsaTra.Tests
             ILocatorRepository repository = Repository(dd);
 
             AlrinorLog log = (await repository.GetByLogSessionIds(new[] { gone })).Single();
-            Assert.Equal((gone, gone, 2), (log.Session.Id, log.Header.LogSessionId, log.Rows.Count()));
+            Assert.Equal((gone, gone, 2), (log.Session.Id, (long)((dynamic)log.Header).LogSessionId, log.Rows.Count()));
 
             await repository.DeleteByIds(new[] { gone }, new CancellationTokenSource());
 

@@ -18,8 +18,6 @@ namespace Alrinor.Ct.Common.GalsaTra.Models
 
         public DdLogHeader(DdLocatorLogHeader header)
         {
-            SchemaVersion = header.SchemaVersion;
-            LogRetrievalTime = header.LogRetrievalTime;
             LogSessionTime = header.LogSessionTime;
             NumberOfRows = header.NumberOfRows;
             CalibrationDueTime = header.CalibrationDueTime;
@@ -31,7 +29,6 @@ namespace Alrinor.Ct.Common.GalsaTra.Models
             ModelName = header.ModelName;
             CompanyPhoneNumber = header.CompanyPhoneNumber;
             UserPhoneNumber = header.UserPhoneNumber;
-            SerialNumber = header.SerialNumber;
             FirmwareVersion = header.FirmwareVersion;
             TimeOffset = header.TimeOffset;
             HasMaintenanceReminder = header.HasMaintenanceReminder;
@@ -41,10 +38,6 @@ namespace Alrinor.Ct.Common.GalsaTra.Models
         public long Id { get; set; }
 
         public long LogSessionId { get; set; }
-
-        public uint SchemaVersion { get; set; }
-
-        public DateTime LogRetrievalTime { get; set; }
 
         /// <summary>
         /// UTC; SQLite gives the stored ticks back without a kind, so the kind is set again here.
@@ -74,8 +67,6 @@ namespace Alrinor.Ct.Common.GalsaTra.Models
         public string CompanyPhoneNumber { get; set; }
 
         public string UserPhoneNumber { get; set; }
-
-        public string SerialNumber { get; set; }
 
         public string FirmwareVersion { get; set; }
 

@@ -20,7 +20,6 @@ namespace Alrinor.Ct.Common.GalsaTra.Models
             InternalMemoryPageOfLogSessionInLocator = header.InternalMemoryPageOfLogSessionInLocator;
             NumberOfRows = header.NumberOfRows;
             LogSessionTime = header.LogSessionTime;
-            IsNewModel = header.IsNewModel;
         }
 
         [PrimaryKey, AutoIncrement]
@@ -35,8 +34,6 @@ namespace Alrinor.Ct.Common.GalsaTra.Models
         public int NumberOfRows { get; set; }
 
         public DateTime LogSessionTime { get; set; }
-
-        public bool IsNewModel { get; set; }
 
         public string FirmwareVersion { get; set; }
 

@@ -29,9 +29,8 @@ namespace Alrinor.Ct.Common.GalsaTra.Repositories
             {
                 SeriesILogHeader header = await connection.Table<SeriesILogHeader>()
                     .FirstOrDefaultAsync(logHeader => logHeader.LogSessionId == session.Id).ConfigureAwait(false);
-                long headerId = header?.Id ?? 0;
                 SeriesILogRow[] rows = await connection.Table<SeriesILogRow>()
-                    .Where(row => row.LogHeaderId == headerId)
+                    .Where(row => row.LogHeaderId == header.Id)
                     .ToArrayAsync()
                     .ConfigureAwait(false);
 

@@ -1,12 +1,10 @@
 namespace Alrinor.Ct.Common.GalsaTra.Contracts.Models
 {
     /// <summary>
-    /// A stored log header; LogSessionId links it to its session.
+    /// A stored log header.
     /// </summary>
     public interface IAlrinorLogHeader
     {
         long Id { get; }
-
-        long LogSessionId { get; }
     }
 }

@@ -1,12 +1,9 @@
 namespace Alrinor.Ct.Common.GalsaTra.Contracts.Models
 {
     /// <summary>
-    /// A stored log row; LogHeaderId links it to its header.
+    /// A stored log row, as the CSV export takes it.
     /// </summary>
     public interface IAlrinorLogRow
     {
-        long Id { get; }
-
-        long LogHeaderId { get; }
     }
 }
