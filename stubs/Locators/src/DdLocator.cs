@@ -4,7 +4,6 @@ using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
@@ -37,24 +36,9 @@ public class DdLocator
             .Select(p => (SessionName(p.First), p.First, p.Second)).OrderBy(s => s.Item2).ToList();
     }
 
-    public string Name => data.Name;
-
-    public async Task Run(CancellationToken token)
-    {
-        var listener = new TcpListener(IPAddress.Loopback, data.Port);
-        listener.Start();
-        Console.WriteLine($"{data.Name}: DD locator {data.Mac} listening on 127.0.0.1:{data.Port}, sessions {string.Join(' ', sessions.Select(s => $"{s.Name}({s.Session.Rows.Count})"))}");
-        using (token.Register(listener.Stop))
-        {
-            while (!token.IsCancellationRequested)
-            {
-                TcpClient client;
-                try { client = await listener.AcceptTcpClientAsync(token); }
-                catch (Exception) when (token.IsCancellationRequested) { break; }
-                _ = Serve(client, token);
-            }
-        }
-    }
+    public Task Run(CancellationToken token) => Program.Listen(data.Port,
+        $"{data.Name}: DD locator {data.Mac} listening on 127.0.0.1:{data.Port}, sessions {string.Join(' ', sessions.Select(s => $"{s.Name}({s.Session.Rows.Count})"))}",
+        client => Serve(client, token), token);
 
     /// <summary>Sends the handle-release frame to every connection waiting after AutoSynchRqst.</summary>
     public int ReleaseHandle()

@@ -2,6 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -62,5 +64,23 @@ public static class Program
 
         await Task.WhenAll(runs);
         return 0;
+    }
+
+    /// <summary>Listens on the 127.0.0.1 port, prints the banner, and serves each connection until the token is cancelled.</summary>
+    public static async Task Listen(int port, string banner, Func<TcpClient, Task> serve, CancellationToken token)
+    {
+        var listener = new TcpListener(IPAddress.Loopback, port);
+        listener.Start();
+        Console.WriteLine(banner);
+        using (token.Register(listener.Stop))
+        {
+            while (!token.IsCancellationRequested)
+            {
+                TcpClient client;
+                try { client = await listener.AcceptTcpClientAsync(token); }
+                catch (Exception) when (token.IsCancellationRequested) { break; }
+                _ = serve(client);
+            }
+        }
     }
 }

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -39,22 +38,9 @@ public class SeriesILocator
         (first, spillOver) = rest.Count == 0 ? (0, 0) : (rest.Min(), rest.Max());
     }
 
-    public async Task Run(CancellationToken token)
-    {
-        var listener = new TcpListener(IPAddress.Loopback, data.Port);
-        listener.Start();
-        Console.WriteLine($"{data.Name}: Series I locator ({data.Model} model) {data.Mac} listening on 127.0.0.1:{data.Port}, sessions {string.Join(' ', sessions.Select(s => $"{s.Id}({s.Session.Rows.Count})"))}");
-        using (token.Register(listener.Stop))
-        {
-            while (!token.IsCancellationRequested)
-            {
-                TcpClient client;
-                try { client = await listener.AcceptTcpClientAsync(token); }
-                catch (Exception) when (token.IsCancellationRequested) { break; }
-                _ = Serve(client, token);
-            }
-        }
-    }
+    public Task Run(CancellationToken token) => Program.Listen(data.Port,
+        $"{data.Name}: Series I locator ({data.Model} model) {data.Mac} listening on 127.0.0.1:{data.Port}, sessions {string.Join(' ', sessions.Select(s => $"{s.Id}({s.Session.Rows.Count})"))}",
+        client => Serve(client, token), token);
 
     private async Task Serve(TcpClient client, CancellationToken token)
     {
