@@ -38,6 +38,14 @@ public static class Program
             }
         }
 
+        // Run starts listening before it first awaits, so a locator that cannot start (its port in use, say) has failed by now.
+        var failed = runs.FirstOrDefault(run => run.IsFaulted);
+        if (failed != null)
+        {
+            Console.Error.WriteLine($"error: {failed.Exception.InnerException.Message}");
+            return 1;
+        }
+
         // stdin runs on its own thread; without a console (stdin at end) the locators keep serving until Ctrl+C.
         _ = Task.Run(() =>
         {
