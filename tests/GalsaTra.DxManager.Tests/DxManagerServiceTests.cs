@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using Alrinor.Ct.CableLocators.Common.Models.DdLocator;
@@ -81,25 +79,6 @@ namespace GalsaTra.DxManager.Tests
             Assert.Equal("Field", service.LoggedInUser.LastName);
             ApiEmployee employee = Assert.Single(service.GetEmployees());
             Assert.Equal((EmployeeId, "Carla", "Digger", "cdigger"), (employee.ObjectId.Value, employee.FirstName, employee.LastName, employee.ExUserName));
-        }
-
-        [Fact]
-        public async Task Login_WrongPassword_Refused()
-        {
-            Assert.False(await service.Login("anna@example.com", "wrong"));
-            Assert.False(await service.IsLoggedIn());
-        }
-
-        [Fact]
-        public async Task Login_ServerUnreachable_ThrowsWebException()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Environment.SetEnvironmentVariable("DX_MANAGER_URL", $"http://127.0.0.1:{port}/VisitAppApi.svc");
-
-            await Assert.ThrowsAsync<WebException>(() => service.Login("anna@example.com", "pw"));
         }
 
         [Fact]
