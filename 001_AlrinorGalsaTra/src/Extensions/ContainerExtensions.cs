@@ -23,7 +23,7 @@ namespace Alrinor.GalsaTra.Extensions
     {
         /// <summary>
         /// Rebinds the locator-specific services to the given device. A locator type other than
-        /// CeDigi or Series leaves the earlier locator services registered.
+        /// Dd or SeriesI leaves the earlier locator services registered.
         /// </summary>
         public static void RegisterLocatorServices(this IUnityContainer container, DxsDevice device)
         {
@@ -87,7 +87,7 @@ namespace Alrinor.GalsaTra.Extensions
                     break;
 
                 default:
-                    // Any locator type other than CeDigi or Series throws.
+                    // Any locator type other than Dd or SeriesI throws.
                     throw new NotSupportedException(GalsaTraTextStrings.UnsupportedLocatorType);
             }
 

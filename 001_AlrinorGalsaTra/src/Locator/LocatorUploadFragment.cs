@@ -740,7 +740,7 @@ namespace Alrinor.GalsaTra.Locator
             }
 
             var bluetoothAdapter = GetBluetoothAdapter();
-            // Auto sync is allowed only for DigitalD locators; otherwise the switch is reset.
+            // Auto sync is allowed only for Dd locators; otherwise the switch is reset.
             if (bluetoothAdapter == null || !CheckForDdLocator())
             {
                 IsInAutoSync = false;

@@ -95,7 +95,7 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
 
             foreach (DxsDevice dbDevice in dbDevices)
             {
-                // Only Series_2 and Series_3 have log session tables; any other type shows zero
+                // Only Dd and SeriesI have log session tables; any other type shows zero
                 // logs.
                 dbDevice.Logs = dbDevice.LocatorType switch
                 {
