@@ -53,6 +53,7 @@ namespace GalsaTra.App.Tests
                 Device.Options.Set("bluetooth-enable", enable);
             Device.Output = null;
             Device.Start(typeof(MainActivity));
+            barReady = Android.OS.SystemClock.UptimeMillis() + 500;
             // The screen creates its tables in the background as it opens.
             var db = IoC.Get<SQLiteAsyncConnection>();
             Until(() => db.ExecuteScalarAsync<int>("select count(*) from sqlite_master where name = 'AppSetting'").Result == 1);
@@ -80,11 +81,17 @@ namespace GalsaTra.App.Tests
             }
         }
 
-        /// <summary>A tap on the action bar, which ignores taps less than 500 ms apart.</summary>
+        private static long barReady;
+
+        /// <summary>
+        /// A tap on the action bar, which ignores taps within 500 ms of the screen's start or of its last
+        /// tap (no other guarded control is tapped here).
+        /// </summary>
         private static void Bar(string icon)
         {
-            Device.Wait(0.6);
+            Until(() => Android.OS.SystemClock.UptimeMillis() > barReady);
             Device.Tap("@ic_dualbar_" + icon);
+            barReady = Android.OS.SystemClock.UptimeMillis() + 500;
         }
 
         private static void Pick(string name)
