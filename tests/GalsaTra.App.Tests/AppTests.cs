@@ -248,7 +248,7 @@ namespace GalsaTra.App.Tests
         }
 
         [Fact]
-        public void LogIn_RefusesEmptyWrongAndUnreachable_ThenPicksAndChangesTheEmployee()
+        public void LogIn_RefusesEmptyWrongAndUnreachable_ThenPicksAndChangesTheEmployeeFromTheFilteredList()
         {
             Start();
             Download("DD-1001");
@@ -256,19 +256,23 @@ namespace GalsaTra.App.Tests
 
             Device.Tap("button_login");
             Assert.True(Toasted(GalsaTraTextStrings.EnterUserName));
+            LogIn("");
+            Assert.True(Toasted(GalsaTraTextStrings.EnterPassword));
             LogIn("wrong");
             Until(() => Toasted(GalsaTraTextStrings.DxManagerLoginFailed));
             Environment.SetEnvironmentVariable("DX_MANAGER_URL", "http://127.0.0.1:9/VisitAppApi.svc");
             LogIn();
             Until(() => Toasted(GalsaTraTextStrings.CannotConnectToDxManager));
             Environment.SetEnvironmentVariable("DX_MANAGER_URL", world.Url);
-            LogInAs(1);
+            LogInAs(0);
 
             Until(() => Toasted(GalsaTraTextStrings.UploadFinished));
-            Assert.Equal("Trench, David", Text("tv_sync_row_employee_name"));
+            Assert.Equal("Digger, Carla", Text("tv_sync_row_employee_name"));
             Device.Tap("tv_sync_row_employee_name");
+            Device.Type("search_view", "trench");
             Device.Item("listView", 0);
-            Until(() => Text("tv_sync_row_employee_name") == "Digger, Carla");
+            Until(() => Text("tv_sync_row_employee_name") == "Trench, David");
+            Assert.Empty(Device.Dialogs);
         }
 
         [Fact]
