@@ -1,4 +1,4 @@
-// Stand-in for the Android platform (AlertDialog's content: title, message, custom view, list, buttons).
+// Stand-in for the Android platform (AlertDialog's content: title, message, custom view, buttons).
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -12,8 +12,8 @@ namespace Phone
     internal sealed class AlertParts
     {
         readonly Dialog m_dialog;
-        readonly Dictionary<int, (string text, EventHandler<DialogClickEventArgs> handler, IDialogInterfaceOnClickListener listener)> m_buttons =
-            new Dictionary<int, (string, EventHandler<DialogClickEventArgs>, IDialogInterfaceOnClickListener)>();
+        readonly Dictionary<int, (string text, EventHandler<DialogClickEventArgs> handler)> m_buttons =
+            new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
         readonly Dictionary<int, Button> m_buttonViews = new Dictionary<int, Button>();
         string m_title;
         string m_message;
@@ -21,13 +21,9 @@ namespace Phone
         TextView m_titleView;
         TextView m_messageView;
         FrameLayout m_custom;
-        internal string[] Items;
-        internal EventHandler<DialogClickEventArgs> ItemHandler;
 
         public AlertParts(Dialog dialog) { m_dialog = dialog; }
 
-        public ListView List { get; private set; }
-        public string Title => m_title;
         bool Installed => m_titleView != null;
 
         public void SetTitle(string title)
@@ -53,9 +49,9 @@ namespace Phone
             }
         }
 
-        public void SetButton(int which, string text, EventHandler<DialogClickEventArgs> handler, IDialogInterfaceOnClickListener listener)
+        public void SetButton(int which, string text, EventHandler<DialogClickEventArgs> handler)
         {
-            m_buttons[which] = (text, handler, listener);
+            m_buttons[which] = (text, handler);
             if (Installed)
                 InstallButton(which);
         }
@@ -72,16 +68,6 @@ namespace Phone
             m_custom = new FrameLayout(ctx) { Id = Android.Resource.Id.Custom };
             root.AddView(m_titleView);
             root.AddView(m_messageView);
-            if (Items != null)
-            {
-                List = new ListView(ctx) { Id = Android.Resource.Id.List, Adapter = new ItemsAdapter(Items) };
-                List.ItemClick += (s, e) =>
-                {
-                    ItemHandler?.Invoke(m_dialog, new DialogClickEventArgs(e.Position));
-                    m_dialog.Dismiss();
-                };
-                root.AddView(List);
-            }
             root.AddView(m_custom);
             m_buttonBar = new LinearLayout(ctx) { Orientation = Orientation.Horizontal };
             root.AddView(m_buttonBar);
@@ -119,23 +105,7 @@ namespace Phone
             {
                 var spec = m_parts.m_buttons[m_which];
                 spec.handler?.Invoke(m_parts.m_dialog, new DialogClickEventArgs(m_which));
-                spec.listener?.OnClick(m_parts.m_dialog, m_which);
                 m_parts.m_dialog.Dismiss();
-            }
-        }
-
-        sealed class ItemsAdapter : BaseAdapter<string>
-        {
-            readonly string[] m_items;
-            public ItemsAdapter(string[] items) { m_items = items; }
-            public override string this[int position] => m_items[position];
-            public override int Count => m_items.Length;
-            public override long GetItemId(int position) => position;
-            public override View GetView(int position, View convertView, ViewGroup parent)
-            {
-                var tv = convertView as TextView ?? new TextView(parent.Context) { Id = Android.Resource.Id.Text1 };
-                tv.Text = m_items[position];
-                return tv;
             }
         }
 
@@ -147,15 +117,9 @@ namespace Phone
             public string Title;
             public string Message;
             public View View;
-            public int ViewLayout;
             public bool Cancelable = true;
-            public string[] Items;
-            public EventHandler<DialogClickEventArgs> ItemHandler;
-            public IDialogInterfaceOnDismissListener OnDismiss;
-            public IDialogInterfaceOnCancelListener OnCancel;
-            public IDialogInterfaceOnKeyListener OnKey;
-            readonly Dictionary<int, (string, EventHandler<DialogClickEventArgs>, IDialogInterfaceOnClickListener)> m_buttons =
-                new Dictionary<int, (string, EventHandler<DialogClickEventArgs>, IDialogInterfaceOnClickListener)>();
+            readonly Dictionary<int, (string, EventHandler<DialogClickEventArgs>)> m_buttons =
+                new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
             readonly Context m_base;
 
             public Spec(Context context, int themeResId)
@@ -165,8 +129,7 @@ namespace Phone
                 Context = new ContextThemeWrapper(context, themeResId);
             }
 
-            public void Button(int which, string text, EventHandler<DialogClickEventArgs> handler, IDialogInterfaceOnClickListener listener) =>
-                m_buttons[which] = (text, handler, listener);
+            public void Button(int which, string text, EventHandler<DialogClickEventArgs> handler) => m_buttons[which] = (text, handler);
 
             public void ApplyTo(Dialog dialog, AlertParts parts)
             {
@@ -174,15 +137,10 @@ namespace Phone
                 if (Title != null)
                     dialog.SetTitle(Title);
                 parts.SetMessage(Message);
-                parts.SetView(View ?? (ViewLayout != 0 ? LayoutInflater.From(dialog.Context).Inflate(ViewLayout, null) : null));
+                parts.SetView(View);
                 foreach (var kv in m_buttons)
-                    parts.SetButton(kv.Key, kv.Value.Item1, kv.Value.Item2, kv.Value.Item3);
-                parts.Items = Items;
-                parts.ItemHandler = ItemHandler;
+                    parts.SetButton(kv.Key, kv.Value.Item1, kv.Value.Item2);
                 dialog.SetCancelable(Cancelable);
-                if (OnDismiss != null) dialog.SetOnDismissListener(OnDismiss);
-                if (OnCancel != null) dialog.SetOnCancelListener(OnCancel);
-                if (OnKey != null) dialog.SetOnKeyListener(OnKey);
             }
 
             static Activity FindActivity(Context c)

@@ -324,12 +324,6 @@ namespace Phone
 
         static readonly Dictionary<Activity, (Activity caller, int requestCode)> s_results = new Dictionary<Activity, (Activity, int)>();
 
-        internal static bool IsStarted(Activity activity)
-        {
-            lock (s_lock)
-                return s_started.Contains(activity);
-        }
-
         internal static void FinishActivity(Activity activity)
         {
             Ui.Post(() =>

@@ -27,10 +27,6 @@ namespace Phone
         /// <summary>The style="@style/Name" of the element, or null.</summary>
         public string Style { get; }
 
-        public int AttributeCount => m_attrs.Count;
-        public string GetAttributeName(int index) => m_attrs[index].Name.LocalName;
-        public string GetAttributeValue(int index) => m_attrs[index].Value;
-
         /// <summary>namespaceURI null: a custom attribute by name ("android:x" names a framework one).</summary>
         public string GetAttributeValue(string namespaceURI, string name)
         {
@@ -49,28 +45,6 @@ namespace Phone
             }
             return null;
         }
-
-        public bool GetAttributeBooleanValue(string namespaceURI, string attribute, bool defaultValue)
-        {
-            string v = Resources.Resolve(GetAttributeValue(namespaceURI, attribute), null);
-            return v == null ? defaultValue : v == "true";
-        }
-
-        public int GetAttributeIntValue(string namespaceURI, string attribute, int defaultValue)
-        {
-            string v = Resources.Resolve(GetAttributeValue(namespaceURI, attribute), null);
-            return v == null ? defaultValue : Resources.ParseInt(v);
-        }
-
-        public int GetAttributeResourceValue(string namespaceURI, string attribute, int defaultValue)
-        {
-            string v = GetAttributeValue(namespaceURI, attribute);
-            int id = v == null ? 0 : Resources.RefId(v);
-            return id != 0 ? id : defaultValue;
-        }
-
-        public string IdAttribute => GetAttributeValue(Resources.AndroidNs.NamespaceName, "id");
-        public int StyleAttribute => Style == null ? 0 : Resources.GetId("style", Style);
     }
 
     public static class Inflater

@@ -18,7 +18,6 @@ namespace Phone
         readonly object m_lock = new object();
         readonly List<Item> m_items = new List<Item>();
         long m_seq;
-        bool m_quit;
         bool m_busy;
 
         static long Now => Android.OS.SystemClock.UptimeMillis();
@@ -42,15 +41,6 @@ namespace Phone
                 m_items.RemoveAll(i => Equals(i.Token, token));
         }
 
-        public void Quit()
-        {
-            lock (m_lock)
-            {
-                m_quit = true;
-                Monitor.PulseAll(m_lock);
-            }
-        }
-
         public void Loop()
         {
             while (true)
@@ -60,8 +50,6 @@ namespace Phone
                 {
                     while (true)
                     {
-                        if (m_quit)
-                            return;
                         if (m_items.Count > 0 && m_items[0].When <= Now)
                         {
                             next = m_items[0];

@@ -1,6 +1,5 @@
 // Stand-in for the Android platform (the phone program): starts an app and plays the user from standard input.
 using System;
-using System.IO;
 
 namespace Phone
 {

@@ -371,28 +371,6 @@ namespace Phone
             return null;
         }
 
-        /// <summary>All items of a style with its parents, nearest last.</summary>
-        internal static Dictionary<string, string> StyleItems(string styleName)
-        {
-            var chain = new List<Style>();
-            for (int guard = 0; styleName != null && guard < 32; guard++)
-            {
-                var style = GetStyle(styleName);
-                if (style == null)
-                    break;
-                chain.Add(style);
-                string parent = style.Parent;
-                if (parent == null && styleName.Contains('.'))
-                    parent = styleName.Substring(0, styleName.LastIndexOf('.'));
-                styleName = parent == null ? null : StripRef(parent, "style");
-            }
-            var items = new Dictionary<string, string>();
-            for (int i = chain.Count - 1; i >= 0; i--)
-                foreach (var kv in chain[i].Items)
-                    items[kv.Key] = kv.Value;
-            return items;
-        }
-
         static string StripRef(string value, string kind)
         {
             if (value.StartsWith("@" + kind + "/"))
@@ -400,21 +378,6 @@ namespace Phone
             if (value.StartsWith("@android:"))
                 return null;
             return value;
-        }
-
-        /// <summary>The items of a &lt;string-array&gt;, resolved.</summary>
-        public static string[] GetArray(int id)
-        {
-            Ensure();
-            XElement e;
-            lock (s_lock)
-                s_values.TryGetValue(Key("array", GetName(id) ?? ""), out e);
-            if (e == null)
-                lock (s_lock)
-                    s_values.TryGetValue(Key("string-array", GetName(id) ?? ""), out e);
-            if (e == null)
-                throw new global::Android.Content.Res.Resources.NotFoundException($"Resource ID #0x{id:x}");
-            return e.Elements("item").Select(i => Resolve(i.Value.Trim(), null)).ToArray();
         }
 
         /// <summary>Fills a TypedValue from a raw theme value (styles, layouts and drawables stay references).</summary>

@@ -90,11 +90,9 @@ namespace Phone
             return sb.ToString();
         }
 
-        /// <summary>Checkable widgets, and custom views with a public bool Checked property.</summary>
+        /// <summary>Views with a public bool Checked property.</summary>
         static bool IsChecked(View v)
         {
-            if (v is ICheckable c)
-                return c.Checked;
             var p = v.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .FirstOrDefault(x => x.Name == "Checked" && x.PropertyType == typeof(bool) && x.GetIndexParameters().Length == 0 && x.CanRead);
             return p != null && (bool)p.GetValue(v);

@@ -2,7 +2,6 @@
 using System;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 
@@ -13,7 +12,6 @@ namespace Android.App
         bool m_created;
         IDialogInterfaceOnDismissListener m_onDismiss;
         IDialogInterfaceOnCancelListener m_onCancel;
-        IDialogInterfaceOnKeyListener m_onKey;
 
         public Dialog(Context context) : this(context, 0) { }
         public Dialog(Context context, int themeResId)
@@ -21,12 +19,6 @@ namespace Android.App
             Context = new ContextThemeWrapper(context, themeResId);
             Window = new Window(Context);
         }
-        protected Dialog(Context context, bool cancelable, IDialogInterfaceOnCancelListener cancelListener) : this(context, 0)
-        {
-            Cancelable = cancelable;
-            m_onCancel = cancelListener;
-        }
-        protected Dialog(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Context Context { get; }
         public Window Window { get; }
@@ -34,20 +26,12 @@ namespace Android.App
         internal bool Cancelable { get; private set; } = true;
         internal string Title { get; private set; }
         public Activity OwnerActivity { get; set; }
-        public View CurrentFocus => Window.CurrentFocus;
-        public LayoutInflater LayoutInflater => LayoutInflater.From(Context);
 
         public virtual void SetTitle(string title) => Title = title;
-        public virtual void SetTitle(Java.Lang.ICharSequence title) => SetTitle(title?.ToString());
-        public virtual void SetTitle(int titleId) => SetTitle(Context.GetString(titleId));
 
         public virtual void SetContentView(View view) => Window.SetContentView(view);
-        public virtual void SetContentView(int layoutResID) => Window.SetContentView(layoutResID);
-        public View FindViewById(int id) => Window.FindViewById(id);
-        public T FindViewById<T>(int id) where T : View => (T)Window.FindViewById(id);
 
         public void SetCancelable(bool flag) => Cancelable = flag;
-        public void SetCanceledOnTouchOutside(bool cancel) { }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
@@ -72,12 +56,6 @@ namespace Android.App
             ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
-        public virtual void Hide()
-        {
-            IsShowing = false;
-            Phone.Device.HideDialog(this);
-        }
-
         public virtual void Dismiss()
         {
             if (!IsShowing)
@@ -99,27 +77,18 @@ namespace Android.App
         public event EventHandler DismissEvent;
         public event EventHandler CancelEvent;
         public event EventHandler ShowEvent;
-
-        EventHandler<DialogKeyEventArgs> m_keyPress;
-        public event EventHandler<DialogKeyEventArgs> KeyPress
-        {
-            add { m_keyPress += value; m_onKey = null; }
-            remove { m_keyPress -= value; }
-        }
+        public event EventHandler<DialogKeyEventArgs> KeyPress;
 
         public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener) => m_onDismiss = listener;
         public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) => m_onCancel = listener;
-        public void SetOnKeyListener(IDialogInterfaceOnKeyListener listener) { m_onKey = listener; m_keyPress = null; }
 
-        /// <summary>The key listener first, then OnKeyDown/OnKeyUp (back on key up cancels a cancelable dialog).</summary>
+        /// <summary>The KeyPress handlers first, then OnKeyDown/OnKeyUp (back on key up cancels a cancelable dialog).</summary>
         public virtual bool DispatchKeyEvent(KeyEvent e)
         {
-            if (m_onKey != null && m_onKey.OnKey(this, e.KeyCode, e))
-                return true;
-            if (m_keyPress != null)
+            if (KeyPress != null)
             {
                 var args = new DialogKeyEventArgs(true, e.KeyCode, e);
-                m_keyPress(this, args);
+                KeyPress(this, args);
                 if (args.Handled)
                     return true;
             }
@@ -152,7 +121,6 @@ namespace Android.App
 
         protected AlertDialog(Context context) : this(context, 0) { }
         protected AlertDialog(Context context, int themeResId) : base(context, themeResId) { Parts = new Phone.AlertParts(this); }
-        protected AlertDialog(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -162,13 +130,9 @@ namespace Android.App
 
         public override void SetTitle(string title) { base.SetTitle(title); Parts.SetTitle(title); }
         public void SetMessage(string message) => Parts.SetMessage(message);
-        public void SetMessage(Java.Lang.ICharSequence message) => Parts.SetMessage(message?.ToString());
         public void SetView(View view) => Parts.SetView(view);
-        public void SetIcon(int iconId) { }
-        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => Parts.SetButton(whichButton, text, handler, null);
-        public void SetButton(int whichButton, string text, IDialogInterfaceOnClickListener listener) => Parts.SetButton(whichButton, text, null, listener);
+        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => Parts.SetButton(whichButton, text, handler);
         public Button GetButton(int whichButton) => Parts.GetButton(whichButton);
-        public ListView ListView => Parts.List;
 
         public partial class Builder : Java.Lang.Object
         {
@@ -177,44 +141,16 @@ namespace Android.App
             public Builder(Context context) : this(context, 0) { }
             public Builder(Context context, int themeResId) { m_spec = new Phone.AlertParts.Spec(context, themeResId); }
 
-            public Context Context => m_spec.Context;
-
             public Builder SetTitle(string title) { m_spec.Title = title; return this; }
-            public Builder SetTitle(int titleId) { m_spec.Title = m_spec.Context.GetString(titleId); return this; }
-            public Builder SetTitle(Java.Lang.ICharSequence title) { m_spec.Title = title?.ToString(); return this; }
             public Builder SetMessage(string message) { m_spec.Message = message; return this; }
-            public Builder SetMessage(int messageId) { m_spec.Message = m_spec.Context.GetString(messageId); return this; }
-            public Builder SetMessage(Java.Lang.ICharSequence message) { m_spec.Message = message?.ToString(); return this; }
-            public Builder SetIcon(int iconId) => this;
-            public Builder SetIcon(Android.Graphics.Drawables.Drawable icon) => this;
             public Builder SetView(View view) { m_spec.View = view; return this; }
-            public Builder SetView(int layoutResId) { m_spec.ViewLayout = layoutResId; return this; }
             public Builder SetCancelable(bool cancelable) { m_spec.Cancelable = cancelable; return this; }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { m_spec.Button(-1, text, handler, null); return this; }
-            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(m_spec.Context.GetString(textId), handler);
-            public Builder SetPositiveButton(string text, IDialogInterfaceOnClickListener listener) { m_spec.Button(-1, text, null, listener); return this; }
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { m_spec.Button(-2, text, handler, null); return this; }
-            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(m_spec.Context.GetString(textId), handler);
-            public Builder SetNegativeButton(string text, IDialogInterfaceOnClickListener listener) { m_spec.Button(-2, text, null, listener); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { m_spec.Button(-3, text, handler, null); return this; }
-            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNeutralButton(m_spec.Context.GetString(textId), handler);
-            public Builder SetNeutralButton(string text, IDialogInterfaceOnClickListener listener) { m_spec.Button(-3, text, null, listener); return this; }
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { m_spec.Items = items; m_spec.ItemHandler = handler; return this; }
-            public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { m_spec.OnDismiss = listener; return this; }
-            public Builder SetOnCancelListener(IDialogInterfaceOnCancelListener listener) { m_spec.OnCancel = listener; return this; }
-            public Builder SetOnKeyListener(IDialogInterfaceOnKeyListener listener) { m_spec.OnKey = listener; return this; }
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { m_spec.Button(-2, text, handler); return this; }
 
             public AlertDialog Create()
             {
                 var dialog = new AlertDialog(m_spec.Context, m_spec.ThemeResId);
                 m_spec.ApplyTo(dialog, dialog.Parts);
-                return dialog;
-            }
-
-            public AlertDialog Show()
-            {
-                var dialog = Create();
-                dialog.Show();
                 return dialog;
             }
         }
@@ -238,7 +174,6 @@ namespace Android.App
 
         public DatePicker DatePicker { get; }
 
-        public void UpdateDate(int year, int month, int dayOfMonth) => DatePicker.UpdateDate(year, month, dayOfMonth);
         public void UpdateDate(DateTime date) => DatePicker.DateTime = date;
 
         public partial class DateSetEventArgs : EventArgs

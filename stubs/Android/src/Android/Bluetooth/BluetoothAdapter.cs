@@ -39,8 +39,6 @@ namespace Android.Bluetooth
 
         public bool IsEnabled { get; private set; }
 
-        public bool IsDiscovering => m_discovery != null;
-
         /// <summary>Broadcasts started, then each nearby device found, then finished, on the UI thread.</summary>
         public bool StartDiscovery()
         {

@@ -15,7 +15,6 @@ namespace Android.Content
         readonly List<string> m_actions = new List<string>();
 
         public IntentFilter() { }
-        public IntentFilter(string action) { AddAction(action); }
 
         public void AddAction(string action) => m_actions.Add(action);
         public bool HasAction(string action) => m_actions.Contains(action);

@@ -1,5 +1,4 @@
 // Stand-in for the Android platform (Android.Content: Context, ContextWrapper): the app's view of the phone.
-using System.Collections.Generic;
 using Android.Content.PM;
 using Android.Content.Res;
 using Android.Graphics.Drawables;
@@ -14,13 +13,9 @@ namespace Android.Content
         public const string WindowService = "window";
         public const string InputMethodService = "input_method";
         public const string LocationService = "location";
-        public const string BluetoothService = "bluetooth";
-        public const string AudioService = "audio";
         public const string LayoutInflaterService = "layout_inflater";
-        public const string VibratorService = "vibrator";
 
         protected Context() { }
-        protected Context(System.IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base(handle, transfer) { }
 
         public virtual Resources Resources => Phone.Device.AppResources;
         public virtual Resources.Theme Theme => ApplicationContext == this ? null : ApplicationContext?.Theme;
@@ -34,28 +29,20 @@ namespace Android.Content
 
         public virtual Java.Lang.Object GetSystemService(string name) => Phone.Device.Service(this, name);
 
-        public TypedArray ObtainStyledAttributes(int[] attrs) => Theme?.ObtainStyledAttributes(attrs) ?? new TypedArray(null, attrs, 0, 0, null);
-        public TypedArray ObtainStyledAttributes(int resid, int[] attrs) => new TypedArray(null, attrs, 0, resid, Theme);
         public TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs) => new TypedArray(set, attrs, 0, 0, Theme);
         public TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) => new TypedArray(set, attrs, defStyleAttr, defStyleRes, Theme);
 
-        public string GetString(int resId) => Resources.GetString(resId);
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
-        public Java.Lang.ICharSequence GetText(int resId) => Resources.GetText(resId);
         public int GetColor(int id) => Resources.GetColor(id, Theme);
         public Drawable GetDrawable(int id) => Resources.GetDrawable(id, Theme);
 
         public virtual void StartActivity(Intent intent) => Phone.Device.StartActivity(this, intent, -1);
-        public virtual void SendBroadcast(Intent intent) => Phone.Device.SendBroadcast(this, intent);
 
         public virtual Permission CheckSelfPermission(string permission) => Permission.Granted;
-        public virtual Permission CheckCallingOrSelfPermission(string permission) => Permission.Granted;
     }
 
     public partial class ContextWrapper : Context
     {
         public ContextWrapper(Context @base) { BaseContext = @base; }
-        protected ContextWrapper(System.IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base(handle, transfer) { }
 
         public Context BaseContext { get; private set; }
 
@@ -72,11 +59,6 @@ namespace Android.Content
         void Dismiss();
     }
 
-    public partial interface IDialogInterfaceOnClickListener : Android.Runtime.IJavaObject
-    {
-        void OnClick(IDialogInterface dialog, int which);
-    }
-
     public partial interface IDialogInterfaceOnDismissListener : Android.Runtime.IJavaObject
     {
         void OnDismiss(IDialogInterface dialog);
@@ -85,11 +67,6 @@ namespace Android.Content
     public partial interface IDialogInterfaceOnCancelListener : Android.Runtime.IJavaObject
     {
         void OnCancel(IDialogInterface dialog);
-    }
-
-    public partial interface IDialogInterfaceOnKeyListener : Android.Runtime.IJavaObject
-    {
-        bool OnKey(IDialogInterface dialog, Android.Views.Keycode keyCode, Android.Views.KeyEvent e);
     }
 
     public partial class DialogClickEventArgs : System.EventArgs
@@ -113,12 +90,6 @@ namespace Android.Content
 
     public enum DialogButtonType
     {
-        Positive = -1, Negative = -2, Neutral = -3,
-    }
-
-    public partial class ActivityNotFoundException : Java.Lang.RuntimeException
-    {
-        public ActivityNotFoundException() { }
-        public ActivityNotFoundException(string message) : base(message) { }
+        Positive = -1, Negative = -2,
     }
 }

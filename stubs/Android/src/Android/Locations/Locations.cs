@@ -12,8 +12,6 @@ namespace Android.Locations
         public double Latitude { get; set; }
         public double Longitude { get; set; }
         public double Altitude { get; set; }
-        public bool HasAltitude => true;
-        public float Accuracy { get; set; } = 5f;
         public long Time { get; set; }
     }
 
@@ -27,7 +25,6 @@ namespace Android.Locations
 
     public enum Availability
     {
-        OutOfService = 0, TemporarilyUnavailable = 1, Available = 2,
     }
 
     public partial class LocationManager : Java.Lang.Object
@@ -35,7 +32,6 @@ namespace Android.Locations
         public const string GpsProvider = "gps";
         public const string NetworkProvider = "network";
         public const string PassiveProvider = "passive";
-        public const string FusedProvider = "fused";
 
         readonly List<ILocationListener> m_listeners = new List<ILocationListener>();
 
@@ -71,34 +67,20 @@ namespace Android.Locations
             });
         }
 
-        public void RequestSingleUpdate(string provider, ILocationListener listener, Looper looper) => RequestLocationUpdates(provider, 0, 0, listener);
-
         public void RemoveUpdates(ILocationListener listener) => m_listeners.Remove(listener);
     }
 
     public partial class Address : Java.Lang.Object
     {
         readonly List<string> m_lines = new List<string>();
-        public Address(Java.Util.Locale locale) { }
-        public double Latitude { get; set; }
-        public double Longitude { get; set; }
         public int MaxAddressLineIndex => m_lines.Count - 1;
         public string GetAddressLine(int index) => index >= 0 && index < m_lines.Count ? m_lines[index] : null;
-        public void SetAddressLine(int index, string line)
-        {
-            while (m_lines.Count <= index) m_lines.Add(null);
-            m_lines[index] = line;
-        }
-        public string Locality { get; set; }
-        public string CountryName { get; set; }
     }
 
     /// <summary>The phone has no geocoding service, so no address is found.</summary>
     public sealed partial class Geocoder : Java.Lang.Object
     {
         public Geocoder(Android.Content.Context context) { }
-        public Geocoder(Android.Content.Context context, Java.Util.Locale locale) { }
-        public static bool IsPresent => false;
         public IList<Address> GetFromLocation(double latitude, double longitude, int maxResults) => new List<Address>();
     }
 }

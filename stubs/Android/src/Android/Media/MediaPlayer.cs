@@ -6,7 +6,7 @@ namespace Android.Media
 {
     public partial class MediaPlayer : Java.Lang.Object
     {
-        enum State { Idle, Initialized, Prepared, Started, Completed, Released }
+        enum State { Idle, Initialized, Prepared, Started, Completed }
 
         State m_state = State.Idle;
         string m_source;
@@ -14,12 +14,7 @@ namespace Android.Media
 
         public MediaPlayer() { }
 
-        public bool IsPlaying => m_state == State.Started;
-        public int Duration => 0;
-        public bool Looping { get; set; }
-
         public event EventHandler Completion;
-        public event EventHandler Prepared;
 
         void Expect(params State[] states)
         {
@@ -59,12 +54,6 @@ namespace Android.Media
             m_state = State.Prepared;
         }
 
-        public void PrepareAsync()
-        {
-            Prepare();
-            m_handler.Post(() => Prepared?.Invoke(this, EventArgs.Empty));
-        }
-
         /// <summary>Plays at once; the completion comes from the looper of the thread that made the player.</summary>
         public void Start()
         {
@@ -80,10 +69,5 @@ namespace Android.Media
                 Completion?.Invoke(this, EventArgs.Empty);
             });
         }
-
-        public void Stop() { if (m_state == State.Started) m_state = State.Prepared; }
-        public void Pause() { }
-        public void Release() { m_state = State.Released; }
-        public void SetVolume(float left, float right) { }
     }
 }

@@ -7,20 +7,9 @@ namespace Android.Net
     public abstract partial class Uri : Java.Lang.Object, IParcelable, IComparable
     {
         public static Uri Parse(string uriString) => new StringUri(uriString);
-        public static Uri FromFile(Java.IO.File file) => new StringUri("file://" + file.AbsolutePath);
 
         public abstract string Scheme { get; }
         public abstract string Path { get; }
-        public abstract string Authority { get; }
-        public string EncodedPath => Path;
-        public string LastPathSegment
-        {
-            get
-            {
-                string p = Path?.TrimEnd('/');
-                return string.IsNullOrEmpty(p) ? null : p.Substring(p.LastIndexOf('/') + 1);
-            }
-        }
         public int CompareTo(object obj) => string.CompareOrdinal(ToString(), obj?.ToString());
         public override bool Equals(object obj) => obj is Uri u && u.ToString() == ToString();
         public override int GetHashCode() => ToString().GetHashCode();
@@ -30,17 +19,6 @@ namespace Android.Net
             readonly string m_text;
             public StringUri(string text) { m_text = text ?? throw new ArgumentNullException("uriString"); }
             public override string Scheme { get { int i = m_text.IndexOf(':'); return i > 0 ? m_text.Substring(0, i) : null; } }
-            public override string Authority
-            {
-                get
-                {
-                    int i = m_text.IndexOf("://", StringComparison.Ordinal);
-                    if (i < 0) return null;
-                    string rest = m_text.Substring(i + 3);
-                    int slash = rest.IndexOf('/');
-                    return slash < 0 ? rest : rest.Substring(0, slash);
-                }
-            }
             public override string Path
             {
                 get
@@ -58,22 +36,19 @@ namespace Android.Net
 
     public enum ConnectivityType
     {
-        Mobile = 0, Wifi = 1, Bluetooth = 7, Ethernet = 9, Vpn = 17,
+        Mobile = 0, Wifi = 1,
     }
 
     public enum TransportType
     {
-        Cellular = 0, Wifi = 1, Bluetooth = 2, Ethernet = 3, Vpn = 4,
+        Cellular = 0, Wifi = 1,
     }
 
     public partial class NetworkInfo : Java.Lang.Object
     {
         internal NetworkInfo(ConnectivityType type) { Type = type; }
         public ConnectivityType Type { get; }
-        public string TypeName => Type == ConnectivityType.Wifi ? "WIFI" : "MOBILE";
         public bool IsConnected => true;
-        public bool IsConnectedOrConnecting => true;
-        public bool IsAvailable => true;
     }
 
     public partial class Network : Java.Lang.Object
@@ -88,13 +63,6 @@ namespace Android.Net
         internal NetworkCapabilities(ConnectivityType type) { m_type = type; }
         public bool HasTransport(TransportType transportType) =>
             transportType == (m_type == ConnectivityType.Wifi ? TransportType.Wifi : TransportType.Cellular);
-        public bool HasCapability(NetCapability capability) => true;
-        public int LinkDownstreamBandwidthKbps => m_type == ConnectivityType.Wifi ? Phone.Device.Options.WifiLinkSpeed * 1000 : 10000;
-    }
-
-    public enum NetCapability
-    {
-        Internet = 12, Validated = 16, NotMetered = 11,
     }
 
     public partial class ConnectivityManager : Java.Lang.Object

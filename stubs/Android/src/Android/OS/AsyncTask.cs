@@ -16,9 +16,7 @@ namespace Android.OS
         int m_cancelled;
 
         protected AsyncTask() { }
-        protected AsyncTask(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base(handle, transfer) { }
 
-        public AsyncTaskStatus GetStatus() => Status;
         public AsyncTaskStatus Status { get; private set; } = AsyncTaskStatus.Pending;
         public bool IsCancelled => m_cancelled != 0;
 
@@ -53,12 +51,6 @@ namespace Android.OS
             if (Status == AsyncTaskStatus.Finished)
                 return false;
             return Interlocked.Exchange(ref m_cancelled, 1) == 0;
-        }
-
-        protected void PublishProgress(params TProgress[] values)
-        {
-            if (!IsCancelled)
-                m_ui.Post(() => OnProgressUpdate(values));
         }
 
         protected virtual void OnPreExecute() { }

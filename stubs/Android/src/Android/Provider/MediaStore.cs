@@ -3,15 +3,11 @@ namespace Android.Provider
 {
     public sealed partial class MediaStore : Java.Lang.Object
     {
-        public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
-        public const string ExtraOutput = "output";
-
         public sealed partial class Images : Java.Lang.Object
         {
             public sealed partial class Media : Java.Lang.Object
             {
                 public static Android.Net.Uri ExternalContentUri { get; } = Android.Net.Uri.Parse("content://media/external/images/media");
-                public static Android.Net.Uri InternalContentUri { get; } = Android.Net.Uri.Parse("content://media/internal/images/media");
             }
         }
     }

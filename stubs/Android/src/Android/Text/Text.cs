@@ -1,8 +1,7 @@
-// Stand-in for the Android platform (Android.Text: ISpanned, IEditable, ITextWatcher, InputTypes, text events, Html).
+// Stand-in for the Android platform (Android.Text: ISpanned, IEditable, ITextWatcher, InputTypes, text events).
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Text.RegularExpressions;
 using Java.Lang;
 
 namespace Android.Text
@@ -27,36 +26,10 @@ namespace Android.Text
     {
         readonly string m_text;
         public SpannedString(string text) { m_text = text ?? ""; }
-        public SpannedString(ICharSequence source) { m_text = source?.ToString() ?? ""; }
-        public char CharAt(int index) => m_text[index];
         public int Length() => m_text.Length;
-        public ICharSequence SubSequenceFormatted(int start, int end) => new SpannedString(m_text.Substring(start, end - start));
         public override string ToString() => m_text;
         public IEnumerator<char> GetEnumerator() => m_text.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => m_text.GetEnumerator();
-    }
-
-    public partial class SpannableString : SpannedString
-    {
-        public SpannableString(string text) : base(text) { }
-        public SpannableString(ICharSequence source) : base(source) { }
-    }
-
-    public enum FromHtmlOptions
-    {
-        ModeLegacy = 0, ModeCompact = 63,
-    }
-
-    public static partial class Html
-    {
-        public static ISpanned FromHtml(string source) => FromHtml(source, FromHtmlOptions.ModeLegacy);
-
-        public static ISpanned FromHtml(string source, FromHtmlOptions flags)
-        {
-            string text = Regex.Replace(source ?? "", @"<br\s*/?>|</p>", "\n", RegexOptions.IgnoreCase);
-            text = Regex.Replace(text, "<[^>]*>", "");
-            return new SpannedString(System.Net.WebUtility.HtmlDecode(text));
-        }
     }
 
     public partial class AfterTextChangedEventArgs : EventArgs
@@ -84,23 +57,12 @@ namespace Android.Text
     public enum InputTypes
     {
         Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4,
-        TextFlagCapCharacters = 4096, TextFlagCapWords = 8192, TextFlagCapSentences = 16384, TextFlagAutoCorrect = 32768,
-        TextFlagAutoComplete = 65536, TextFlagMultiLine = 131072, TextFlagImeMultiLine = 262144, TextFlagNoSuggestions = 524288,
-        TextVariationUri = 16, TextVariationEmailAddress = 32, TextVariationEmailSubject = 48, TextVariationPersonName = 96,
-        TextVariationPassword = 128, TextVariationVisiblePassword = 144, TextVariationWebPassword = 224,
+        TextFlagCapSentences = 16384,
+        TextFlagMultiLine = 131072, TextFlagNoSuggestions = 524288,
+        TextVariationEmailAddress = 32,
+        TextVariationPassword = 128,
         NumberFlagSigned = 4096, NumberFlagDecimal = 8192, NumberVariationPassword = 16,
-        DatetimeVariationDate = 16, DatetimeVariationTime = 32,
-    }
-
-    public enum TextUtilsTruncateAt
-    {
-        Start = 0, Middle = 1, End = 2, Marquee = 3,
-    }
-
-    public static partial class TextUtils
-    {
-        public static bool IsEmpty(string str) => string.IsNullOrEmpty(str);
-        public static bool IsEmpty(ICharSequence str) => str == null || str.Length() == 0;
+        DatetimeVariationDate = 16,
     }
 }
 
@@ -113,11 +75,5 @@ namespace Android.Text.Method
     /// <summary>Shows a password as dots; the screen prints the dots.</summary>
     public partial class PasswordTransformationMethod : Java.Lang.Object, ITransformationMethod
     {
-        public static PasswordTransformationMethod Instance { get; } = new PasswordTransformationMethod();
-    }
-
-    public partial class HideReturnsTransformationMethod : Java.Lang.Object, ITransformationMethod
-    {
-        public static HideReturnsTransformationMethod Instance { get; } = new HideReturnsTransformationMethod();
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for the Android platform (Android.Views.View): properties, listeners and touch handling as on a device; no drawing.
 using System;
-using System.Collections.Generic;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
@@ -16,16 +15,8 @@ namespace Android.Views
         static int s_nextGeneratedId = 1;
 
         IOnClickListener m_onClick;
-        IOnLongClickListener m_onLongClick;
         IOnTouchListener m_onTouch;
-        IOnFocusChangeListener m_onFocusChange;
-        IOnKeyListener m_onKey;
         EventHandler m_click;
-        EventHandler<LongClickEventArgs> m_longClick;
-        EventHandler<TouchEventArgs> m_touch;
-        EventHandler<FocusChangeEventArgs> m_focusChange;
-        EventHandler<KeyEventArgs> m_keyPress;
-        Dictionary<int, Java.Lang.Object> m_keyedTags;
         ViewStates m_visibility = ViewStates.Visible;
         bool m_enabled = true;
         bool m_selected;
@@ -48,22 +39,16 @@ namespace Android.Views
         int m_id = -1;
         public virtual int Id { get => m_id; set => m_id = value; }
         public virtual Java.Lang.Object Tag { get; set; }
-        public Java.Lang.Object GetTag(int key) => m_keyedTags != null && m_keyedTags.TryGetValue(key, out var v) ? v : null;
-        public void SetTag(int key, Java.Lang.Object tag) { (m_keyedTags = m_keyedTags ?? new Dictionary<int, Java.Lang.Object>())[key] = tag; }
 
         public virtual ViewStates Visibility { get => m_visibility; set => m_visibility = value; }
         public virtual bool Enabled { get => m_enabled; set => m_enabled = value; }
         public virtual bool Selected { get => m_selected; set => m_selected = value; }
-        public virtual bool Activated { get; set; }
         public virtual bool Pressed { get; set; }
         public bool Clickable { get; set; }
         public bool LongClickable { get; set; }
         public bool Focusable { get; set; }
         public bool FocusableInTouchMode { get; set; }
-        public bool SoundEffectsEnabled { get; set; } = true;
-        public bool HapticFeedbackEnabled { get; set; } = true;
         public float Alpha { get; set; } = 1f;
-        public float Elevation { get; set; }
         public string ContentDescription { get; set; }
         public bool IsShown
         {
@@ -90,9 +75,6 @@ namespace Android.Views
 
         /// <summary>Views in a window share the window's token; others have none.</summary>
         public IBinder WindowToken => Phone.Views.WindowOf(this)?.Token;
-        public Handler Handler => Looper.MainLooper == null ? null : new Handler(Looper.MainLooper);
-        public bool Post(Action action) { Phone.Device.Ui.Post(action); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { Phone.Device.Ui.PostDelayed(action, delayMillis); return true; }
 
         /// <summary>The android: attributes a View reads in its constructor (fields set directly, as the platform does).</summary>
         void ApplyXml(Phone.AttrReader a)
@@ -137,13 +119,10 @@ namespace Android.Views
         public int PaddingTop { get; private set; }
         public int PaddingRight { get; private set; }
         public int PaddingBottom { get; private set; }
-        public int PaddingStart => PaddingLeft;
-        public int PaddingEnd => PaddingRight;
         public virtual void SetPadding(int left, int top, int right, int bottom)
         {
             PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom;
         }
-        public virtual void SetPaddingRelative(int start, int top, int end, int bottom) => SetPadding(start, top, end, bottom);
 
         public int Left { get; private set; }
         public int Top { get; private set; }
@@ -155,8 +134,6 @@ namespace Android.Views
         public int MeasuredHeight => m_measuredHeight;
         public int MinimumWidth { get; set; }
         public int MinimumHeight { get; set; }
-        public void SetMinimumWidth(int minWidth) => MinimumWidth = minWidth;
-        public void SetMinimumHeight(int minHeight) => MinimumHeight = minHeight;
 
         public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
@@ -174,23 +151,8 @@ namespace Android.Views
             return mode == MeasureSpecMode.Unspecified ? size : MeasureSpec.GetSize(measureSpec);
         }
 
-        public void Layout(int l, int t, int r, int b)
-        {
-            bool changed = l != Left || t != Top || r != Right || b != Bottom;
-            int ow = Width, oh = Height;
-            Left = l; Top = t; Right = r; Bottom = b;
-            if (changed)
-                OnSizeChanged(r - l, b - t, ow, oh);
-            OnLayout(changed, l, t, r, b);
-        }
         protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
-        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
         public virtual void RequestLayout() { }
-        public virtual void ForceLayout() { }
-        public void Invalidate() { }
-        public void PostInvalidate() { }
-        public virtual void Draw(Canvas canvas) { }
-        protected virtual void OnDraw(Canvas canvas) { }
         protected virtual void OnFinishInflate() { }
         internal void FinishInflate() => OnFinishInflate();
         protected virtual void OnAttachedToWindow() { }
@@ -210,7 +172,6 @@ namespace Android.Views
         public Drawable Background { get; set; }
         public void SetBackgroundResource(int resid) { Background = resid == 0 ? null : Drawable.FromResource(resid); }
         public virtual void SetBackgroundColor(Color color) { Background = new ColorDrawable(color); }
-        public void SetBackgroundDrawable(Drawable d) { Background = d; }
 
         // ------------------------------------------------------------ tree
 
@@ -220,13 +181,9 @@ namespace Android.Views
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
         internal virtual View FindViewTraversal(int id) => Id == id ? this : null;
 
-        public View FindViewWithTag(Java.Lang.Object tag) => FindViewWithTagTraversal(tag);
-        internal virtual View FindViewWithTagTraversal(Java.Lang.Object tag) => tag != null && tag.Equals(Tag) ? this : null;
-
         // ------------------------------------------------------------ focus
 
         public bool IsFocused => m_focused;
-        public virtual bool HasFocus => m_focused;
         public bool RequestFocus() => RequestFocus(FocusSearchDirection.Down);
         public bool RequestFocus(FocusSearchDirection direction)
         {
@@ -257,10 +214,7 @@ namespace Android.Views
             m_focused = focus;
             OnFocusChanged(focus, direction, null);
         }
-        protected virtual void OnFocusChanged(bool gainFocus, FocusSearchDirection direction, Rect previouslyFocusedRect)
-        {
-            m_onFocusChange?.OnFocusChange(this, gainFocus);
-        }
+        protected virtual void OnFocusChanged(bool gainFocus, FocusSearchDirection direction, Rect previouslyFocusedRect) { }
 
         // ------------------------------------------------------------ listeners and events
 
@@ -270,16 +224,7 @@ namespace Android.Views
             if (l != null)
                 Clickable = true;
         }
-        public void SetOnLongClickListener(IOnLongClickListener l)
-        {
-            m_onLongClick = l;
-            if (l != null)
-                LongClickable = true;
-        }
         public void SetOnTouchListener(IOnTouchListener l) => m_onTouch = l;
-        public void SetOnFocusChangeListener(IOnFocusChangeListener l) => m_onFocusChange = l;
-        public void SetOnKeyListener(IOnKeyListener l) => m_onKey = l;
-        public bool HasOnClickListeners => m_onClick != null;
 
         /// <summary>As in the bindings, subscribing installs the event's own listener in place of one set before.</summary>
         public event EventHandler Click
@@ -287,51 +232,18 @@ namespace Android.Views
             add { m_click += value; if (!(m_onClick is Bridge)) SetOnClickListener(new Bridge(this)); }
             remove { m_click -= value; }
         }
+        /// <summary>The phone has no long press: subscribing only makes the view long-clickable.</summary>
         public event EventHandler<LongClickEventArgs> LongClick
         {
-            add { m_longClick += value; if (!(m_onLongClick is Bridge)) SetOnLongClickListener(new Bridge(this)); }
-            remove { m_longClick -= value; }
-        }
-        public event EventHandler<TouchEventArgs> Touch
-        {
-            add { m_touch += value; if (!(m_onTouch is Bridge)) SetOnTouchListener(new Bridge(this)); }
-            remove { m_touch -= value; }
-        }
-        public event EventHandler<FocusChangeEventArgs> FocusChange
-        {
-            add { m_focusChange += value; if (!(m_onFocusChange is Bridge)) SetOnFocusChangeListener(new Bridge(this)); }
-            remove { m_focusChange -= value; }
-        }
-        public event EventHandler<KeyEventArgs> KeyPress
-        {
-            add { m_keyPress += value; if (!(m_onKey is Bridge)) SetOnKeyListener(new Bridge(this)); }
-            remove { m_keyPress -= value; }
+            add { LongClickable = true; }
+            remove { }
         }
 
-        sealed class Bridge : Java.Lang.Object, IOnClickListener, IOnLongClickListener, IOnTouchListener, IOnFocusChangeListener, IOnKeyListener
+        sealed class Bridge : Java.Lang.Object, IOnClickListener
         {
             readonly View m_view;
             public Bridge(View view) { m_view = view; }
             public void OnClick(View v) => m_view.m_click?.Invoke(v, EventArgs.Empty);
-            public bool OnLongClick(View v)
-            {
-                var e = new LongClickEventArgs(true);
-                m_view.m_longClick?.Invoke(v, e);
-                return e.Handled;
-            }
-            public bool OnTouch(View v, MotionEvent ev)
-            {
-                var e = new TouchEventArgs(true, ev);
-                m_view.m_touch?.Invoke(v, e);
-                return e.Handled;
-            }
-            public void OnFocusChange(View v, bool hasFocus) => m_view.m_focusChange?.Invoke(v, new FocusChangeEventArgs(hasFocus));
-            public bool OnKey(View v, Keycode keyCode, KeyEvent ev)
-            {
-                var e = new KeyEventArgs(true, keyCode, ev);
-                m_view.m_keyPress?.Invoke(v, e);
-                return e.Handled;
-            }
         }
 
         public virtual bool PerformClick()
@@ -341,8 +253,6 @@ namespace Android.Views
             m_onClick.OnClick(this);
             return true;
         }
-
-        public virtual bool PerformLongClick() => m_onLongClick != null && m_onLongClick.OnLongClick(this);
 
         /// <summary>The touch listener first (when enabled), then OnTouchEvent, as a device does.</summary>
         public virtual bool DispatchTouchEvent(MotionEvent e)
@@ -386,8 +296,6 @@ namespace Android.Views
 
         public virtual bool DispatchKeyEvent(KeyEvent e)
         {
-            if (m_onKey != null && Enabled && m_onKey.OnKey(this, e.KeyCode, e))
-                return true;
             return e.Action == KeyEventActions.Down ? OnKeyDown(e.KeyCode, e) : OnKeyUp(e.KeyCode, e);
         }
 
@@ -395,44 +303,15 @@ namespace Android.Views
         public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) => false;
 
         public partial interface IOnClickListener : IJavaObject { void OnClick(View v); }
-        public partial interface IOnLongClickListener : IJavaObject { bool OnLongClick(View v); }
         public partial interface IOnTouchListener : IJavaObject { bool OnTouch(View v, MotionEvent e); }
-        public partial interface IOnFocusChangeListener : IJavaObject { void OnFocusChange(View v, bool hasFocus); }
-        public partial interface IOnKeyListener : IJavaObject { bool OnKey(View v, Keycode keyCode, KeyEvent e); }
 
         public partial class LongClickEventArgs : EventArgs
         {
-            public LongClickEventArgs(bool handled) { Handled = handled; }
-            public bool Handled { get; set; }
-        }
-
-        public partial class TouchEventArgs : EventArgs
-        {
-            public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; }
-            public bool Handled { get; set; }
-            public MotionEvent Event { get; }
-        }
-
-        public partial class FocusChangeEventArgs : EventArgs
-        {
-            public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; }
-            public bool HasFocus { get; }
-        }
-
-        public partial class KeyEventArgs : EventArgs
-        {
-            public KeyEventArgs(bool handled, Keycode keyCode, KeyEvent e) { Handled = handled; KeyCode = keyCode; Event = e; }
-            public bool Handled { get; set; }
-            public Keycode KeyCode { get; }
-            public KeyEvent Event { get; }
         }
     }
 
     public partial interface IViewParent : IJavaObject
     {
-        IViewParent Parent { get; }
-        void RequestLayout();
-        void RequestDisallowInterceptTouchEvent(bool disallowIntercept);
     }
 
     public enum ViewStates
@@ -442,16 +321,16 @@ namespace Android.Views
 
     public enum MeasureSpecMode
     {
-        Unspecified = 0, Exactly = 0x40000000, AtMost = unchecked((int)0x80000000),
+        Unspecified = 0, Exactly = 0x40000000,
     }
 
     public enum FocusSearchDirection
     {
-        Backward = 1, Forward = 2, Left = 17, Up = 33, Right = 66, Down = 130,
+        Down = 130,
     }
 
     public enum DescendantFocusability
     {
-        BeforeDescendants = 0x20000, AfterDescendants = 0x40000, BlockDescendants = 0x60000,
+        BeforeDescendants = 0x20000, BlockDescendants = 0x60000,
     }
 }

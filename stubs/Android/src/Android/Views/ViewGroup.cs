@@ -17,8 +17,6 @@ namespace Android.Views
         protected ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) { }
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        IViewParent IViewParent.Parent => Parent;
-
         public int ChildCount => m_children.Count;
         public View GetChildAt(int index) => index >= 0 && index < m_children.Count ? m_children[index] : null;
         public int IndexOfChild(View child) => m_children.IndexOf(child);
@@ -27,18 +25,10 @@ namespace Android.Views
         public DescendantFocusability DescendantFocusability { get; set; } = DescendantFocusability.BeforeDescendants;
         public bool MotionEventSplittingEnabled { get; set; } = true;
         public void SetClipChildren(bool clipChildren) { }
-        public void SetClipToPadding(bool clipToPadding) { }
 
         public virtual void AddView(View child) => AddView(child, -1);
         public virtual void AddView(View child, int index) =>
             AddView(child, index, child.LayoutParameters ?? GenerateDefaultLayoutParams());
-        public virtual void AddView(View child, int width, int height)
-        {
-            var lp = GenerateDefaultLayoutParams();
-            lp.Width = width;
-            lp.Height = height;
-            AddView(child, -1, lp);
-        }
         public virtual void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
         public virtual void AddView(View child, int index, LayoutParams @params)
         {
@@ -83,13 +73,10 @@ namespace Android.Views
                 RemoveViewAt(m_children.Count - 1);
         }
 
-        public void RemoveAllViewsInLayout() => RemoveAllViews();
-
         public virtual void OnViewAdded(View child) { }
         public virtual void OnViewRemoved(View child) { }
 
         public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
-        public virtual void RequestDisallowInterceptTouchEvent(bool disallowIntercept) => Parent?.RequestDisallowInterceptTouchEvent(disallowIntercept);
 
         public virtual LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
         protected virtual LayoutParams GenerateLayoutParams(LayoutParams p) => p;
@@ -107,33 +94,6 @@ namespace Android.Views
                     return v;
             }
             return null;
-        }
-
-        internal override View FindViewWithTagTraversal(Java.Lang.Object tag)
-        {
-            var self = base.FindViewWithTagTraversal(tag);
-            if (self != null)
-                return self;
-            foreach (var child in m_children)
-            {
-                var v = child.FindViewWithTagTraversal(tag);
-                if (v != null)
-                    return v;
-            }
-            return null;
-        }
-
-        public override bool HasFocus
-        {
-            get
-            {
-                if (IsFocused)
-                    return true;
-                foreach (var child in m_children)
-                    if (child.HasFocus)
-                        return true;
-                return false;
-            }
         }
 
         public override void ClearFocus()
@@ -155,7 +115,6 @@ namespace Android.Views
         public partial class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
 
             public int Width;
@@ -192,9 +151,6 @@ namespace Android.Views
                 RightMargin = Phone.Views.Dimension(attrs, "layout_marginRight", Phone.Views.Dimension(attrs, "layout_marginEnd", d));
                 BottomMargin = Phone.Views.Dimension(attrs, "layout_marginBottom", d);
             }
-
-            public int MarginStart { get => LeftMargin; set => LeftMargin = value; }
-            public int MarginEnd { get => RightMargin; set => RightMargin = value; }
 
             public void SetMargins(int left, int top, int right, int bottom)
             {

@@ -2,7 +2,6 @@
 using System;
 using Android.Content;
 using Android.Content.Res;
-using Android.Graphics.Drawables;
 using Android.Runtime;
 using Android.Util;
 using Android.Widget;
@@ -31,7 +30,6 @@ namespace Android.Views
         public View CurrentFocus => Focused;
         public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
         public SoftInput SoftInputMode { get; private set; }
-        public WindowManagerFlags Flags => Attributes.Flags;
 
         public void SetContentView(View view)
         {
@@ -46,42 +44,20 @@ namespace Android.Views
         }
 
         public View FindViewById(int id) => DecorView.FindViewById(id);
-        public T FindViewById<T>(int id) where T : View => (T)DecorView.FindViewById(id);
 
         public void SetLayout(int width, int height) { Attributes.Width = width; Attributes.Height = height; }
         public void SetSoftInputMode(SoftInput mode) => SoftInputMode = mode;
-        public void SetGravity(GravityFlags gravity) => Attributes.Gravity = gravity;
-        public void SetBackgroundDrawable(Drawable drawable) => DecorView.Background = drawable;
-        public void SetBackgroundDrawableResource(int resId) => DecorView.SetBackgroundResource(resId);
-        public void AddFlags(WindowManagerFlags flags) => Attributes.Flags |= flags;
-        public void ClearFlags(WindowManagerFlags flags) => Attributes.Flags &= ~flags;
-        public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask) => Attributes.Flags = (Attributes.Flags & ~mask) | (flags & mask);
-        public void SetDimAmount(float amount) => Attributes.DimAmount = amount;
     }
 
     public partial class WindowManagerLayoutParams : ViewGroup.LayoutParams
     {
         public WindowManagerLayoutParams() : base(MatchParent, MatchParent) { }
-        public WindowManagerFlags Flags;
-        public GravityFlags Gravity;
-        public float DimAmount;
-        public SoftInput SoftInputMode;
-        public int X;
-        public int Y;
-    }
-
-    [Flags]
-    public enum WindowManagerFlags
-    {
-        DimBehind = 2, NotFocusable = 8, NotTouchModal = 32, KeepScreenOn = 128, Fullscreen = 1024, Secure = 8192,
-        AltFocusableIm = 131072,
     }
 
     [Flags]
     public enum SoftInput
     {
-        StateUnspecified = 0, StateUnchanged = 1, StateHidden = 2, StateAlwaysHidden = 3, StateVisible = 4,
-        StateAlwaysVisible = 5, AdjustUnspecified = 0, AdjustResize = 16, AdjustPan = 32, AdjustNothing = 48,
+        StateAlwaysVisible = 5,
     }
 
     public enum SurfaceOrientation
@@ -98,18 +74,7 @@ namespace Android.Views
     {
         internal Display() { }
         public SurfaceOrientation Rotation => Phone.Device.Options.Rotation;
-        public int DisplayId => 0;
         public void GetMetrics(DisplayMetrics outMetrics) => outMetrics.SetTo(Phone.Device.Metrics());
-        public void GetRealMetrics(DisplayMetrics outMetrics) => outMetrics.SetTo(Phone.Device.Metrics());
-        public void GetSize(Android.Graphics.Point outSize)
-        {
-            var m = Phone.Device.Metrics();
-            outSize.X = m.WidthPixels;
-            outSize.Y = m.HeightPixels;
-        }
-        public void GetRealSize(Android.Graphics.Point outSize) => GetSize(outSize);
-        public int Width => Phone.Device.Metrics().WidthPixels;
-        public int Height => Phone.Device.Metrics().HeightPixels;
     }
 
     public partial class ContextThemeWrapper : ContextWrapper
@@ -119,14 +84,6 @@ namespace Android.Views
 
         public ContextThemeWrapper() : base(null) { }
         public ContextThemeWrapper(Context @base, int themeResId) : base(@base) { m_themeResId = themeResId; }
-        public ContextThemeWrapper(Context @base, Resources.Theme theme) : base(@base) { m_theme = theme; }
-        protected ContextThemeWrapper(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
-
-        public virtual void SetTheme(int resid)
-        {
-            m_themeResId = resid;
-            m_theme = null;
-        }
 
         internal void SetTheme(string styleName)
         {
@@ -163,7 +120,6 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
         public View Inflate(int resource, ViewGroup root, bool attachToRoot) => Phone.Inflater.Inflate(Context, resource, root, attachToRoot);
-        public virtual LayoutInflater CloneInContext(Context newContext) => new LayoutInflater(newContext);
     }
 
     public partial class ViewConfiguration : Java.Lang.Object
@@ -171,11 +127,6 @@ namespace Android.Views
         readonly float m_density;
         ViewConfiguration(float density) { m_density = density; }
         public static ViewConfiguration Get(Context context) => new ViewConfiguration(context.Resources.DisplayMetrics.Density);
-        public int ScaledTouchSlop => (int)(8 * m_density + 0.5f);
         public int ScaledPagingTouchSlop => (int)(16 * m_density + 0.5f);
-        public int ScaledMinimumFlingVelocity => (int)(50 * m_density + 0.5f);
-        public int ScaledMaximumFlingVelocity => (int)(8000 * m_density + 0.5f);
-        public static int LongPressTimeout => 400;
-        public static int TapTimeout => 100;
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for the Android platform (Android.Widget: ExpandableListView, BaseExpandableListAdapter): only the members this project calls.
-using System;
 using System.Collections.Generic;
 using Android.Content;
 using Android.Database;
@@ -13,7 +12,6 @@ namespace Android.Widget
     {
         int GroupCount { get; }
         bool HasStableIds { get; }
-        bool IsEmpty { get; }
         Java.Lang.Object GetChild(int groupPosition, int childPosition);
         long GetChildId(int groupPosition, int childPosition);
         int GetChildrenCount(int groupPosition);
@@ -33,11 +31,9 @@ namespace Android.Widget
         readonly List<DataSetObserver> m_observers = new List<DataSetObserver>();
 
         protected BaseExpandableListAdapter() { }
-        protected BaseExpandableListAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public abstract int GroupCount { get; }
         public abstract bool HasStableIds { get; }
-        public virtual bool IsEmpty => GroupCount == 0;
         public abstract Java.Lang.Object GetChild(int groupPosition, int childPosition);
         public abstract long GetChildId(int groupPosition, int childPosition);
         public abstract int GetChildrenCount(int groupPosition);
@@ -57,12 +53,6 @@ namespace Android.Widget
             foreach (var o in m_observers.ToArray())
                 o.OnChanged();
         }
-
-        public virtual void NotifyDataSetInvalidated()
-        {
-            foreach (var o in m_observers.ToArray())
-                o.OnInvalidated();
-        }
     }
 
     /// <summary>
@@ -79,12 +69,7 @@ namespace Android.Widget
         readonly List<View> m_childViews = new List<View>();
         readonly GroupObserver m_observer;
 
-        public ExpandableListView(Context context) : this(context, null) { }
         public ExpandableListView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-            m_observer = new GroupObserver(this);
-        }
-        protected ExpandableListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
             m_observer = new GroupObserver(this);
         }
@@ -94,10 +79,7 @@ namespace Android.Widget
             readonly ExpandableListView m_list;
             public GroupObserver(ExpandableListView list) { m_list = list; }
             public override void OnChanged() => m_list.MarkRowsDirty();
-            public override void OnInvalidated() => m_list.MarkRowsDirty();
         }
-
-        public IExpandableListAdapter ExpandableListAdapter => m_adapter;
 
         public void SetAdapter(IExpandableListAdapter adapter)
         {
@@ -128,8 +110,6 @@ namespace Android.Widget
             MarkRowsDirty();
             return true;
         }
-
-        public bool IsGroupExpanded(int groupPosition) => m_expanded.Contains(groupPosition);
 
         internal override void BuildRows()
         {

@@ -1,8 +1,6 @@
 // Stand-in for the Android platform (Android.Widget: LinearLayout, RelativeLayout, FrameLayout, ScrollView, ImageView, ImageButton).
 using System;
-using System.Collections.Generic;
 using Android.Content;
-using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Runtime;
 using Android.Util;
@@ -18,7 +16,6 @@ namespace Android.Widget
     public partial class LinearLayout : ViewGroup
     {
         public const int Horizontal = 0;
-        public const int Vertical = 1;
 
         public LinearLayout(Context context) : this(context, null, 0, 0) { }
         public LinearLayout(Context context, IAttributeSet attrs) : this(context, attrs, 0, 0) { }
@@ -38,8 +35,6 @@ namespace Android.Widget
         public float WeightSum { get; set; } = -1;
         public GravityFlags Gravity { get; private set; }
         public void SetGravity(GravityFlags gravity) => Gravity = gravity;
-        public void SetHorizontalGravity(GravityFlags gravity) => Gravity = gravity;
-        public void SetVerticalGravity(GravityFlags gravity) => Gravity = gravity;
 
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
         protected override ViewGroup.LayoutParams GenerateLayoutParams(ViewGroup.LayoutParams p) => new LayoutParams(p);
@@ -53,9 +48,7 @@ namespace Android.Widget
             public GravityFlags Gravity = (GravityFlags)(-1);
 
             public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
             public LayoutParams(ViewGroup.LayoutParams p) : base(p) { }
-            public LayoutParams(MarginLayoutParams source) : base(source) { }
             public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs)
             {
                 string w = Phone.Views.Raw(attrs, "layout_weight");
@@ -71,10 +64,7 @@ namespace Android.Widget
     public partial class FrameLayout : ViewGroup
     {
         public FrameLayout(Context context) : this(context, null, 0, 0) { }
-        public FrameLayout(Context context, IAttributeSet attrs) : this(context, attrs, 0, 0) { }
-        public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0) { }
         public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) { }
-        protected FrameLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
         protected override ViewGroup.LayoutParams GenerateLayoutParams(ViewGroup.LayoutParams p) => new LayoutParams(p);
@@ -86,7 +76,6 @@ namespace Android.Widget
             public GravityFlags Gravity = (GravityFlags)(-1);
 
             public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height) { Gravity = gravity; }
             public LayoutParams(ViewGroup.LayoutParams p) : base(p) { }
             public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs)
             {
@@ -100,29 +89,12 @@ namespace Android.Widget
     public partial class ScrollView : FrameLayout
     {
         public ScrollView(Context context) : base(context) { }
-        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public ScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-        protected ScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public int ScrollY { get; private set; }
-        public void ScrollTo(int x, int y) => ScrollY = y;
-        public void SmoothScrollTo(int x, int y) => ScrollY = y;
-        public bool FullScroll(FocusSearchDirection direction) => true;
-    }
-
-    public partial class HorizontalScrollView : FrameLayout
-    {
-        public HorizontalScrollView(Context context) : base(context) { }
-        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        protected HorizontalScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
     public enum LayoutRules
     {
-        LeftOf = 0, RightOf = 1, Above = 2, Below = 3, AlignBaseline = 4, AlignLeft = 5, AlignTop = 6, AlignRight = 7,
-        AlignBottom = 8, AlignParentLeft = 9, AlignParentTop = 10, AlignParentRight = 11, AlignParentBottom = 12,
-        CenterInParent = 13, CenterHorizontal = 14, CenterVertical = 15, StartOf = 16, EndOf = 17, AlignStart = 18,
-        AlignEnd = 19, AlignParentStart = 20, AlignParentEnd = 21,
+        AlignParentLeft = 9, AlignParentTop = 10, AlignParentRight = 11, AlignParentBottom = 12,
+        CenterInParent = 13, CenterHorizontal = 14,
     }
 
     public partial class RelativeLayout : ViewGroup
@@ -134,9 +106,6 @@ namespace Android.Widget
         public RelativeLayout(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0) { }
         public RelativeLayout(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) { }
         protected RelativeLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public GravityFlags Gravity { get; private set; }
-        public void SetGravity(GravityFlags gravity) => Gravity = gravity;
 
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
         protected override ViewGroup.LayoutParams GenerateLayoutParams(ViewGroup.LayoutParams p) => new LayoutParams(p);
@@ -158,7 +127,6 @@ namespace Android.Widget
 
             public LayoutParams(int width, int height) : base(width, height) { }
             public LayoutParams(ViewGroup.LayoutParams p) : base(p) { }
-            public LayoutParams(MarginLayoutParams source) : base(source) { }
             public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs)
             {
                 for (int i = 0; i < s_xmlNames.Length; i++)
@@ -173,9 +141,6 @@ namespace Android.Widget
 
             public void AddRule(LayoutRules verb) => m_rules[(int)verb] = True;
             public void AddRule(LayoutRules verb, int subject) => m_rules[(int)verb] = subject;
-            public void RemoveRule(LayoutRules verb) => m_rules[(int)verb] = 0;
-            public int GetRule(LayoutRules verb) => m_rules[(int)verb];
-            public int[] GetRules() => (int[])m_rules.Clone();
         }
     }
 
@@ -190,33 +155,13 @@ namespace Android.Widget
         {
             m_drawable = new Phone.AttrReader(context, attrs, defStyleAttr, defStyleRes).Drawable("src");
         }
-        protected ImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Drawable Drawable => m_drawable;
         public virtual void SetImageResource(int resId) => m_drawable = Drawable.FromResource(resId);
         public virtual void SetImageDrawable(Drawable drawable) => m_drawable = drawable;
         public int ImageAlpha { get; set; } = 255;
-        public void SetAlpha(int alpha) => ImageAlpha = alpha;
         public bool AdjustViewBounds { get; private set; }
         public void SetAdjustViewBounds(bool adjustViewBounds) => AdjustViewBounds = adjustViewBounds;
-        public ScaleType GetScaleType() => m_scaleType;
-        public void SetScaleType(ScaleType scaleType) => m_scaleType = scaleType;
-        ScaleType m_scaleType = ScaleType.FitCenter;
-        public Color? ColorFilter { get; private set; }
-        public void SetColorFilter(Color color) => ColorFilter = color;
-        public void ClearColorFilter() => ColorFilter = null;
-
-        public sealed partial class ScaleType : Java.Lang.Object
-        {
-            readonly string m_name;
-            ScaleType(string name) { m_name = name; }
-            public static readonly ScaleType Center = new ScaleType("CENTER");
-            public static readonly ScaleType CenterCrop = new ScaleType("CENTER_CROP");
-            public static readonly ScaleType CenterInside = new ScaleType("CENTER_INSIDE");
-            public static readonly ScaleType FitCenter = new ScaleType("FIT_CENTER");
-            public static readonly ScaleType FitXy = new ScaleType("FIT_XY");
-            public override string ToString() => m_name;
-        }
     }
 
     public partial class ImageButton : ImageView
@@ -229,6 +174,5 @@ namespace Android.Widget
             Clickable = true;
             Focusable = true;
         }
-        protected ImageButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 }

@@ -12,12 +12,8 @@ namespace Android.Widget
     public partial interface IAdapter : IJavaObject
     {
         int Count { get; }
-        bool HasStableIds { get; }
-        bool IsEmpty { get; }
-        int ViewTypeCount { get; }
         Java.Lang.Object GetItem(int position);
         long GetItemId(int position);
-        int GetItemViewType(int position);
         View GetView(int position, View convertView, ViewGroup parent);
         void RegisterDataSetObserver(DataSetObserver observer);
         void UnregisterDataSetObserver(DataSetObserver observer);
@@ -25,7 +21,6 @@ namespace Android.Widget
 
     public partial interface IListAdapter : IAdapter
     {
-        bool AreAllItemsEnabled();
         bool IsEnabled(int position);
     }
 
@@ -38,17 +33,11 @@ namespace Android.Widget
         readonly List<DataSetObserver> m_observers = new List<DataSetObserver>();
 
         protected BaseAdapter() { }
-        protected BaseAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public abstract int Count { get; }
         public abstract Java.Lang.Object GetItem(int position);
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
-        public virtual bool HasStableIds => false;
-        public virtual bool IsEmpty => Count == 0;
-        public virtual int ViewTypeCount => 1;
-        public virtual int GetItemViewType(int position) => 0;
-        public virtual bool AreAllItemsEnabled() => true;
         public virtual bool IsEnabled(int position) => true;
 
         public virtual void RegisterDataSetObserver(DataSetObserver observer) => m_observers.Add(observer);
@@ -59,18 +48,11 @@ namespace Android.Widget
             foreach (var o in m_observers.ToArray())
                 o.OnChanged();
         }
-
-        public virtual void NotifyDataSetInvalidated()
-        {
-            foreach (var o in m_observers.ToArray())
-                o.OnInvalidated();
-        }
     }
 
     public abstract partial class BaseAdapter<T> : BaseAdapter
     {
         protected BaseAdapter() { }
-        protected BaseAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public abstract T this[int position] { get; }
 
@@ -79,11 +61,7 @@ namespace Android.Widget
 
     public abstract partial class AdapterView : ViewGroup
     {
-        protected AdapterView(Context context) : base(context) { }
-        protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        protected AdapterView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         protected AdapterView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) { }
-        protected AdapterView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public const int InvalidPosition = -1;
 
@@ -92,15 +70,9 @@ namespace Android.Widget
 
         internal abstract IAdapter RawAdapter { get; }
         public int Count => RawAdapter?.Count ?? 0;
-        public View EmptyView { get; set; }
-        public virtual int SelectedItemPosition { get; protected set; } = InvalidPosition;
         public virtual int FirstVisiblePosition => 0;
         public virtual int LastVisiblePosition => Count - 1;
-        public Java.Lang.Object GetItemAtPosition(int position) => RawAdapter?.GetItem(position);
         public long GetItemIdAtPosition(int position) => RawAdapter?.GetItemId(position) ?? long.MinValue;
-
-        public void SetOnItemClickListener(IOnItemClickListener listener) => m_itemClick = listener;
-        public IOnItemClickListener OnItemClickListener { get => m_itemClick; set => m_itemClick = value; }
 
         public event EventHandler<ItemClickEventArgs> ItemClick
         {
@@ -141,11 +113,7 @@ namespace Android.Widget
 
     public abstract partial class AdapterView<T> : AdapterView where T : class, IAdapter
     {
-        protected AdapterView(Context context) : base(context) { }
-        protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        protected AdapterView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         protected AdapterView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) { }
-        protected AdapterView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public abstract T Adapter { get; set; }
         internal override IAdapter RawAdapter => Adapter;
@@ -161,14 +129,7 @@ namespace Android.Widget
         readonly RowObserver m_observer;
         internal bool RowsDirty;
 
-        protected AbsListView(Context context) : this(context, null, 0, 0) { }
-        protected AbsListView(Context context, IAttributeSet attrs) : this(context, attrs, 0, 0) { }
-        protected AbsListView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0) { }
         protected AbsListView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
-        {
-            m_observer = new RowObserver(this);
-        }
-        protected AbsListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
             m_observer = new RowObserver(this);
         }
@@ -191,7 +152,6 @@ namespace Android.Widget
             readonly AbsListView m_list;
             public RowObserver(AbsListView list) { m_list = list; }
             public override void OnChanged() => m_list.MarkRowsDirty();
-            public override void OnInvalidated() => m_list.MarkRowsDirty();
         }
 
         internal void MarkRowsDirty()
@@ -229,10 +189,6 @@ namespace Android.Widget
             return InvalidPosition;
         }
 
-        public ChoiceMode ChoiceMode { get; set; }
-        public void SetItemChecked(int position, bool value) { if (value) CheckedItemPosition = position; else if (CheckedItemPosition == position) CheckedItemPosition = InvalidPosition; }
-        public int CheckedItemPosition { get; private set; } = InvalidPosition;
-        public void SmoothScrollToPosition(int position) { }
         public bool FastScrollEnabled { get; set; }
 
         /// <summary>A tap that no row view consumed is an item click on the row under it.</summary>
@@ -250,26 +206,16 @@ namespace Android.Widget
         }
     }
 
-    public enum ChoiceMode
-    {
-        None = 0, Single = 1, Multiple = 2,
-    }
-
     public partial class ListView : AbsListView
     {
-        public ListView(Context context) : this(context, null, 0, 0) { }
         public ListView(Context context, IAttributeSet attrs) : this(context, attrs, 0, 0) { }
-        public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0) { }
         public ListView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
         {
             DividerHeight = new Phone.AttrReader(context, attrs, defStyleAttr, defStyleRes).Dimension("dividerHeight", 1);
         }
-        protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public int DividerHeight { get; set; }
-        public Android.Graphics.Drawables.Drawable Divider { get; set; }
         public int SelectedPosition { get; private set; } = InvalidPosition;
         public void SetSelection(int position) => SelectedPosition = position;
-        public void SetSelectionFromTop(int position, int y) => SelectedPosition = position;
     }
 }

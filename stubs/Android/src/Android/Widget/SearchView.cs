@@ -1,7 +1,6 @@
 // Stand-in for the Android platform (Android.Widget.SearchView): a query field that reports each change of its text.
 using System;
 using Android.Content;
-using Android.Runtime;
 using Android.Util;
 
 namespace Android.Widget
@@ -10,16 +9,13 @@ namespace Android.Widget
     {
         readonly EditText m_query;
 
-        public SearchView(Context context) : this(context, null, 0, 0) { }
         public SearchView(Context context, IAttributeSet attrs) : this(context, attrs, 0, 0) { }
-        public SearchView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0) { }
         public SearchView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
         {
             m_query = new EditText(context);
             m_query.TextChanged += (s, e) => QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, m_query.Text));
             AddView(m_query);
         }
-        protected SearchView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public void SetQueryHint(string hint) => m_query.Hint = hint;
 

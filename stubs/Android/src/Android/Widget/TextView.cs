@@ -1,4 +1,4 @@
-// Stand-in for the Android platform (Android.Widget: TextView, EditText, Button, CompoundButton, CheckBox, Switch).
+// Stand-in for the Android platform (Android.Widget: TextView, EditText, Button).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -52,16 +52,6 @@ namespace Android.Widget
             set => SetTextInternal(value ?? "");
         }
 
-        public Java.Lang.ICharSequence TextFormatted
-        {
-            get => new Java.Lang.String(m_text);
-            set => SetTextInternal(value?.ToString() ?? "");
-        }
-
-        public void SetText(string text, BufferType type) => SetTextInternal(text ?? "");
-        public void SetText(Java.Lang.ICharSequence text, BufferType type) => SetTextInternal(text?.ToString() ?? "");
-        public void SetText(int resid) => SetTextInternal(Context.GetString(resid));
-
         internal void SetTextInternal(string value)
         {
             string old = m_text;
@@ -84,60 +74,33 @@ namespace Android.Widget
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
         public event EventHandler<EditorActionEventArgs> EditorAction;
 
-        public void AddTextChangedListener(ITextWatcher watcher) => m_watchers.Add(watcher);
-        public void RemoveTextChangedListener(ITextWatcher watcher) => m_watchers.Remove(watcher);
-
-        /// <summary>The IME action key (Done, Next ...) pressed on this field.</summary>
-        public virtual void OnEditorAction(ImeAction actionCode)
-        {
-            var e = new EditorActionEventArgs(false, actionCode, null);
-            EditorAction?.Invoke(this, e);
-        }
-
         public partial class EditorActionEventArgs : EventArgs
         {
-            public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e) { Handled = handled; ActionId = actionId; Event = e; }
-            public bool Handled { get; set; }
             public ImeAction ActionId { get; }
-            public KeyEvent Event { get; }
-        }
-
-        public enum BufferType
-        {
-            Normal = 0, Spannable = 1, Editable = 2,
         }
 
         public string Hint { get; set; }
-        public void SetHint(int resid) => Hint = Context.GetString(resid);
         public InputTypes InputType { get; set; } = InputTypes.Null;
         public ImeAction ImeOptions { get; set; }
         public ITransformationMethod TransformationMethod { get; set; }
         public GravityFlags Gravity { get; set; } = GravityFlags.Top | GravityFlags.Start;
-        public float TextSize { get; set; } = 14;
-        public void SetTextSize(ComplexUnitType unit, float size) => TextSize = TypedValue.ApplyDimension(unit, size, Resources.DisplayMetrics);
         public int TextAppearance { get; private set; }
         public void SetTextAppearance(int resId) => TextAppearance = resId;
-        public void SetTextAppearance(Context context, int resId) => TextAppearance = resId;
         public PaintFlags PaintFlags { get; set; }
         public Paint Paint { get; } = new Paint();
         public int MaxLines { get; set; } = int.MaxValue;
         public void SetMaxLines(int maxLines) => MaxLines = maxLines;
         public void SetLines(int lines) => MaxLines = lines;
-        public void SetSingleLine() => MaxLines = 1;
         public void SetSingleLine(bool singleLine) => MaxLines = singleLine ? 1 : int.MaxValue;
         public bool AllCaps { get; private set; }
         public void SetAllCaps(bool allCaps) => AllCaps = allCaps;
         public void SetIncludeFontPadding(bool includepad) { }
-        public TextUtilsTruncateAt Ellipsize { get; set; }
-        public int LineCount => m_text.Split('\n').Length;
 
         public int CurrentTextColor => m_textColor;
         public void SetTextColor(Color color) => m_textColor = (int)color;
-        public void SetHintTextColor(Color color) { }
 
         public string Error { get; private set; }
         public void SetError(string error, Drawable icon) => Error = error;
-        public Java.Lang.ICharSequence ErrorFormatted { get => Error == null ? null : new Java.Lang.String(Error); set => Error = value?.ToString(); }
 
         public int CompoundDrawablePadding { get; set; }
         public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) =>
@@ -171,8 +134,6 @@ namespace Android.Widget
 
         public int SelectionStart { get; private set; }
         public int SelectionEnd { get; private set; }
-        public void SetSelection(int index) { SelectionStart = SelectionEnd = index; }
-        public void SetSelection(int start, int stop) { SelectionStart = start; SelectionEnd = stop; }
         public void SelectAll() { SelectionStart = 0; SelectionEnd = Text.Length; }
     }
 
@@ -187,77 +148,5 @@ namespace Android.Widget
             Focusable = true;
         }
         protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-
-    public partial interface ICheckable : IJavaObject
-    {
-        bool Checked { get; set; }
-        void Toggle();
-    }
-
-    public abstract partial class CompoundButton : Button, ICheckable
-    {
-        bool m_checked;
-        IOnCheckedChangeListener m_listener;
-
-        protected CompoundButton(Context context) : this(context, null, 0, 0) { }
-        protected CompoundButton(Context context, IAttributeSet attrs) : this(context, attrs, 0, 0) { }
-        protected CompoundButton(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0) { }
-        protected CompoundButton(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
-        {
-            m_checked = new Phone.AttrReader(context, attrs, defStyleAttr, defStyleRes).Bool("checked", false);
-        }
-        protected CompoundButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public virtual bool Checked
-        {
-            get => m_checked;
-            set
-            {
-                if (m_checked == value)
-                    return;
-                m_checked = value;
-                m_listener?.OnCheckedChanged(this, value);
-                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
-            }
-        }
-
-        public virtual void Toggle() => Checked = !Checked;
-
-        public override bool PerformClick()
-        {
-            Toggle();
-            return base.PerformClick();
-        }
-
-        public void SetOnCheckedChangeListener(IOnCheckedChangeListener listener) => m_listener = listener;
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-        public partial interface IOnCheckedChangeListener : IJavaObject
-        {
-            void OnCheckedChanged(CompoundButton buttonView, bool isChecked);
-        }
-
-        public partial class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
-            public bool IsChecked { get; }
-        }
-    }
-
-    public partial class CheckBox : CompoundButton
-    {
-        public CheckBox(Context context) : base(context) { }
-        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public CheckBox(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-        protected CheckBox(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-
-    public partial class Switch : CompoundButton
-    {
-        public Switch(Context context) : base(context) { }
-        public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public Switch(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-        protected Switch(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 }

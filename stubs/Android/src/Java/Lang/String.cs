@@ -7,9 +7,7 @@ namespace Java.Lang
 {
     public partial interface ICharSequence : IJavaObject, IEnumerable<char>
     {
-        char CharAt(int index);
         int Length();
-        ICharSequence SubSequenceFormatted(int start, int end);
         string ToString();
     }
 
@@ -17,12 +15,9 @@ namespace Java.Lang
     {
         readonly string m_value;
 
-        public String() : this("") { }
         public String(string value) { m_value = value ?? ""; }
 
-        public char CharAt(int index) => m_value[index];
         public int Length() => m_value.Length;
-        public ICharSequence SubSequenceFormatted(int start, int end) => new String(m_value.Substring(start, end - start));
         public override string ToString() => m_value;
         public override bool Equals(object obj) => obj is String other && other.m_value == m_value;
         public override int GetHashCode() => m_value.GetHashCode();
@@ -30,6 +25,5 @@ namespace Java.Lang
         IEnumerator IEnumerable.GetEnumerator() => m_value.GetEnumerator();
 
         public static implicit operator String(string value) => value == null ? null : new String(value);
-        public static implicit operator string(String value) => value?.m_value;
     }
 }

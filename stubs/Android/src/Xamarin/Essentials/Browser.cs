@@ -7,7 +7,6 @@ namespace Xamarin.Essentials
     public enum BrowserLaunchMode
     {
         SystemPreferred = 0,
-        External = 1,
     }
 
     public static partial class Browser

@@ -1,5 +1,4 @@
 // Stand-in for the Android platform (Android.Content.Res: AssetManager, AssetFileDescriptor): assets are embedded "Assets/..." files.
-using System.IO;
 using System.Linq;
 
 namespace Android.Content.Res
@@ -18,17 +17,6 @@ namespace Android.Content.Res
                 length = s.Length;
             return new AssetFileDescriptor(new Java.IO.FileDescriptor("asset:" + fileName), 0, length);
         }
-
-        public Stream Open(string fileName)
-        {
-            var file = Phone.Resources.Files("Assets").FirstOrDefault(f => f.name == fileName);
-            if (file.open == null)
-                throw new Java.IO.FileNotFoundException(fileName);
-            return file.open();
-        }
-
-        public string[] List(string path) =>
-            Phone.Resources.Files("Assets").Select(f => f.name).Where(n => path == "" || n.StartsWith(path + "/")).ToArray();
     }
 
     public partial class AssetFileDescriptor : Java.Lang.Object
@@ -43,7 +31,6 @@ namespace Android.Content.Res
         public Java.IO.FileDescriptor FileDescriptor { get; private set; }
         public long StartOffset { get; }
         public long Length { get; }
-        public long DeclaredLength => Length;
         internal bool Closed { get; private set; }
 
         public void Close() { Closed = true; }

@@ -1,6 +1,5 @@
 // Stand-in for the Android platform (Android.Content.Res.TypedArray): attribute values of a view from XML, style and theme.
 using System;
-using System.Globalization;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Util;
@@ -55,24 +54,6 @@ namespace Android.Content.Res
             return Phone.Resources.Resolve(m_raw[index], m_theme);
         }
 
-        public int Length() => m_raw.Length;
-        public int IndexCount
-        {
-            get
-            {
-                int n = 0;
-                foreach (var r in m_raw)
-                    if (r != null) n++;
-                return n;
-            }
-        }
-
-        public bool HasValue(int index) => Get(index) != null;
-
-        public string GetString(int index) => Get(index);
-        public Java.Lang.ICharSequence GetText(int index) => Get(index) is string s ? new Java.Lang.String(s) : null;
-        public string GetNonResourceString(int index) => Get(index);
-
         public bool GetBoolean(int index, bool defValue)
         {
             string v = Get(index);
@@ -92,14 +73,6 @@ namespace Android.Content.Res
             return Phone.Resources.ParseInt(v);
         }
 
-        public int GetInteger(int index, int defValue) => GetInt(index, defValue);
-
-        public float GetFloat(int index, float defValue)
-        {
-            string v = Get(index);
-            return v == null ? defValue : float.Parse(v, CultureInfo.InvariantCulture);
-        }
-
         public Color GetColor(int index, int defValue)
         {
             string v = Get(index);
@@ -109,8 +82,6 @@ namespace Android.Content.Res
                 return new Color(argb);
             throw new NotSupportedException($"Can't convert value at index {index} to color: {v}");
         }
-
-        public Color GetColor(int index, Color defValue) => GetColor(index, (int)defValue);
 
         public float GetDimension(int index, float defValue)
         {
@@ -122,20 +93,6 @@ namespace Android.Content.Res
         {
             string v = Get(index);
             return v != null && Phone.Resources.TryParseDimension(v, out float px) ? (int)(px + 0.5f) : defValue;
-        }
-
-        public int GetDimensionPixelOffset(int index, int defValue)
-        {
-            string v = Get(index);
-            return v != null && Phone.Resources.TryParseDimension(v, out float px) ? (int)px : defValue;
-        }
-
-        public int GetLayoutDimension(int index, int defValue)
-        {
-            string v = Get(index);
-            if (v == "match_parent" || v == "fill_parent") return -1;
-            if (v == "wrap_content") return -2;
-            return GetDimensionPixelSize(index, defValue);
         }
 
         public int GetResourceId(int index, int defValue)

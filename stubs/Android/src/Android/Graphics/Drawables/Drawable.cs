@@ -1,5 +1,4 @@
 // Stand-in for the Android platform (Android.Graphics.Drawables): blank drawables that remember their resource.
-using Android.Graphics;
 
 namespace Android.Graphics.Drawables
 {
@@ -11,14 +10,11 @@ namespace Android.Graphics.Drawables
         public Rect Bounds { get; set; } = new Rect();
         public virtual int IntrinsicWidth => -1;
         public virtual int IntrinsicHeight => -1;
-        public virtual int Alpha { get; set; } = 255;
         public Color? Tint { get; private set; }
 
         public void SetBounds(int left, int top, int right, int bottom) { Bounds = new Rect(left, top, right, bottom); }
         public virtual Drawable Mutate() => this;
-        public virtual void SetAlpha(int alpha) { Alpha = alpha; }
         public virtual void SetTint(int tintColor) { Tint = new Color(tintColor); }
-        public virtual bool SetVisible(bool visible, bool restart) => true;
 
         public override string ToString() => ResourceId != 0 ? "@" + (Phone.Resources.GetName(ResourceId) ?? ResourceId.ToString()) : GetType().Name;
 
@@ -33,7 +29,6 @@ namespace Android.Graphics.Drawables
 
     public partial class ColorDrawable : Drawable
     {
-        public ColorDrawable() { }
         public ColorDrawable(Color color) { Color = color; }
         public Color Color { get; set; }
         public override string ToString() => Color.ToString();

@@ -3,7 +3,7 @@ namespace Android.Views.Animations
 {
     public enum Dimension
     {
-        Absolute = 0, RelativeToSelf = 1, RelativeToParent = 2,
+        RelativeToSelf = 1,
     }
 
     /// <summary>Nothing is drawn: an animation only keeps its settings.</summary>

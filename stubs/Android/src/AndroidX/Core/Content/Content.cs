@@ -1,20 +1,10 @@
-// Stand-in for the Android platform (AndroidX.Core.Content: ContextCompat, FileProvider).
+// Stand-in for the Android platform (AndroidX.Core.Content.FileProvider).
 using System.Linq;
 using System.Xml.Linq;
 using Android.Content;
-using Android.Content.PM;
-using Android.Graphics.Drawables;
 
 namespace AndroidX.Core.Content
 {
-    public partial class ContextCompat : Java.Lang.Object
-    {
-        public static Permission CheckSelfPermission(Context context, string permission) => context.CheckSelfPermission(permission);
-        public static int GetColor(Context context, int id) => context.GetColor(id);
-        public static Drawable GetDrawable(Context context, int id) => context.GetDrawable(id);
-        public static void StartActivity(Context context, Intent intent, Android.OS.Bundle options) => context.StartActivity(intent);
-    }
-
     /// <summary>
     /// content:// URIs for files under the roots of the app's FileProvider paths file (an embedded
     /// Resources/xml file whose root is &lt;paths&gt;); a file outside them is refused as on a device.

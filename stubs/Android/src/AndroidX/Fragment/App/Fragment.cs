@@ -24,24 +24,12 @@ namespace AndroidX.Fragment.App
         public Context Context => Activity;
         public Resources Resources => Activity?.Resources ?? throw new Java.Lang.IllegalStateException($"Fragment {this} not attached to a context.");
         public View View { get; internal set; }
-        public Bundle Arguments { get; set; }
         public string Tag { get; internal set; }
-        public int Id => ContainerId;
         public bool IsAdded => Activity != null && Manager != null;
-        public bool IsVisible => IsAdded && View != null && View.IsShown;
         public bool IsRemoving { get; internal set; }
-        public bool IsDetached { get; internal set; }
-        public bool RetainInstance { get; set; }
-        public FragmentManager FragmentManager => Manager;
-        public FragmentManager ParentFragmentManager => Manager ?? throw new Java.Lang.IllegalStateException($"Fragment {this} not associated with a fragment manager.");
-        public FragmentManager ChildFragmentManager => m_child ?? (m_child = new FragmentManager(Activity, this));
-        FragmentManager m_child;
-        public LayoutInflater LayoutInflater => LayoutInflater.From(Activity);
 
         public Context RequireContext() => Context ?? throw new Java.Lang.IllegalStateException($"Fragment {this} not attached to a context.");
         public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException($"Fragment {this} not attached to an activity.");
-        public View RequireView() => View ?? throw new Java.Lang.IllegalStateException($"Fragment {this} did not return a View from onCreateView().");
-        public string GetString(int resId) => Resources.GetString(resId);
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
@@ -56,14 +44,8 @@ namespace AndroidX.Fragment.App
         public virtual void OnDestroy() { }
         public virtual void OnDetach() { }
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
-        public virtual void OnConfigurationChanged(Configuration newConfig) { }
-        public virtual void OnHiddenChanged(bool hidden) { }
 
-        public void StartActivity(Intent intent) => RequireActivity().StartActivityFromFragment(this, intent, -1);
         public void StartActivityForResult(Intent intent, int requestCode) => RequireActivity().StartActivityFromFragment(this, intent, requestCode);
-        public void RequestPermissions(string[] permissions, int requestCode) =>
-            Phone.Device.Ui.Post(() => OnRequestPermissionsResult(requestCode, permissions, Array.ConvertAll(permissions, p => Android.Content.PM.Permission.Granted)));
     }
 
     public partial class FragmentActivity : Android.App.Activity
@@ -72,7 +54,6 @@ namespace AndroidX.Fragment.App
         readonly Dictionary<int, Fragment> m_requests = new Dictionary<int, Fragment>();
 
         public FragmentActivity() { }
-        protected FragmentActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public FragmentManager SupportFragmentManager => m_manager ?? (m_manager = new FragmentManager(this, null));
 
@@ -133,14 +114,9 @@ namespace AndroidX.Fragment.App
             m_parent = parent;
         }
 
-        public IList<Fragment> Fragments => m_added.ToList();
         public int BackStackEntryCount => m_backStack.Count;
-        public bool IsDestroyed => m_activity.IsDestroyed;
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
-
-        public Fragment FindFragmentById(int id) => m_added.LastOrDefault(f => f.ContainerId == id);
-        public Fragment FindFragmentByTag(string tag) => m_added.LastOrDefault(f => f.Tag == tag);
 
         internal int Enqueue(FragmentTransaction t)
         {
@@ -280,7 +256,6 @@ namespace AndroidX.Fragment.App
         }
 
         public void PopBackStack() => Phone.Device.Ui.Post(() => PopBackStackImmediate());
-        public void PopBackStack(string name, int flags) => Phone.Device.Ui.Post(() => PopBackStackImmediate());
 
         public bool PopBackStackImmediate()
         {
@@ -323,16 +298,9 @@ namespace AndroidX.Fragment.App
         }
 
         public FragmentTransaction Add(int containerViewId, Fragment fragment) => Do(OpKind.Add, containerViewId, fragment, null);
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Do(OpKind.Add, containerViewId, fragment, tag);
-        public FragmentTransaction Add(Fragment fragment, string tag) => Do(OpKind.Add, 0, fragment, tag);
         public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Do(OpKind.Replace, containerViewId, fragment, null);
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Do(OpKind.Replace, containerViewId, fragment, tag);
         public FragmentTransaction Remove(Fragment fragment) => Do(OpKind.Remove, fragment.ContainerId, fragment, fragment.Tag);
         public FragmentTransaction AddToBackStack(string name) { OnBackStack = true; BackStackName = name; return this; }
-        public FragmentTransaction SetTransition(int transit) => this;
-        public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
-        public FragmentTransaction SetReorderingAllowed(bool reorderingAllowed) => this;
 
         public int Commit()
         {
@@ -342,42 +310,21 @@ namespace AndroidX.Fragment.App
             return m_manager.Enqueue(this);
         }
 
-        public int CommitAllowingStateLoss() => Commit();
-
         public void CommitNow()
         {
             m_committed = true;
             m_manager.Run(this);
         }
-
-        public void CommitNowAllowingStateLoss() => CommitNow();
     }
 
     /// <summary>A fragment shown in its own dialog; its view becomes the dialog's content.</summary>
     public partial class DialogFragment : Fragment, IDialogInterfaceOnDismissListener, IDialogInterfaceOnCancelListener
     {
-        public DialogFragment() { }
-        protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
         public Dialog Dialog { get; private set; }
         public bool Cancelable { get; set; } = true;
         public bool ShowsDialog { get; set; } = true;
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireContext());
-
-        public virtual void Show(FragmentManager manager, string tag) => manager.BeginTransaction().Add(this, tag).Commit();
-        public virtual int Show(FragmentTransaction transaction, string tag) => transaction.Add(this, tag).Commit();
-        public void ShowNow(FragmentManager manager, string tag) => manager.BeginTransaction().Add(this, tag).CommitNow();
-
-        public virtual void Dismiss() => DismissInternal();
-        public virtual void DismissAllowingStateLoss() => DismissInternal();
-
-        void DismissInternal()
-        {
-            Dialog?.Dismiss();
-            if (IsAdded)
-                Manager.BeginTransaction().Remove(this).CommitNow();
-        }
 
         internal void ShowDialog(View view)
         {

@@ -38,8 +38,6 @@ namespace AndroidX.RecyclerView.Widget
             Rebind();
         }
 
-        public Adapter GetAdapter() => m_adapter;
-
         /// <summary>The adapter position of a child's holder, or -1 (NO_POSITION).</summary>
         public int GetChildAdapterPosition(View child)
         {
@@ -68,7 +66,6 @@ namespace AndroidX.RecyclerView.Widget
         public abstract partial class Adapter : Java.Lang.Object
         {
             protected Adapter() { }
-            protected Adapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
             internal RecyclerView Owner { get; set; }
 
@@ -76,14 +73,11 @@ namespace AndroidX.RecyclerView.Widget
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
             public virtual int GetItemViewType(int position) => 0;
-
-            public void NotifyDataSetChanged() => Owner?.Rebind();
         }
 
         public abstract partial class ViewHolder : Java.Lang.Object
         {
             protected ViewHolder(View itemView) { ItemView = itemView; }
-            protected ViewHolder(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
             public View ItemView { get; }
             public int AdapterPosition { get; internal set; } = -1;
@@ -109,10 +103,6 @@ namespace AndroidX.RecyclerView.Widget
 
     public partial class LinearLayoutManager : RecyclerView.LayoutManager
     {
-        public const int Horizontal = 0;
-        public const int Vertical = 1;
-
-        public LinearLayoutManager(Context context) : this(context, Vertical, false) { }
         public LinearLayoutManager(Context context, int orientation, bool reverseLayout)
         {
             Orientation = orientation;
