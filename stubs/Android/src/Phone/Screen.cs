@@ -52,7 +52,7 @@ namespace Phone
                 Append(sb, g.GetChildAt(i), depth + 1, list ? "[" + i + "] " : null);
         }
 
-        /// <summary>"&lt;id name&gt; &lt;Type&gt; "text" [checked] [disabled] [gone]".</summary>
+        /// <summary>"&lt;id name&gt; &lt;Type&gt; "text" bg=#AARRGGBB [checked] [disabled] [gone]".</summary>
         public static string Line(View v)
         {
             var sb = new StringBuilder();
@@ -75,6 +75,8 @@ namespace Phone
                     sb.Append(' ').Append(dp.DateTime.ToString("yyyy-MM-dd"));
                     break;
             }
+            if (v.Background is Android.Graphics.Drawables.ColorDrawable bg)
+                sb.Append(" bg=").Append(bg.Color);
             if (IsChecked(v))
                 sb.Append(" [checked]");
             if (v.Selected)
