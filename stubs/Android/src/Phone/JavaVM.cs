@@ -1,4 +1,4 @@
-// Stand-in for the Java VM under the bindings (003): plain Java objects that keep what they are given; no Java library code.
+// Stand-in for the Android platform (the Java VM under the bindings of 003): plain Java objects that keep what they are given; no Java library code.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

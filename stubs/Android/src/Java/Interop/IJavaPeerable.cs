@@ -1,4 +1,4 @@
-// Stand-in for Java.Interop (IJavaPeerable): only the members this project calls.
+// Stand-in for the Android platform (Java.Interop: IJavaPeerable): only the members this project calls.
 namespace Java.Interop
 {
     public interface IJavaPeerable

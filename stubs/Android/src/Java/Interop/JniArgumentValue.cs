@@ -1,4 +1,4 @@
-// Stand-in for Java.Interop (JniArgumentValue): only the members this project calls.
+// Stand-in for the Android platform (Java.Interop: JniArgumentValue): only the members this project calls.
 using System;
 using System.Runtime.InteropServices;
 

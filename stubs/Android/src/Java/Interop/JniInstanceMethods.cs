@@ -1,4 +1,4 @@
-// Stand-in for Java.Interop (JniInstanceMethods): only the members this project calls.
+// Stand-in for the Android platform (Java.Interop: JniInstanceMethods): only the members this project calls.
 using System;
 using Phone;
 

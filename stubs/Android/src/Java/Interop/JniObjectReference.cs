@@ -1,4 +1,4 @@
-// Stand-in for Java.Interop (JniObjectReference): only the members this project calls.
+// Stand-in for the Android platform (Java.Interop: JniObjectReference): only the members this project calls.
 using System;
 
 namespace Java.Interop

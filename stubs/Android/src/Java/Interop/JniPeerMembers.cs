@@ -1,4 +1,4 @@
-// Stand-in for Java.Interop (JniPeerMembers, JniType): only the members this project calls.
+// Stand-in for the Android platform (Java.Interop: JniPeerMembers, JniType): only the members this project calls.
 using System;
 using Phone;
 

@@ -1,4 +1,4 @@
-// Stand-in for Java.Interop (JniStaticMethods, JniStaticFields): only the members this project calls.
+// Stand-in for the Android platform (Java.Interop: JniStaticMethods, JniStaticFields): only the members this project calls.
 using Phone;
 
 namespace Java.Interop
