@@ -45,6 +45,7 @@ namespace Phone
                     Console.WriteLine("ERROR: " + e.Message);
                 }
             }
+            Environment.Exit(0); // ends the loaded app's own threads too, as the device ends its process
             return 0;
         }
 
