@@ -98,8 +98,7 @@ namespace Bradavia.Core.Droid
         {
             try
             {
-                // The sound is skipped, not queued, while anything is playing, and the descriptor
-                // is left open in that case.
+                // The sound is skipped, not queued, while anything is playing.
                 if (!IsPlaying)
                 {
                     if (m_player2 == null)
@@ -130,6 +129,12 @@ namespace Bradavia.Core.Droid
             catch(Exception ex)
             {
                 Log.Debug("PlaySound", "ERROR: " + ex.Message);
+                IsPlaying = false;
+            }
+            finally
+            {
+                // Closed in every case, also when the sound was skipped or failed.
+                fileDescriptor.Close();
             }
         }        
     }

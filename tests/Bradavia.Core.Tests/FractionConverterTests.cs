@@ -27,6 +27,9 @@ namespace Bradavia.Core.Tests
         [InlineData("3/4", true, 0.75)]
         [InlineData("abc", false, 0)]
         [InlineData("1/0", false, 0)]
+        [InlineData("-2.5", true, -2.5)]
+        [InlineData("-1 1/2", true, -1.5)]
+        [InlineData("1  1/2", false, 0)]
         public void Convert_ParsesFractionText(string text, bool ok, double expected)
         {
             double value;
@@ -49,10 +52,20 @@ namespace Bradavia.Core.Tests
             Assert.Equal(expected, text);
         }
 
+        [Fact]
+        public void ReformatForFeetAndInches_RefusesText()
+        {
+            string text = "abc";
+            Assert.False(BradaviaFractionConverter.ReformatForFeetAndInches(BradaviaDistanceUnits.duFeetFractional, ref text));
+            Assert.Equal("abc", text);
+        }
+
         [Theory]
         [InlineData("5'3 1/2\"", BradaviaDistanceUnits.duFeetFractional, true, 5.291667)]
         [InlineData("-1' 6\"", BradaviaDistanceUnits.duFeetFractional, true, -1.5)]
         [InlineData("2 1/2\"", BradaviaDistanceUnits.duInchFractional, true, 2.5)]
+        [InlineData("1'6\"", BradaviaDistanceUnits.duInchFractional, true, 18)]
+        [InlineData("5", BradaviaDistanceUnits.duInchFractional, true, 5)]
         [InlineData("abc", BradaviaDistanceUnits.duFeetFractional, false, 0)]
         public void ArchitecturalAsReal_ReadsFeetAndInches(string text, BradaviaDistanceUnits units, bool ok, double expected)
         {

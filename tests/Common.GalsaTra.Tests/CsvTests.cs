@@ -23,7 +23,7 @@ namespace Common.GalsaTra.Tests
             {
                 TimeOffset = DdLocatorTimeOffset.Offset8, LogSessionTime = new DateTime(2021, 3, 5, 14, 7, 0, DateTimeKind.Utc),
                 NumberOfRows = 2, ModelName = "DD-X", FirmwareVersion = "1.2", CalibrationDueTime = new DateTime(2024, 5, 6),
-                CompanyName = "Acme", EmailAddress = ""
+                CompanyName = "Acme, \"Cables\"", EmailAddress = ""
             };
             var located = new DdLogRow
             {
@@ -47,6 +47,7 @@ namespace Common.GalsaTra.Tests
             Assert.Equal("UTC Time Offset,-5hr 00min" + padding, lines[5]);
             Assert.Equal(new[] { "Session Date,05/03/2021" + padding, "Session Time,14:07:00" + padding }, lines[6..8]);
             Assert.Equal("Cal Due,06/05/2024" + padding, lines[12]);
+            Assert.Equal("Company Name,\"Acme, \"\"Cables\"\"\"" + padding, lines[14]);
             Assert.Equal("email,---" + padding, lines[16]);
             Assert.StartsWith("Offset Time,Date,", lines[21]);
             Assert.Equal("09:07:09,05/03/2021,Yes/Pass,80,---,---,Yes,Radio33k,50,1234,---,1.25,12.5,M,L,51.50000000,-0.12500000,7,---,Yes,---,DD", lines[22]);

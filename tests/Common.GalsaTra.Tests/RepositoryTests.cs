@@ -77,6 +77,23 @@ namespace Common.GalsaTra.Tests
             Assert.Equal((1, 2), (headers, rows));
         }
 
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public async Task SessionWithoutHeader_LoadsWithNoRows_AndDeletes(bool dd)
+        {
+            ILogSessionInfo session = dd ? new DdLogSessionInfo { DeviceId = 1 } : new SeriesILogSessionInfo { DeviceId = 1 };
+            await Db.InsertAsync(session);
+            ILocatorRepository repository = Repository(dd);
+
+            AlrinorLog log = (await repository.GetByLogSessionIds(new[] { session.Id })).Single();
+            Assert.Null(log.Header);
+            Assert.Empty(log.Rows);
+
+            await repository.DeleteByIds(new[] { session.Id }, new CancellationTokenSource());
+            Assert.Empty(await repository.GetByLogSessionIds(new[] { session.Id }));
+        }
+
         [Fact]
         public async Task NonUploadedAutoSyncIds_AreThoseOfTheLocator()
         {

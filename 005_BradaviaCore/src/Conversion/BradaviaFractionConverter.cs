@@ -80,6 +80,14 @@ namespace Bradavia.Core.Conversion
         /// </summary>
         public static bool Convert(string value, out double dReturnDouble)
         {
+            // A leading minus applies to the whole value, so "-1 1/2" gives -1.5.
+            if (value.StartsWith('-'))
+            {
+                bool bNegativeOk = Convert(value.Substring(1), out dReturnDouble);
+                dReturnDouble = -dReturnDouble;
+                return bNegativeOk;
+            }
+
             // A dash takes precedence over a space as the separator, so "1-1/2" and "1 1/2" both
             // give 1.5.
             string[] splitComponents = value.Contains('-') ? value.Split(new char[] { '-' }) : value.Split(new char[] { ' '});
@@ -99,6 +107,11 @@ namespace Bradavia.Core.Conversion
             else if (nCount == 1)
             {
                 decimalPart = splitComponents[0];
+            }
+            else
+            {
+                // More than two pieces, such as "1  1/2" with two spaces, are not a number.
+                return false;
             }
 
             string[] values = decimalPart.Split(new char[] { '/' });
@@ -178,13 +191,12 @@ namespace Bradavia.Core.Conversion
             decimal dval;
             try
             {
-                // Unparsable text is treated as zero, not as a failure. The method always returns
-                // true.
+                // Unparsable text is a failure and is left as it is.
                 dval = System.Convert.ToDecimal(line_type);
             }
             catch
             {
-                dval = default(decimal);
+                return false;
             }
             if (dType == BradaviaDistanceUnits.duInchFractional)
                 dval = System.Convert.ToDecimal(RoundToNearest(System.Convert.ToDouble(dval), Math.Pow(32, -1)));
@@ -292,11 +304,12 @@ namespace Bradavia.Core.Conversion
             //if it has a ' inbetween, ad a "
             str = str.Trim();
             // Normalises shorthand. Text with a fraction and no inch mark is closed with ", bare
-            // numbers are taken as feet, and text that continues after ' is closed with ".
+            // numbers are taken as feet (as inches for duInchFractional), and text that continues
+            // after ' is closed with ".
             if (str.IndexOf("/") >= 0 && str.IndexOf('"') < 0)
                 str += "\"";
             else if (str.IndexOf("'") < 0)
-                str += "'";
+                str += dType == BradaviaDistanceUnits.duInchFractional ? "\"" : "'";
             else if (str.IndexOf("'") > 0 && str.IndexOf("'") != str.Length - 1)
                 str += "\"";
 
@@ -394,9 +407,9 @@ namespace Bradavia.Core.Conversion
                 if (dType == BradaviaDistanceUnits.duInchFractional)
                 {
                     if (isdiv)
-                        dResult = sign * (faet + (inch + (num / dem)));
+                        dResult = sign * (faet * 12 + (inch + (num / dem)));
                     else
-                        dResult = sign * (faet + inch);
+                        dResult = sign * (faet * 12 + inch);
 
                 }
                 else

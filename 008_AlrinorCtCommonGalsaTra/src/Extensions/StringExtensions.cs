@@ -9,5 +9,16 @@ namespace Alrinor.Ct.Common.GalsaTra.Extensions
         {
             return string.IsNullOrEmpty(value) ? defaultValue : value;
         }
+
+        /// <summary>
+        /// value as one CSV field: in quotes, with its quotes doubled, when it holds a comma, a quote
+        /// or a line break; else as it is.
+        /// </summary>
+        public static string ToCsvField(this string value)
+        {
+            return value != null && value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0
+                ? "\"" + value.Replace("\"", "\"\"") + "\""
+                : value;
+        }
     }
 }

@@ -21,7 +21,7 @@ namespace Alrinor.Ct.Common.GalsaTra.Repositories
 
         /// <summary>
         /// Loads each selected session with its header and rows, one query per session. A session
-        /// without a header gives a null header, and reading header.Id then throws.
+        /// without a header gives a null header and no rows.
         /// </summary>
         public async Task<List<AlrinorLog>> GetByLogSessionIds(IEnumerable<long> sessionIds)
         {
@@ -33,7 +33,7 @@ namespace Alrinor.Ct.Common.GalsaTra.Repositories
             {
                 DdLogHeader header = await connection.Table<DdLogHeader>()
                     .FirstOrDefaultAsync(logHeader => logHeader.LogSessionId == session.Id);
-                DdLogRow[] rows = await connection.Table<DdLogRow>()
+                DdLogRow[] rows = header == null ? Array.Empty<DdLogRow>() : await connection.Table<DdLogRow>()
                     .Where(row => row.LogHeaderId == header.Id)
                     .ToArrayAsync();
 
@@ -84,7 +84,7 @@ namespace Alrinor.Ct.Common.GalsaTra.Repositories
             {
                 await connection.RunInTransactionAsync(db =>
                 {
-                    db.Execute("DELETE FROM DdLogRow WHERE LogHeaderId = ?", log.Header.Id);
+                    db.Execute("DELETE FROM DdLogRow WHERE LogHeaderId = ?", log.Header?.Id);
                     db.Execute("DELETE FROM DdLogHeader WHERE LogSessionId = ?", log.Session.Id);
                     db.Delete<DdLogSessionInfo>(log.Session.Id);
                 });

@@ -29,7 +29,8 @@ namespace Alrinor.Ct.Common.GalsaTra.Repositories
             {
                 SeriesILogHeader header = await connection.Table<SeriesILogHeader>()
                     .FirstOrDefaultAsync(logHeader => logHeader.LogSessionId == session.Id).ConfigureAwait(false);
-                SeriesILogRow[] rows = await connection.Table<SeriesILogRow>()
+                // A session without a header gives a null header and no rows.
+                SeriesILogRow[] rows = header == null ? Array.Empty<SeriesILogRow>() : await connection.Table<SeriesILogRow>()
                     .Where(row => row.LogHeaderId == header.Id)
                     .ToArrayAsync()
                     .ConfigureAwait(false);

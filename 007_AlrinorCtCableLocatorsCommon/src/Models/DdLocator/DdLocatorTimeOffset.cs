@@ -23,6 +23,7 @@ namespace Alrinor.Ct.CableLocators.Common.Models.DdLocator
         [CsvEnum("-4hr 00min")] Offset9 = 0x09,
         [CsvEnum("-3hr 30min")] Offset10 = 0x0A,
         [CsvEnum("-3hr 00min")] Offset11 = 0x0B,
+        [CsvEnum("-2hr 00min")] Offset12 = 0x0C,
         [CsvEnum("-1hr 00min")] Offset13 = 0x0D,
         [CsvEnum("0hr 00min")] Offset14 = 0x0E,
         [CsvEnum("1hr 00min")] Offset15 = 0x0F,

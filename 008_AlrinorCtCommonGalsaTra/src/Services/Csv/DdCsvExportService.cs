@@ -98,7 +98,7 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
                 padding += ",";
             }
 
-            string name = $"Transferred By,{transferredBy}" + padding;
+            string name = $"Transferred By,{transferredBy.ToCsvField()}" + padding;
             tableItems.Add(name);
             DateTime now = DateTime.Now;
             // "yyy" gives at least three year digits, so four-digit years print the same as
@@ -125,11 +125,11 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             tableItems.Add(sessionTimex);
             string fileLength = $"File Length,{header.NumberOfRows}" + padding;
             tableItems.Add(fileLength);
-            string model = $"Model," + header.ModelName + padding;
+            string model = $"Model," + header.ModelName.ToCsvField() + padding;
             tableItems.Add(model);
-            string device = $"Serial No," + serialNumber + padding;
+            string device = $"Serial No," + serialNumber.ToCsvField() + padding;
             tableItems.Add(device);
-            string firmware = $"Firmware Ver," + header.FirmwareVersion + padding;
+            string firmware = $"Firmware Ver," + header.FirmwareVersion.ToCsvField() + padding;
             tableItems.Add(firmware);
             DateTime date = header.CalibrationDueTime;
             // The calibration date is written as stored; it is not converted to UTC.
@@ -138,20 +138,20 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             string featureMode = header.HasMaintenanceReminder ? "On" : "Off";
             string scheduler = $"Maintenance scheduler," + featureMode + padding;
             tableItems.Add(scheduler);
-            string companyName = $"Company Name," + header.CompanyName + padding;
+            string companyName = $"Company Name," + header.CompanyName.ToCsvField() + padding;
             tableItems.Add(companyName);
-            string companyTelephone = $"Company Telephone," + header.CompanyPhoneNumber + padding;
+            string companyTelephone = $"Company Telephone," + header.CompanyPhoneNumber.ToCsvField() + padding;
             tableItems.Add(companyTelephone);
             // An empty value becomes "---" so the field is never blank in the spreadsheet.
-            string email = $"email," + header.EmailAddress.DefaultIfEmpty(NoValue) + padding;
+            string email = $"email," + header.EmailAddress.DefaultIfEmpty(NoValue).ToCsvField() + padding;
             tableItems.Add(email);
-            string web = $"Web," + header.CompanyUrl.DefaultIfEmpty(NoValue) + padding;
+            string web = $"Web," + header.CompanyUrl.DefaultIfEmpty(NoValue).ToCsvField() + padding;
             tableItems.Add(web);
-            string userId = $"User ID," + header.UserName.DefaultIfEmpty(NoValue) + padding;
+            string userId = $"User ID," + header.UserName.DefaultIfEmpty(NoValue).ToCsvField() + padding;
             tableItems.Add(userId);
-            string userTel = $"User Tel," + header.UserPhoneNumber.DefaultIfEmpty(NoValue) + padding;
+            string userTel = $"User Tel," + header.UserPhoneNumber.DefaultIfEmpty(NoValue).ToCsvField() + padding;
             tableItems.Add(userTel);
-            string notes = $"Notes," + header.Notes.DefaultIfEmpty(NoValue) + padding;
+            string notes = $"Notes," + header.Notes.DefaultIfEmpty(NoValue).ToCsvField() + padding;
             tableItems.Add(notes);
             // Header lines are joined with a bare '\n', while Serialize ends lines with
             // Environment.NewLine, so one file can mix line endings.

@@ -47,7 +47,7 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             var sb = new StringBuilder();
             var tableItems = new List<string>();
 
-            string name = $"Transferred By,{transferredBy}";
+            string name = $"Transferred By,{transferredBy.ToCsvField()}";
             tableItems.Add(name);
             // The literal text is quoted inside the format string, so one call writes both the
             // date and the time fields.
@@ -59,14 +59,14 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             tableItems.Add($"FileStartAddr,{header.InternalMemoryPageOfLogSessionInLocator}");
             string fileLength = $"FileLength,{header.NumberOfRows}";
             tableItems.Add(fileLength);
-            string device = $"SerialNo,"+serialNumber;
+            string device = $"SerialNo,"+serialNumber.ToCsvField();
             tableItems.Add(device);
-            string user = $"UserID,"+header.UserName;
+            string user = $"UserID,"+header.UserName.ToCsvField();
             tableItems.Add(user);
-            string firmware = $"Firmware Ver,"+header.FirmwareVersion;
+            string firmware = $"Firmware Ver,"+header.FirmwareVersion.ToCsvField();
             tableItems.Add(firmware);
             // Model "175" is written as "750xf"; other names pass through unchanged.
-            string model = $"Model,"+(header.ModelName == "175"? "750xf":header.ModelName);
+            string model = $"Model,"+(header.ModelName == "175"? "750xf":header.ModelName.ToCsvField());
             tableItems.Add(model);
             sb.AppendJoin('\n', tableItems);
             return sb.ToString();
