@@ -308,8 +308,12 @@ namespace GalsaTra.App.Tests
             Until(() => Device.Find("Release the locator handle to start the download") != null);
             Device.Button("negative");
             Until(() => !AutoSyncOn && Device.Dialogs.Count == 0);
+            lock (Device.Toasts)
+                Device.Toasts.Clear();
 
+            // The cancel closed the link, so the new start connects again.
             Device.Tap("swch_sync_row");
+            Until(() => Toasted("Connected to DD-1001"));
             Until(() => world.Dd.ReleaseHandle() == 1);
             Device.Button("negative");
             Until(() => !AutoSyncOn);

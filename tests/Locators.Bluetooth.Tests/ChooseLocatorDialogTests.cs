@@ -59,6 +59,25 @@ namespace Locators.Bluetooth.Tests
             Assert.Empty(Device.Dialogs);
         }
 
+        [Fact]
+        public async Task Dialog_ClosedWhileItReadsTheDatabase_ClosesWithoutError()
+        {
+            var db = new SQLiteAsyncConnection(Path.GetTempFileName());
+            await db.CreateTablesAsync<DxsDevice, DdLogSessionInfo, SeriesILogSessionInfo>();
+            IoC.Container = new UnityContainer().RegisterInstance(db);
+            var activity = Device.Start(typeof(HostActivity));
+
+            Device.Run(() =>
+            {
+                var dialog = new ChooseLocatorDialog(activity, null);
+                dialog.Show();
+                dialog.Dispose();
+            });
+            Device.Wait(1);
+
+            Assert.Empty(Device.Dialogs);
+        }
+
         public void Dispose() => Device.Reset();
     }
 }

@@ -43,6 +43,11 @@ namespace Alrinor.GalsaTra.Application
                     Android.Manifest.Permission.AccessFineLocation
                 })
                 {
+                    // Bluetooth scan and connect exist from Android 12 (API 31) on; earlier
+                    // versions never grant them, so only location is checked there.
+                    if (permission != Android.Manifest.Permission.AccessFineLocation && Build.VERSION.SdkInt < BuildVersionCodes.S)
+                        continue;
+
                     if (activity.CheckSelfPermission(permission) != Android.Content.PM.Permission.Granted)
                     {
                         // Stops at the first permission that is missing; a single request then

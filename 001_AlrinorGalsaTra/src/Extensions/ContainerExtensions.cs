@@ -69,12 +69,12 @@ namespace Alrinor.GalsaTra.Extensions
 
         /// <summary>
         /// Each call resolves the repository from a new child container, so the parent's
-        /// ILocatorRepository mapping is left untouched.
+        /// ILocatorRepository mapping is left untouched; the child is disposed on return.
         /// </summary>
         public static ILocatorRepository GetLocatorRepositoryForLocatorType(this IUnityContainer container, LocatorType locatorType)
         {
 
-            IUnityContainer child = container.CreateChildContainer();
+            using IUnityContainer child = container.CreateChildContainer();
             Type type;
             switch (locatorType)
             {

@@ -391,7 +391,7 @@ namespace Alrinor.GalsaTra.Locator
         /// <summary>
         /// Runs on a dedicated thread and loops until cancelled: each pass opens the Bluetooth port
         /// and downloads, and any error other than cancellation shows a message and then retries
-        /// from the top.
+        /// from the top. Each pass closes the port again; a cancel also ends the upload thread.
         /// </summary>
         private async void AutoSyncDownloadThread()
         {
@@ -440,6 +440,7 @@ namespace Alrinor.GalsaTra.Locator
                         statusDialog?.Dispose();
                         statusDialog = null;
                     });
+                    autoSyncUploadTokenSource.Cancel();
                     autoSyncDownloadTokenSource.Dispose();
                     autoSyncDownloadTokenSource = new CancellationTokenSource();
                     break;
@@ -453,6 +454,12 @@ namespace Alrinor.GalsaTra.Locator
                         statusDialog = null;
                         MessageBoxes.ShowMessageBoxWithOkButton(Context, CableLocatorTextStrings.Error, ex.Message);
                     });
+                }
+                finally
+                {
+                    bluetoothService.OnIsConnectChanged -= OnIsConnectChanged;
+                    bluetoothService.Dispose();
+                    ConnectionState = ConnectionState.DisconnectedOk;
                 }
             }
         }
@@ -1074,7 +1081,7 @@ namespace Alrinor.GalsaTra.Locator
 
         /// <summary>
         /// Companion loop to the download thread; it drains uploadQueue whenever uploadEvent is set
-        /// and ends only on cancellation.
+        /// and ends only on cancellation, which the download thread raises when auto sync ends.
         /// </summary>
         private async void AutoSyncUploadThread()
         {
@@ -1110,6 +1117,23 @@ namespace Alrinor.GalsaTra.Locator
                                 }
                             
                             }
+                            catch (OperationCanceledException)
+                            {
+                                // Auto sync ended; the session stays not uploaded and the next
+                                // start queues it again.
+                                return;
+                            }
+                            catch (Exception ex)
+                            {
+                                // A server that cannot be reached is reported like a refused file,
+                                // and the session is queued again.
+                                uploadQueue.Enqueue(logSessionInfo.Id);
+                                dispatcher.Post(() =>
+                                {
+                                    BradaviaToast.MakeText(Context, ex.Message, ToastLength.Long).Show();
+                                });
+                                return;
+                            }
                             finally
                             {
                                 dxManagerService.OnFileUploadProgress -= OnFileUploadProgressInAutoSync;
@@ -1138,7 +1162,9 @@ namespace Alrinor.GalsaTra.Locator
                 }
                 catch
                 {
-                    // ignored
+                    // The failed pass is dropped; the half-second delay keeps a repeating failure
+                    // from retrying in a tight loop.
+                    await Task.Delay(500);
                 }
             }
         }

@@ -132,8 +132,7 @@ namespace Alrinor.GalsaTra.Adapters.GroupedLogsAdapter
                 LogGroup group = data[groupPosition];
 
                 ILogSessionInfo child = null;
-                // A group with no children still reports one child row, and for that row
-                // convertView is returned as passed in, even null.
+                // A group with no children reports no child rows, so this is not reached for it.
                 if (group.Child.Count > 0)
                 {
                     child = group.Child[childPosition];
@@ -199,8 +198,7 @@ namespace Alrinor.GalsaTra.Adapters.GroupedLogsAdapter
 
         public override int GetChildrenCount(int groupPosition)
         {
-            // An empty group reports one child row so the group still shows a body.
-            return data[groupPosition].Child.Count != 0 ? data[groupPosition].Child.Count : 1;
+            return data[groupPosition].Child.Count;
         }
 
         // These methods aren't being used in this implementation
@@ -211,9 +209,9 @@ namespace Alrinor.GalsaTra.Adapters.GroupedLogsAdapter
         public override bool IsChildSelectable(int groupPosition, int childPosition) => true;
 
         /// <summary>
-        /// Ids are positions rather than item keys, even though stable ids are claimed.
+        /// Ids are positions rather than item keys, so they are not stable.
         /// </summary>
-        public override bool HasStableIds => true;
+        public override bool HasStableIds => false;
 
         public object SelectionCount => this.data.SelectMany(group => group.Child).Count(info => info.Selected);
 

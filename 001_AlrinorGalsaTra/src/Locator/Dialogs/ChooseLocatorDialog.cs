@@ -46,6 +46,8 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
         public event ChooseLocatorDialogSelectItem OnSelectItem;
 
         private readonly ImageButton closeButton;
+        private bool isClosed;
+        private bool isReceiverRegistered;
 
         public ChooseLocatorDialog(Context context, LocatorUploadFragment fragment)
         {
@@ -105,6 +107,12 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
                 };
             }
 
+            // Closed while the database was read: nothing is registered or searched.
+            if (isClosed)
+            {
+                return;
+            }
+
             // Stored devices are added before the receiver is registered, so discovery results can
             // match them by MAC address.
             devices.AddRange(dbDevices);
@@ -117,10 +125,9 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
             filter.AddAction(BluetoothDevice.ActionFound);
 
             bluetoothReceiver.OnBroadCastReceived += OnBluetoothEventReceived;
-            // Registered only in Show; Dispose unregisters unconditionally, so calling Dispose
-            // without Show, or twice, reaches UnregisterReceiver on a receiver that is not
-            // registered.
+            // Registered only in Show; Dispose unregisters it only when it was registered.
             context.RegisterReceiver(bluetoothReceiver, filter);
+            isReceiverRegistered = true;
             BluetoothAdapter.DefaultAdapter?.StartDiscovery();
         }
 
@@ -208,7 +215,12 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
             btnSearch.Click -= OnSearchClicked;
 
             bluetoothReceiver.OnBroadCastReceived -= OnBluetoothEventReceived;
-            context.UnregisterReceiver(bluetoothReceiver);
+            isClosed = true;
+            if (isReceiverRegistered)
+            {
+                context.UnregisterReceiver(bluetoothReceiver);
+                isReceiverRegistered = false;
+            }
 
             adapter.Dispose();
 

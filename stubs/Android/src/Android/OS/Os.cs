@@ -25,6 +25,7 @@ namespace Android.OS
     public enum BuildVersionCodes
     {
         M = 23,
+        S = 31,
     }
 
     /// <summary>The phone's identity, from the phone program's --build option.</summary>
