@@ -237,10 +237,6 @@ namespace Bradavia.Components
 		public override void Close()
 		{
 			CloseDetailFragment();
-			// This second pop runs after CloseDetailFragment may already have popped, so one Close
-			// can remove two back stack entries.
-			if (m_activity != null && m_activity.SupportFragmentManager.BackStackEntryCount > 0)
-				m_activity.SupportFragmentManager.PopBackStack();
 			base.Close();
 		}
 

@@ -2,8 +2,8 @@ using Android.Content;
 using Android.Views;
 using Android.Util;
 using Android.Widget;
-using Android.App;
 using Android.Graphics;
+using Android.OS;
 
 using System;
 using System.Timers;
@@ -93,8 +93,9 @@ namespace Bradavia.Components
 			}
 				
 			m_bIsOpen = true;
-			// Inflating with this as root adds the layout again on each Show.
-			m_view = LayoutInflater.From(m_context).Inflate(Resource.Layout.bradavia_lyt_notification, this);
+			// The layout is inflated into this view once, on the first Show.
+			if (m_view == null)
+				m_view = LayoutInflater.From(m_context).Inflate(Resource.Layout.bradavia_lyt_notification, this);
 
 			m_lytNotification = m_view.FindViewById<LinearLayout>(Resource.Id.lytNotification);
 			m_image = m_view.FindViewById<ImageView>(Resource.Id.imgNotify);
@@ -116,15 +117,11 @@ namespace Bradavia.Components
 		{
 			StopTimer();
 			// The timer calls Hide from a thread pool thread, so visibility is changed on the UI
-			// thread; with a context that is not an Activity the view stays visible though IsOpen
-			// turns false.
-			if (m_context is Activity)
-			{
-				(m_context as Activity).RunOnUiThread(() =>
-				{
-					Visibility = ViewStates.Gone;
-				});
-			}				
+			// thread, whatever the context; on the UI thread itself it changes at once.
+			if (Looper.MainLooper.IsCurrentThread)
+				Visibility = ViewStates.Gone;
+			else
+				new Handler(Looper.MainLooper).Post(() => { Visibility = ViewStates.Gone; });
 			m_bIsOpen = false;			
 		}
 

@@ -122,9 +122,9 @@ namespace Bradavia.Components
 			if (m_orientation == BradaviaSeparatorOriantation.orizontal)
 			{
 				// Horizontal lines span the parent's width; their height comes from m_size in
-				// OnMeasure, and left and right margins are ignored here.
+				// OnMeasure.
 				splitter_params = new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent);
-				((MarginLayoutParams)splitter_params).SetMargins(0, m_margin_top, 0, m_margin_bottom);
+				((MarginLayoutParams)splitter_params).SetMargins(m_margin_left, m_margin_top, m_margin_right, m_margin_bottom);
 			}
 			else
 			{

@@ -388,9 +388,8 @@ namespace Bradavia.Components
                     m_Title.PaintFlags |= PaintFlags.UnderlineText;
                     m_TitleLogo.Visibility = ViewStates.Gone;
                     m_Title.Visibility = ViewStates.Visible;
-                    // The subtitle is forced visible even when it is empty; the SubTitle setter is
-                    // what hides it again.
-                    m_SubTitle.Visibility = ViewStates.Visible;
+                    // As in the SubTitle setter, an empty subtitle stays collapsed.
+                    m_SubTitle.Visibility = (m_SubTitle.Text.Length > 0) ? ViewStates.Visible : ViewStates.Gone;
                     break;
 
                 case BradaviaToolbarTitleType.Text:
@@ -398,7 +397,7 @@ namespace Bradavia.Components
                     m_Title.PaintFlags &= ~PaintFlags.UnderlineText;
                     m_TitleLogo.Visibility = ViewStates.Gone;
                     m_Title.Visibility = ViewStates.Visible;
-                    m_SubTitle.Visibility = ViewStates.Visible;
+                    m_SubTitle.Visibility = (m_SubTitle.Text.Length > 0) ? ViewStates.Visible : ViewStates.Gone;
                     break;
 
                 // The logo hides the subtitle as well.

@@ -89,6 +89,22 @@ namespace Bradavia.Components.Tests
         }
 
         [Fact]
+        public void ToggleButtonMinusOne_ClearsTheSelection()
+        {
+            var toggle = Show(() => new BradaviaToggleButtonVertical(Activity));
+
+            Device.Run(() =>
+            {
+                toggle.AddButton(0);
+                toggle.AddButton(0);
+                toggle.SelectedItemIndex = 1;
+                toggle.SelectedItemIndex = -1;
+            });
+
+            Assert.False(toggle.GetChildAt(1).Selected);
+        }
+
+        [Fact]
         public void TabTap_ReportsANewSelectionOnly()
         {
             var tabs = Show(() => new BradaviaTabButtonToolbar(Activity));

@@ -9,7 +9,7 @@ using Xunit;
 namespace Bradavia.Components.Tests
 {
     [Activity(MainLauncher = true, Theme = "@style/BradaviaTheme")]
-    public class TestActivity : Activity
+    public class TestActivity : AndroidX.Fragment.App.FragmentActivity
     {
     }
 

@@ -113,6 +113,23 @@ namespace Bradavia.Components.Tests
         }
 
         [Fact]
+        public void WaitingDialog_CompletesWhenDismissFails()
+        {
+            bool? result = null;
+            using (var gate = new ManualResetEventSlim())
+            {
+                Device.Run(() => BradaviaWaitingDialog.Show(Activity, "Sync", "Working", "Cancel", false,
+                    (c, p, update, args) => gate.Wait(10000), (c, r, p) => result = r, null));
+                // as Dismiss does once the activity that showed the dialog is gone
+                Device.Dialogs[0].DismissEvent += (s, e) => throw new Java.Lang.IllegalArgumentException("View not attached to window manager");
+                gate.Set();
+
+                Assert.True(WaitFor(() => result != null));
+            }
+            Assert.True(result);
+        }
+
+        [Fact]
         public void MultiProgressDialog_ShowsEachStepAndStaysOpenAfterAFailure()
         {
             bool? result = null;
@@ -132,6 +149,20 @@ namespace Bradavia.Components.Tests
             Assert.Equal(new[] { ItemState.Completed, ItemState.Error }, items.Select(i => i.State));
             Device.Tap("Close");
             Assert.True(closed);
+            Assert.Empty(Device.Dialogs);
+        }
+
+        [Fact]
+        public void MultiProgressDialog_ClosesAfterAFailureWithoutACloseCallback()
+        {
+            bool? result = null;
+            Device.Run(() => BradaviaMultiProgressDialog.Show(Activity, "Steps", "",
+                new List<BradaviaMultiProgressDialog.BradaviaMultiProgressDialogItem> { new BradaviaMultiProgressDialog.BradaviaMultiProgressDialogItem { Caption = "Upload" } },
+                true, "Cancel", (c, p, update, args) => false, (c, r, p) => result = r, null, "Details", "Close", null, null));
+            Assert.True(WaitFor(() => result != null));
+
+            Device.Tap("Close");
+
             Assert.Empty(Device.Dialogs);
         }
 

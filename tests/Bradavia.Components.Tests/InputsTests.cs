@@ -89,6 +89,31 @@ namespace Bradavia.Components.Tests
         }
 
         [Fact]
+        public void Distance_NewDeltaKeepsTheValue()
+        {
+            var field = Show(() => new BradaviaEditDistance(Activity) { Value = 5 });
+
+            Device.Run(() => field.Delta = new BradaviaDeltaCoords { Delta = 100 });
+            Enter(field, field.Text);
+
+            Assert.Equal(5, field.Value, 6);
+        }
+
+        [Fact]
+        public void KeyboardDoneKey_RefusesAValueOutOfRange()
+        {
+            var field = Show(() => new BradaviaEditDistance(Activity) { CheckMaxValue = true, MaxValue = 10, Value = 5 });
+
+            Device.Run(() => field.ShowKeyboardDialog());
+            Device.Type(field.Text, "50");
+            var popup = (TextView)Device.Find("50");
+            Device.Run(() => popup.OnEditorAction(Android.Views.InputMethods.ImeAction.Done));
+
+            Assert.Equal(5, field.Value, 6);
+            Assert.Single(Device.Dialogs);
+        }
+
+        [Fact]
         public void Angle_ReadsDecimalDegrees()
         {
             var field = Show(() => new BradaviaEditAngle(Activity) { AngleType = BradaviaAngleType.atDegree });

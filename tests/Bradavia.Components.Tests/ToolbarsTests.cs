@@ -44,6 +44,18 @@ namespace Bradavia.Components.Tests
         }
 
         [Fact]
+        public void SidebarAddItemsAgain_RebuildsTheBar()
+        {
+            var bar = Show(() => new BradaviaSidebar(Activity));
+            var items = new List<BradaviaBarItem> { new BradaviaBarItem(Activity, 7, "Upload", 0), new BradaviaBarItem(Activity, 9, "Share", 0) };
+
+            Device.Run(() => bar.AddItems(items, false));
+            Device.Run(() => bar.AddItems(items, false));
+
+            Assert.Equal(2, bar.ChildCount);
+        }
+
+        [Fact]
         public void ToolbarForApplicationVersion_ShowsTheTitle()
         {
             var toolbar = Show(() => new BradaviaToolbar(Activity));
@@ -79,6 +91,21 @@ namespace Bradavia.Components.Tests
             Assert.Equal(ViewStates.Gone, banner.Visibility);
         }
 
+        [Fact]
+        public void NotificationShownAgain_KeepsOneBanner()
+        {
+            var banner = Show(() => new BradaviaNotification(Activity));
+
+            Device.Run(() =>
+            {
+                banner.Show(BradaviaNotificationType.Warning, "Low battery", 0);
+                banner.Show(BradaviaNotificationType.Negative, "Link lost", 0);
+            });
+
+            Assert.Equal(1, banner.ChildCount);
+            Assert.True(Device.Find("Link lost").IsShown);
+        }
+
         class Page : BradaviaFragment
         {
             public override View InflateLayout(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState) => null;
@@ -103,6 +130,24 @@ namespace Bradavia.Components.Tests
             page.Back();
 
             Assert.Equal(new[] { "ApplicationVersion Locator upload", "back" }, listener.Calls);
+        }
+
+        [Fact]
+        public void MasterDetailClose_ClosesOnlyTheTopDetail()
+        {
+            var container = new BradaviaMasterDetailFragment((AndroidX.Fragment.App.FragmentActivity)Activity);
+            var first = new Page();
+            Device.Run(() =>
+            {
+                container.OpenMasterFragment(0, new Page());
+                container.OpenDetailFragment(0, first);
+                container.OpenDetailFragment(0, new Page());
+            });
+
+            Device.Run(() => container.Close());
+
+            Assert.Same(first, container.CurrentFragment);
+            Assert.True(first.IsAdded);
         }
     }
 }

@@ -58,6 +58,7 @@ namespace Bradavia.Components.Buttons
                 m_Checked = ta.GetBoolean(Resource.Styleable.bradavia_switchbutton_checked, false);
                 m_ImageChecked = ta.GetDrawable(Resource.Styleable.bradavia_switchbutton_image_resource_on);
                 m_ImageUnchecked = ta.GetDrawable(Resource.Styleable.bradavia_switchbutton_image_resource_off);
+                ta.Recycle();
             }
 
             ViewConfiguration mConfig = ViewConfiguration.Get(context);

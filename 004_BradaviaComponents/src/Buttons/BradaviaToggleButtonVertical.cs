@@ -41,14 +41,15 @@ namespace Bradavia.Components.Buttons
             // With no items, nothing is touched and the selected index is never read.
             if (m_Items.Count > 0)
             {
-                // Clear every button first so only one shows as selected; m_iSelectedItemIndex
-                // must lie within m_Items.
+                // Clear every button first so only one shows as selected; -1 leaves them all
+                // clear.
                 foreach (var button in m_Items)
                 {
                     button.Selected = false;
                 }
 
-                m_Items[m_iSelectedItemIndex].Selected = true;
+                if (m_iSelectedItemIndex >= 0)
+                    m_Items[m_iSelectedItemIndex].Selected = true;
             }
         }
     }

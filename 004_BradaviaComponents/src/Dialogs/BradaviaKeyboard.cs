@@ -84,11 +84,11 @@ namespace Bradavia.Components.Dialogs
                 // dialog stays visible behind it.
                 input.ImeOptions = Android.Views.InputMethods.ImeAction.ImeFlagNoFullscreen;
                 input.EditorAction += (s, e) => {
-                    // The Done key only checks CheckNewValue, not ValidInput. Out-of-range values
-                    // can still be committed this way, and no ButtonClick callback is raised.
+                    // The Done key runs the same checks as accept, but raises no ButtonClick
+                    // callback.
                     if (e.ActionId == Android.Views.InputMethods.ImeAction.Done)
                     {
-                        if (inputSource.CheckNewValue(input.Text))
+                        if (ValidInput(input) && inputSource.CheckNewValue(input.Text))
                         {
                             SetValue(inputSource, input);
                             HideKeyboard(context, input);
@@ -294,6 +294,9 @@ namespace Bradavia.Components.Dialogs
                     bool invalidData;
                     double value = BradaviaStringConverter.StringToDistance(((BradaviaEditDistance)sender).Text, ((BradaviaEditDistance)sender).DistanceType, out invalidData);
 
+                    // An unparsable distance leaves value with no meaning for the range tests.
+                    if (invalidData)
+                        return false;
                     // Menor que el mínimo
                     if (((BradaviaEditDistance)sender).CheckMinValue && value < ((BradaviaEditDistance)sender).MinValue && Bradavia.Core.Helper.BradaviaCoreHelper.SameValue(value, ((BradaviaEditDistance)sender).MinValue, 0.001) == false)
                         return false;
@@ -411,6 +414,7 @@ namespace Bradavia.Components.Dialogs
             {
                 // Unlike the other branches, this one does not clear focus on the source field.
                 input = new Input.BradaviaEditDouble(context);
+                ((Input.BradaviaEditDouble)input).DecDigits = ((Input.BradaviaEditDouble)inputSource).DecDigits;
                 ((Input.BradaviaEditDouble)input).MinValue = ((Input.BradaviaEditDouble)inputSource).MinValue;
                 ((Input.BradaviaEditDouble)input).MaxValue = ((Input.BradaviaEditDouble)inputSource).MaxValue;
                 ((Input.BradaviaEditDouble)input).CheckMinValue = ((Input.BradaviaEditDouble)inputSource).CheckMinValue;

@@ -277,19 +277,16 @@ namespace Bradavia.Components.Dialogs
                         };
                     }
 
-                    if (close != null)
+                    // The close button always dismisses the dialog, after the close callback when
+                    // one was given.
+                    m_dialogButton3.Click += (object s, EventArgs e) =>
                     {
-                        // The close button dismisses the dialog only when a close callback was
-                        // given; without one, the button gets no handler.
-                        m_dialogButton3.Click += (object s, EventArgs e) =>
-                        {
-                            if (close != null)
-                                close();
+                        if (close != null)
+                            close();
 
-                            if (m_dialog != null)
-                                m_dialog.Dismiss();
-                        };
-                    }
+                        if (m_dialog != null)
+                            m_dialog.Dismiss();
+                    };
 
                     builder.SetView(view);
                     m_dialog = builder.Create();
@@ -348,6 +345,8 @@ namespace Bradavia.Components.Dialogs
 
             protected override void OnPostExecute(Boolean result)
             {
+                // An exception from Dismiss (the activity was finished or recreated while the
+                // task ran) is dropped, so the buttons and the complete callback still follow.
                 try
                 {
                     // This is the same as result || !m_bCancelable. The dialog stays open only
@@ -357,20 +356,20 @@ namespace Bradavia.Components.Dialogs
                     {
                         m_dialog.Dismiss();
                     }
-
-                    // The buttons are switched even when the dialog was just dismissed; their
-                    // state only matters in the failure case where it stays open.
-                    m_dialogButton1.Visibility = ViewStates.Visible;
-                    m_dialogButton2.Visibility = ViewStates.Invisible;
-                    m_dialogButton3.Visibility = ViewStates.Visible;
-
-                    if (m_complete != null)
-                        m_complete(m_context, result,m_ExternalParameter);
                 }
                 catch
                 {
 
                 }
+
+                // The buttons are switched even when the dialog was just dismissed; their
+                // state only matters in the failure case where it stays open.
+                m_dialogButton1.Visibility = ViewStates.Visible;
+                m_dialogButton2.Visibility = ViewStates.Invisible;
+                m_dialogButton3.Visibility = ViewStates.Visible;
+
+                if (m_complete != null)
+                    m_complete(m_context, result,m_ExternalParameter);
             }
         }
     }

@@ -164,14 +164,14 @@ namespace Bradavia.Components.Dialogs
             {
                 try
                 {
-                    // Errors from dismissing or from the complete callback are swallowed, so a
-                    // failing callback fails silently.
+                    // An error from dismissing (the activity was finished or recreated while the
+                    // task ran) is dropped, so the complete callback still runs.
                     m_dialog.Dismiss();
-
-                    if (m_complete != null)
-                        m_complete(m_context, result, m_ExternalParameter);
                 }
                 catch { }
+
+                if (m_complete != null)
+                    m_complete(m_context, result, m_ExternalParameter);
             }
         }
 

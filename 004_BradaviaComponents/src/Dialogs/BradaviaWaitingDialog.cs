@@ -191,22 +191,19 @@ namespace Bradavia.Components.Dialogs
             }
             protected override void OnPostExecute(Boolean result)
             {
-                // Any exception from Dismiss or from the complete callback is swallowed, so a
-                // failing callback does not crash the UI thread.
+                // An exception from Dismiss (the activity was finished or recreated while the
+                // task ran) is dropped, so the complete callback still runs.
                 try
                 {
                     m_dialog.Dismiss();
-                
-
-                    if (m_complete != null)
-                        m_complete(m_context, result,null);
                 }
                 catch
                 {
 
                 }
 
-                
+                if (m_complete != null)
+                    m_complete(m_context, result,null);
             }
         }
     }

@@ -136,12 +136,13 @@ namespace Bradavia.Components.Input
       {
          get { return m_deltaCoords; }
          set {
-            // null falls back to a new default instance, so callers never see null.
+            // null falls back to a new default instance, so callers never see null. The text is
+            // rebuilt with the new offset, so parsing it gives the stored value back.
             if (value == null) {
-               m_deltaCoords = new BradaviaDeltaCoords();
-               return;
+               value = new BradaviaDeltaCoords();
             }
             m_deltaCoords = value;
+            base.Text = BradaviaStringConverter.DistanceToString(m_dValue + m_deltaCoords.Delta, m_DType, m_iDecDigits, true);
          }
       }
 

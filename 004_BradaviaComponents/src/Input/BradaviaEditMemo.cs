@@ -43,8 +43,8 @@ namespace Bradavia.Components.Input
             // the three-line height.
             this.Gravity = GravityFlags.Left | GravityFlags.Top;
             this.InputType = InputTypes.ClassText | InputTypes.TextFlagMultiLine;
-            this.SetLines(3);
             this.SetSingleLine(false);
+            this.SetLines(3);
         }
     }
 

@@ -102,7 +102,7 @@ namespace Bradavia.Components.Toolbar
         /// <summary>
         /// Keeps a reference to the caller's list rather than a copy, so later changes to that list
         /// affect click lookup and GetItem. Each call appends new cells to the views already
-        /// present; nothing earlier is removed.
+        /// present; an item added before moves to its new cell and its old cell is removed.
         /// </summary>
         public void AddItems(List<BradaviaBarItem> items, int firstResId = 0, int lastResId = 0, int defaultResId = 0, int singleResId = 0, bool automaticSeparator = true)
         {
@@ -197,6 +197,12 @@ namespace Bradavia.Components.Toolbar
             // Pulsante
             layButtonParams = new RelativeLayout.LayoutParams(LayoutParams.MatchParent, LayoutParams.MatchParent);
             item.Button.LayoutParameters = layButtonParams;
+            // A button added before leaves its old cell, which goes too.
+            if (item.Button.Parent is RelativeLayout oldCell)
+            {
+                oldCell.RemoveView(item.Button);
+                this.RemoveView(oldCell);
+            }
             layButton.AddView(item.Button);
 
             // Removing the handler before adding it keeps one subscription when the same item is

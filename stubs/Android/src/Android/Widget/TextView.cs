@@ -74,8 +74,13 @@ namespace Android.Widget
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
         public event EventHandler<EditorActionEventArgs> EditorAction;
 
+        /// <summary>The soft keyboard's action key (Done, Next, ...) pressed in this field.</summary>
+        public virtual void OnEditorAction(ImeAction actionCode) => EditorAction?.Invoke(this, new EditorActionEventArgs(true, actionCode, null));
+
         public partial class EditorActionEventArgs : EventArgs
         {
+            public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e) { ActionId = actionId; }
+
             public ImeAction ActionId { get; }
         }
 
