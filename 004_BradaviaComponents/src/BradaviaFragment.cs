@@ -236,7 +236,12 @@ namespace Bradavia.Components
 
 		public override void Close()
 		{
+			// CloseDetailFragment pops the back stack for a detail itself, so it is popped here
+			// only when no detail was open.
+			bool bDetailOpen = !IsMainFragment();
 			CloseDetailFragment();
+			if (!bDetailOpen && m_activity != null && m_activity.SupportFragmentManager.BackStackEntryCount > 0)
+				m_activity.SupportFragmentManager.PopBackStack();
 			base.Close();
 		}
 

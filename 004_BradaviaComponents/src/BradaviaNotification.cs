@@ -2,6 +2,7 @@ using Android.Content;
 using Android.Views;
 using Android.Util;
 using Android.Widget;
+using Android.App;
 using Android.Graphics;
 using Android.OS;
 
@@ -117,9 +118,14 @@ namespace Bradavia.Components
 		{
 			StopTimer();
 			// The timer calls Hide from a thread pool thread, so visibility is changed on the UI
-			// thread, whatever the context; on the UI thread itself it changes at once.
-			if (Looper.MainLooper.IsCurrentThread)
-				Visibility = ViewStates.Gone;
+			// thread, whatever the context.
+			if (m_context is Activity)
+			{
+				(m_context as Activity).RunOnUiThread(() =>
+				{
+					Visibility = ViewStates.Gone;
+				});
+			}
 			else
 				new Handler(Looper.MainLooper).Post(() => { Visibility = ViewStates.Gone; });
 			m_bIsOpen = false;			
