@@ -320,6 +320,24 @@ namespace GalsaTra.App.Tests
         }
 
         [Fact]
+        public void AutoSync_WithTheServerUnreachable_SaysSoAndKeepsTheLogNotUploaded()
+        {
+            Start();
+            Pick("DD-1001");
+            Device.Tap("swch_sync_row");
+            LogInAs(0);
+            Environment.SetEnvironmentVariable("DX_MANAGER_URL", "http://127.0.0.1:9/VisitAppApi.svc");
+
+            Until(() => world.Dd.ReleaseHandle() == 1);
+            Until(() => { lock (Device.Toasts) return Device.Toasts.Any(t => t.Contains("127.0.0.1:9")); });
+            Device.Button("negative");
+            Until(() => !AutoSyncOn);
+
+            Assert.Equal("1 of 1 selected", Footer);
+            Assert.DoesNotContain("@ic_upload", Device.Screen());
+        }
+
+        [Fact]
         public void AutoSync_OnASeriesILocator_IsRefused()
         {
             Start();
