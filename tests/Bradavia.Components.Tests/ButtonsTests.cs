@@ -70,7 +70,7 @@ namespace Bradavia.Components.Tests
         }
 
         [Fact]
-        public void ToggleButtonTap_SelectsOnlyThatButton()
+        public void ToggleButtonTap_SelectsOnlyThatButton_MinusOneClearsIt()
         {
             var toggle = Show(() => new BradaviaToggleButtonVertical(Activity));
             Device.Run(() =>
@@ -86,21 +86,9 @@ namespace Bradavia.Components.Tests
             Assert.Equal(1, reported);
             Assert.False(toggle.GetChildAt(0).Selected);
             Assert.True(toggle.GetChildAt(1).Selected);
-        }
 
-        [Fact]
-        public void ToggleButtonMinusOne_ClearsTheSelection()
-        {
-            var toggle = Show(() => new BradaviaToggleButtonVertical(Activity));
-
-            Device.Run(() =>
-            {
-                toggle.AddButton(0);
-                toggle.AddButton(0);
-                toggle.SelectedItemIndex = 1;
-                toggle.SelectedItemIndex = -1;
-            });
-
+            // -1 selects nothing
+            Device.Run(() => toggle.SelectedItemIndex = -1);
             Assert.False(toggle.GetChildAt(1).Selected);
         }
 
