@@ -109,7 +109,8 @@ namespace Alrinor.GalsaTra.Locator
                 connectionState = value;
                 // Any state outside the three handled ones throws before the colour is posted. The
                 // colour change itself is posted because this setter is also called from Bluetooth
-                // callbacks off the main thread.
+                // callbacks off the main thread; it reads the bar's own context, which a pass that ends
+                // after the screen has closed still finds.
                 var color = value switch
                 {
                     ConnectionState.Connected => Resource.Color.connect_green,
@@ -119,7 +120,7 @@ namespace Alrinor.GalsaTra.Locator
                 };
                 dispatcher.Post(() =>
                 {
-                    autoSyncBar.SetBackgroundColor(new Color(Context.GetColor(color)));
+                    autoSyncBar.SetBackgroundColor(new Color(autoSyncBar.Context.GetColor(color)));
 #pragma warning disable XI0001
                 });
 #pragma warning restore XI0001
