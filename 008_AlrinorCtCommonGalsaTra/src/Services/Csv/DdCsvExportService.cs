@@ -11,7 +11,6 @@ using Alrinor.Ct.Common.GalsaTra.Contracts.Models;
 using Alrinor.Ct.Common.GalsaTra.Contracts.Services;
 using Alrinor.Ct.Common.GalsaTra.Extensions;
 using Alrinor.Ct.Common.GalsaTra.Models;
-using DdLocator = Alrinor.Ct.CableLocators.Common.Models.DdLocator;
 
 namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
 {
@@ -59,7 +58,7 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
         /// Reads the offset's CSV label, expected to look like "-5hr 30min", and returns signed
         /// parts, here (-5, -30).
         /// </summary>
-        public static (int hours, int minutes) GetTimeOffsetFromEnum(DdLocator.DdLocatorTimeOffset offset)
+        public static (int hours, int minutes) GetTimeOffsetFromEnum(DdLocatorTimeOffset offset)
         {
             string value = offset.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
             var r = new Regex(@"(\-?)(\d{1,2})hr (\d{1,2})min");
@@ -88,14 +87,14 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             var sb = new StringBuilder();
             var tableItems = new List<string>();
             // use number of columns in csv to export table headers as padding for the header section
-            int numberOfColumns = TableHeader.Split(",").Length;
+            int numberOfColumns = TableHeader.Split(Separator).Length;
 
             string padding = "";
             // Each header line has two fields, so it gets columns minus two extra commas. With 22
             // columns that is 20 commas, and every header line ends up as wide as a data row.
             for (int i = 0; i < numberOfColumns - 2; i++)
             {
-                padding += ",";
+                padding += Separator;
             }
 
             string name = $"Transferred By,{transferredBy.ToCsvField()}" + padding;
@@ -120,9 +119,9 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             string sessionDate =
                 $"Session Date," + sessionTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + padding;
             tableItems.Add(sessionDate);
-            string sessionTimex =
+            string sessionTimeLine =
                 $"Session Time," + sessionTime.ToString(@"HH:mm:ss", CultureInfo.InvariantCulture) + padding;
-            tableItems.Add(sessionTimex);
+            tableItems.Add(sessionTimeLine);
             string fileLength = $"File Length,{header.NumberOfRows}" + padding;
             tableItems.Add(fileLength);
             string model = $"Model," + header.ModelName.ToCsvField() + padding;
@@ -170,7 +169,7 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
 
             // Current, unit and line/sonde are only meaningful when a depth reading was received;
             // otherwise they print "---".
-            bool locatorInHazardRange = row.DepthStatus == DdLocator.DdLocatorDepthStatus.Ok;
+            bool locatorInHazardRange = row.DepthStatus == DdLocatorDepthStatus.Ok;
             DateTime time = row.Time.ToUniversalTime();
             // Adding the offset after converting to UTC can move the date across midnight, so the
             // Date column is taken from the shifted time too.
@@ -184,16 +183,13 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             tableItems.Add(status);
             string battery = row.BatteryPercentage.ToString(CultureInfo.InvariantCulture);
             tableItems.Add(battery);
-            string code = row.FaultCode;
-            string faultCode = ExportFaultCode(code);
+            string faultCode = ExportFaultCode(row.FaultCode);
             tableItems.Add(faultCode);
             string hazard = row.HazardState.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
             tableItems.Add(hazard);
             string swing = row.SwingAlert.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
             tableItems.Add(swing);
-            DdLocator.DdLocatorDetectionMode mode = row.DetectionMode;
-            DdLocator.DdLocatorFrequency frequency = row.DetectionFrequency;
-            string detectionMode = ExportDetectionMode(mode, frequency);
+            string detectionMode = ExportDetectionMode(row.DetectionMode, row.DetectionFrequency);
             tableItems.Add(detectionMode);
             string locatorScale = row.LocatorScale.ToString(CultureInfo.InvariantCulture);
             tableItems.Add(locatorScale);
@@ -204,9 +200,7 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             var overloadProtection = row.GetType().GetProperty("OverloadProtection").GetCustomAttribute<CsvBoolAttribute>();
             string alarm = row.OverloadProtection ? overloadProtection.True : overloadProtection.False;
             tableItems.Add(alarm);
-            DdLocator.DdLocatorDepthStatus depthStatus = row.DepthStatus;
-            float depth = row.Depth;
-            string depthValue = ExportDepth(depthStatus, depth);
+            string depthValue = ExportDepth(row.DepthStatus, row.Depth);
             tableItems.Add(depthValue);
             string current = locatorInHazardRange ? row.Current.ToString(CultureInfo.InvariantCulture) : NoValue;
             tableItems.Add(current);
@@ -216,15 +210,11 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
                 ? row.DetectionType.GetAttributeOfType<CsvEnumAttribute>().CsvValue
                 : NoValue;
             tableItems.Add(detectionType);
-            DdLocator.DdLocatorGpsState gpsState = row.GpsState;
-            double latitudeDegrees = row.LatitudeDegrees;
-            double longitudeDegrees = row.LongitudeDegrees;
-            string latLong = ExportLatLon(gpsState, latitudeDegrees, longitudeDegrees);
+            string latLong = ExportLatLon(row.GpsState, row.LatitudeDegrees, row.LongitudeDegrees);
             tableItems.Add(latLong);
             string gpsSatellitesCount = row.NumberOfGpsSatellites.ToString();
             tableItems.Add(gpsSatellitesCount);
-            sbyte pointOfInterest = row.PointOfInterest;
-            string pointOfInterestValue = ExportPointOfInterest(pointOfInterest);
+            string pointOfInterestValue = ExportPointOfInterest(row.PointOfInterest);
             tableItems.Add(pointOfInterestValue);
             var triggerRelease = row.GetType().GetProperty("TriggerRelease").GetCustomAttribute<CsvBoolAttribute>();
             string triggerReleaseStatus = row.TriggerRelease ? triggerRelease.True : triggerRelease.False;
@@ -256,27 +246,27 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             return X;
         }
 
-        private string ExportLatLon(in DdLocator.DdLocatorGpsState rowGpsState,
+        private string ExportLatLon(in DdLocatorGpsState rowGpsState,
             in double rowLatitudeDegrees,
             in double rowLongitudeDegrees)
         {
             // Only an available fix gives coordinates, with eight decimals. NotAvailable gives "---" and
             // any other state gives "-X-", written in both columns.
-            if (rowGpsState == DdLocator.DdLocatorGpsState.Available)
+            if (rowGpsState == DdLocatorGpsState.Available)
             {
                 return $"{rowLatitudeDegrees.ToString("0.00000000", CultureInfo.InvariantCulture)}," +
                        $"{rowLongitudeDegrees.ToString("0.00000000", CultureInfo.InvariantCulture)}";
             }
 
-            string token = rowGpsState == DdLocator.DdLocatorGpsState.NotAvailable ? NoValue : X;
+            string token = rowGpsState == DdLocatorGpsState.NotAvailable ? NoValue : X;
             return $"{token},{token}";
         }
 
-        private string ExportDepth(in DdLocator.DdLocatorDepthStatus rowDepthStatus, in float rowDepth)
+        private string ExportDepth(in DdLocatorDepthStatus rowDepthStatus, in float rowDepth)
         {
             // The depth is printed only when Ok; any other status prints its own CSV label
             // instead of a number.
-            if (rowDepthStatus == DdLocator.DdLocatorDepthStatus.Ok)
+            if (rowDepthStatus == DdLocatorDepthStatus.Ok)
             {
                 return rowDepth.ToString(CultureInfo.InvariantCulture);
             }
@@ -300,10 +290,10 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
         /// Sonde mode prints the label alone; otherwise the mode label and frequency label are
         /// joined.
         /// </summary>
-        private string ExportDetectionMode(in DdLocator.DdLocatorDetectionMode mode,
-            in DdLocator.DdLocatorFrequency frequency)
+        private string ExportDetectionMode(in DdLocatorDetectionMode mode,
+            in DdLocatorFrequency frequency)
         {
-            if (mode == DdLocator.DdLocatorDetectionMode.Sonde)
+            if (mode == DdLocatorDetectionMode.Sonde)
             {
                 return mode.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
             }
@@ -311,7 +301,7 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             string detectionMode = mode.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
             string detectionFrequency = frequency.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
 
-            if (mode == DdLocator.DdLocatorDetectionMode.Radio)
+            if (mode == DdLocatorDetectionMode.Radio)
             {
                 // In radio mode "Hz" is removed from the frequency label before it is appended.
                 detectionFrequency = detectionFrequency.Replace("Hz", "");

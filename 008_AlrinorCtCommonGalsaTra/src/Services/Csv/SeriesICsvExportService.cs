@@ -10,7 +10,6 @@ using Alrinor.Ct.Common.GalsaTra.Contracts.Models;
 using Alrinor.Ct.Common.GalsaTra.Contracts.Services;
 using Alrinor.Ct.Common.GalsaTra.Extensions;
 using Alrinor.Ct.Common.GalsaTra.Models;
-using SeriesILocator = Alrinor.Ct.CableLocators.Common.Models.SeriesILocator;
 
 namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
 {
@@ -81,19 +80,19 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             tableItems.Add(time);
             string date = row.Time.ToString("dd/MM/yyy", CultureInfo.InvariantCulture);
             tableItems.Add(date);
-            string calDate = row.MonthsToNextCalibration.ToString(CultureInfo.InvariantCulture);
-            tableItems.Add(calDate);
+            string monthsToNextCalibration = row.MonthsToNextCalibration.ToString(CultureInfo.InvariantCulture);
+            tableItems.Add(monthsToNextCalibration);
             string est = row.Est.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
             tableItems.Add(est);
             string batteryLevel = row.BatteryLevel.ToString(CultureInfo.InvariantCulture);
             tableItems.Add(batteryLevel);
             string mode = ExportMode(row.Mode);
             tableItems.Add(mode);
-            string signalStrenght = row.SignalStrength.ToString(CultureInfo.InvariantCulture);
-            tableItems.Add(signalStrenght);
+            string signalStrength = row.SignalStrength.ToString(CultureInfo.InvariantCulture);
+            tableItems.Add(signalStrength);
             var hazard = row.GetType().GetProperty("IsHazard").GetCustomAttribute<CsvBoolAttribute>();
-            string value = row.IsHazard ? hazard.True : hazard.False;
-            tableItems.Add(value);
+            string hazardStatus = row.IsHazard ? hazard.True : hazard.False;
+            tableItems.Add(hazardStatus);
             string unit = row.Unit.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
             tableItems.Add(unit);
             string detectionType = row.DetectionType.GetAttributeOfType<CsvEnumAttribute>().CsvValue;
@@ -149,14 +148,14 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             };
         }
 
-        private static string ExportDepth(int? depth, SeriesILocator.SeriesILocatorUnit unit)
+        private static string ExportDepth(int? depth, SeriesILocatorUnit unit)
         {
             string depthValue = "";
             if (!depth.HasValue)
             {
                 depthValue = "---";
             }
-            else if (unit == SeriesILocator.SeriesILocatorUnit.Metric)
+            else if (unit == SeriesILocatorUnit.Metric)
             {
                 depthValue = depth.ToString();
             }
@@ -164,9 +163,9 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Csv
             {
                 // Depth is divided by 2.54 to turn it into whole inches; 254 gives 100 inches,
                 // printed as 8'4".
-                double tmp = Math.Round(depth.Value / 2.53999996185303);
-                double foot = Math.Floor(tmp / 12);
-                double inches = tmp % 12;
+                double totalInches = Math.Round(depth.Value / 2.53999996185303);
+                double foot = Math.Floor(totalInches / 12);
+                double inches = totalInches % 12;
                 depthValue = $"{foot}'{inches}\"";
             }
 

@@ -83,13 +83,13 @@ namespace Alrinor.Ct.Common.GalsaTra.Services.Download
                 // Because the order is descending, Last is the oldest header and First the newest.
                 // They are passed in that order so AdjustDates receives the earliest and then the
                 // latest date, as in the DD workflow.
-                var lastDate  = logHeaders.Last().LogSessionTime;
-                var firstDate = logHeaders.First().LogSessionTime;
+                var oldestDate = logHeaders.Last().LogSessionTime;
+                var newestDate = logHeaders.First().LogSessionTime;
 
                 ((ILocatorWorkflowService)this).AdjustDates(ref fromDate,
                                                             ref toDate,
-                                                            lastDate,
-                                                            firstDate);
+                                                            oldestDate,
+                                                            newestDate);
                 updateDates?.Invoke(fromDate,
                                     toDate);
 
