@@ -114,7 +114,7 @@ namespace Bradavia.Core.Droid
         /// <param name="context">Current context</param>
         public static bool IsLandscape(Context context) 
         {
-            return context.Resources.Configuration.Orientation == Android.Content.Res.Orientation.Landscape;
+            return context.Resources.Configuration.Orientation == Orientation.Landscape;
         }
 
         /// <summary>
@@ -144,9 +144,9 @@ namespace Bradavia.Core.Droid
         public static string GetCPUAbi()
         {
             // API 21 introduced SupportedAbis; older releases only expose the single CpuAbi value.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if ((int)Build.VERSION.SdkInt >= 21)
             {
-                IList<string> abis = Android.OS.Build.SupportedAbis;
+                IList<string> abis = Build.SupportedAbis;
                 if (abis.Count > 0)
                 {
                     // the first one is preferred
@@ -158,7 +158,7 @@ namespace Bradavia.Core.Droid
             }
             else
             {
-                return Android.OS.Build.CpuAbi;
+                return Build.CpuAbi;
             }
         }
 
@@ -234,27 +234,27 @@ namespace Bradavia.Core.Droid
         /// </summary>
         /// <param name="context">Current context</param>
         /// <remarks>The device may be running on portrait, but the default orientation is landscape</remarks>
-        public static Android.Content.Res.Orientation GetDeviceDefaultOrientation(Context context)
+        public static Orientation GetDeviceDefaultOrientation(Context context)
         {
             IWindowManager windowManager = context.GetSystemService(Context.WindowService).JavaCast<IWindowManager>();
             Configuration configuration = context.Resources.Configuration;
-            // This is the current rotation from the default orientation, not a fixed natural
-            // value; it is combined with the configuration below to work out the default.
-            SurfaceOrientation naturalOrientation = windowManager.DefaultDisplay.Rotation;
+            // The current rotation from the default orientation; it is combined with the
+            // configuration below to work out the default.
+            SurfaceOrientation rotation = windowManager.DefaultDisplay.Rotation;
 
             // A landscape config at 0 or 180 degrees, or a portrait config at 90 or 270, means the
             // unrotated screen is landscape. Every other combination is reported as portrait.
             if ((
-                    ((naturalOrientation == SurfaceOrientation.Rotation0 || naturalOrientation == SurfaceOrientation.Rotation180) && configuration.Orientation == Android.Content.Res.Orientation.Landscape)
+                    ((rotation == SurfaceOrientation.Rotation0 || rotation == SurfaceOrientation.Rotation180) && configuration.Orientation == Orientation.Landscape)
                     ||
-                    ((naturalOrientation == SurfaceOrientation.Rotation90 || naturalOrientation == SurfaceOrientation.Rotation270) && configuration.Orientation == Android.Content.Res.Orientation.Portrait)
+                    ((rotation == SurfaceOrientation.Rotation90 || rotation == SurfaceOrientation.Rotation270) && configuration.Orientation == Orientation.Portrait)
                 )
                )
             {
-                return Android.Content.Res.Orientation.Landscape;
+                return Orientation.Landscape;
             }
 
-            return Android.Content.Res.Orientation.Portrait;
+            return Orientation.Portrait;
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Bradavia.Core.Droid
         /// Queue of audio paths. The head is the sound now playing and is removed only when it
         /// completes.
         /// </summary>
-        static readonly List<string> LstSounds2 = new List<string>() {};
+        static readonly List<string> LstSounds = new List<string>() {};
 
         /// <summary>
         /// Completion callbacks, one entry for each queued path.
@@ -34,16 +34,16 @@ namespace Bradavia.Core.Droid
         {
             try
             {
-                if (LstSounds2.Count > 0 && LstSounds2[LstSounds2.Count - 1] == fileAudio)
+                if (LstSounds.Count > 0 && LstSounds[LstSounds.Count - 1] == fileAudio)
                 {
                     Log.Debug("PlaySound", "Double sound");
                 }
 
                 // Duplicate suppression only compares with the last queued entry, so A,B,A is kept
                 // but A,A becomes a single A, whose completion calls both callbacks.
-                if (LstSounds2.Count == 0 || LstSounds2[LstSounds2.Count - 1] != fileAudio)
+                if (LstSounds.Count == 0 || LstSounds[LstSounds.Count - 1] != fileAudio)
                 {
-                    LstSounds2.Add(fileAudio);    
+                    LstSounds.Add(fileAudio);    
                     LstCallBacks.Add(completeCallBack);
                 }
                 else
@@ -53,7 +53,7 @@ namespace Bradavia.Core.Droid
 
                 // When playback is already running, the new entry just waits in the queue and the
                 // completion handler starts it.
-                if (LstSounds2.Count > 0 && !IsPlaying)
+                if (LstSounds.Count > 0 && !IsPlaying)
                 {
                     if (m_player == null)
                     {
@@ -67,19 +67,19 @@ namespace Bradavia.Core.Droid
                             EventHandler_SoundComplete callBack = LstCallBacks.Count > 0 ? LstCallBacks[0] : null;
                             // Drops the sound that just finished, then starts the next head, if
                             // any, through PlaySound, which handles a file that fails.
-                            if(LstSounds2.Count > 0) { LstSounds2.RemoveAt(0); LstCallBacks.RemoveAt(0); }
+                            if(LstSounds.Count > 0) { LstSounds.RemoveAt(0); LstCallBacks.RemoveAt(0); }
                             if(callBack != null) { callBack(); }
 
-                            if (LstSounds2.Count > 0 && !IsPlaying)
+                            if (LstSounds.Count > 0 && !IsPlaying)
                             {
-                                PlaySound(LstSounds2[LstSounds2.Count - 1]);
+                                PlaySound(LstSounds[LstSounds.Count - 1]);
                             }
                         };
                     }
 
                     IsPlaying = true;
                     m_player.Reset();
-                    m_player.SetDataSource(LstSounds2[0]);
+                    m_player.SetDataSource(LstSounds[0]);
                     m_player.Prepare();
                     m_player.Start();
                 }
@@ -89,7 +89,7 @@ namespace Bradavia.Core.Droid
                 // A file that fails to play is dropped from the queue head, so later calls play.
                 Log.Debug("PlaySound", "ERROR");
                 IsPlaying = false;
-                LstSounds2.RemoveAt(0);
+                LstSounds.RemoveAt(0);
                 LstCallBacks.RemoveAt(0);
             }
         }
@@ -109,9 +109,9 @@ namespace Bradavia.Core.Droid
                         {
                             IsPlaying = false;
                             // Path sounds queued meanwhile start now.
-                            if (LstSounds2.Count > 0)
+                            if (LstSounds.Count > 0)
                             {
-                                PlaySound(LstSounds2[LstSounds2.Count - 1]);
+                                PlaySound(LstSounds[LstSounds.Count - 1]);
                             }
                         };
                     }

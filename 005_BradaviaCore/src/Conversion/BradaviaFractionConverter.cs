@@ -45,11 +45,11 @@ namespace Bradavia.Core.Conversion
             {
                 // Drops the leading "0." to keep only the fractional digits. For example, 0.3125
                 // gives "3125" over 10^4, which reduces to 5/16.
-                var tmp = floatPart.ToString().Remove(0, 2);
-                uint exp = (uint)tmp.Length;
+                var fractionDigits = floatPart.ToString().Remove(0, 2);
+                uint exp = (uint)fractionDigits.Length;
 
                 denominator = (uint)Math.Pow(10, exp);
-                UInt32.TryParse(tmp, out numerator);
+                UInt32.TryParse(fractionDigits, out numerator);
 
                 uint gcd = GreatestCommonDivisor(numerator, denominator);
                 denominator /= gcd;
@@ -177,13 +177,13 @@ namespace Bradavia.Core.Conversion
         }
 
         // This will convert a string with a decimal feet value into a fractional form
-        public static bool ReformatForFeetAndInches(BradaviaDistanceUnits dType, ref string line_type, bool zero_for_blank = true)
+        public static bool ReformatForFeetAndInches(BradaviaDistanceUnits dType, ref string text, bool zero_for_blank = true)
         {
             // Blank input succeeds and is turned into "0'" only when zero_for_blank is set.
-            if (string.IsNullOrEmpty(line_type))
+            if (string.IsNullOrEmpty(text))
             {
                 if (zero_for_blank)
-                    line_type = "0'";
+                    text = "0'";
 
                 return true;
             }
@@ -192,7 +192,7 @@ namespace Bradavia.Core.Conversion
             try
             {
                 // Unparsable text is a failure and is left as it is.
-                dval = System.Convert.ToDecimal(line_type);
+                dval = System.Convert.ToDecimal(text);
             }
             catch
             {
@@ -248,12 +248,12 @@ namespace Bradavia.Core.Conversion
             string decimalAsStr = dDecimalPart == decimal.Zero ? "" : dec + Convert(dDecimalPart, dplaces: dType == BradaviaDistanceUnits.duInchFractional ? 0.03125m : 0.0625m) + "\"";
             if (dType == BradaviaDistanceUnits.duInchFractional && decimalAsStr == "")
                 whole += "\"";
-            line_type = $"{whole} {decimalAsStr}".Trim();
+            text = $"{whole} {decimalAsStr}".Trim();
 
-            if (String.IsNullOrEmpty(line_type))
+            if (String.IsNullOrEmpty(text))
             {
                 if (zero_for_blank)
-                    line_type = "0'";
+                    text = "0'";
 
                 return true;
             }
@@ -289,13 +289,12 @@ namespace Bradavia.Core.Conversion
         public static bool ArchitecturalAsReal(string str, BradaviaDistanceUnits dType, out double dResult)
         {
             dResult = 0;
-            // Becomes false on any non-digit character or conversion error, so it acts as the
-            // success flag despite its name.
-            bool isneg = true;
-            double faet = 0;
+            // Becomes false on any non-digit character or conversion error.
+            bool isValid = true;
+            double feet = 0;
             double inch = 0;
             double num = 0;
-            double dem = 1;
+            double den = 1;
             double sign = 1;//-1 if negative
             bool isdiv = false;
 
@@ -320,7 +319,7 @@ namespace Bradavia.Core.Conversion
                 // Trims whitespace before each unit mark so a space before ' or " is not read as a
                 // separator.
                 if (str[i] == '\'' || str[i] == '"')
-                    s = s.TrimEnd(Array.Empty<char>()) + str[i].ToString();
+                    s = s.TrimEnd() + str[i].ToString();
 
                 else
                     s += str[i].ToString();
@@ -340,7 +339,7 @@ namespace Bradavia.Core.Conversion
                     if (c[i] == '"')
                     {
                         if (isdiv)
-                            dem = System.Convert.ToDouble(dig);
+                            den = System.Convert.ToDouble(dig);
                         else
                             inch = System.Convert.ToDouble(dig);
 
@@ -387,7 +386,7 @@ namespace Bradavia.Core.Conversion
                     else if (c[i] == '\'')
                     {
                         if (dig != "")
-                            faet = System.Convert.ToDouble(dig);
+                            feet = System.Convert.ToDouble(dig);
 
                         dig = "";
                     }
@@ -395,7 +394,7 @@ namespace Bradavia.Core.Conversion
                     {
                         // A decimal point is not a number character, so "5.5'" fails here.
                         if (!char.IsNumber(c[i]))
-                            isneg = false;
+                            isValid = false;
 
 
                         dig += c[i].ToString();
@@ -407,23 +406,23 @@ namespace Bradavia.Core.Conversion
                 if (dType == BradaviaDistanceUnits.duInchFractional)
                 {
                     if (isdiv)
-                        dResult = sign * (faet * 12 + (inch + (num / dem)));
+                        dResult = sign * (feet * 12 + (inch + (num / den)));
                     else
-                        dResult = sign * (faet * 12 + inch);
+                        dResult = sign * (feet * 12 + inch);
 
                 }
                 else
                     if (isdiv)
-                        dResult = sign * (faet + (inch + (num / dem)) / 12);
+                        dResult = sign * (feet + (inch + (num / den)) / 12);
                     else
-                        dResult = sign * (faet + (inch) / 12);
+                        dResult = sign * (feet + (inch) / 12);
             }
             catch
             {
-                isneg = false;
+                isValid = false;
             }
 
-            return isneg;
+            return isValid;
 
         }
 
@@ -448,10 +447,10 @@ namespace Bradavia.Core.Conversion
                 for(int i = 1; i < (int)Math.Log(maxDenominator, 2) + 1; i++)
                 {
                     double denPow = Math.Pow(2, i);
-                    double num = Math.Pow(denPow, -1);
+                    double step = Math.Pow(denPow, -1);
                     // Exact floating-point remainder tests only hold for dyadic fractions. Other
                     // values fall through to "Error".
-                    if(remainder % num == 0)
+                    if(remainder % step == 0)
                     {
                         int numerator = System.Convert.ToInt32(remainder * denPow);
                         return $"{(wholeNumber > 0 ? $"{wholeNumber}-" : "")}{numerator}/{(int)denPow}\"";

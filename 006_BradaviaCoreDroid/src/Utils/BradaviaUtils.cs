@@ -47,22 +47,22 @@ namespace Bradavia.Core.Droid.Utils
                 {
                     if (rotation == SurfaceOrientation.Rotation0)
                     {
-                        activity.RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
+                        activity.RequestedOrientation = ScreenOrientation.Landscape;
                     }
                     else
                     {
-                        activity.RequestedOrientation = Android.Content.PM.ScreenOrientation.ReverseLandscape;
+                        activity.RequestedOrientation = ScreenOrientation.ReverseLandscape;
                     }
                 }
                 else
                 {
                     if (rotation == SurfaceOrientation.Rotation0)
                     {
-                        activity.RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
+                        activity.RequestedOrientation = ScreenOrientation.Portrait;
                     }
                     else
                     {
-                        activity.RequestedOrientation = Android.Content.PM.ScreenOrientation.ReversePortrait;
+                        activity.RequestedOrientation = ScreenOrientation.ReversePortrait;
                     }
                 }
             }
@@ -72,11 +72,11 @@ namespace Bradavia.Core.Droid.Utils
                 {
                     if (rotation == SurfaceOrientation.Rotation90)
                     {
-                        activity.RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
+                        activity.RequestedOrientation = ScreenOrientation.Landscape;
                     }
                     else
                     {
-                        activity.RequestedOrientation = Android.Content.PM.ScreenOrientation.ReverseLandscape;
+                        activity.RequestedOrientation = ScreenOrientation.ReverseLandscape;
                     }
                 }
                 else
@@ -85,11 +85,11 @@ namespace Bradavia.Core.Droid.Utils
                     // portrait and 270 to portrait.
                     if (rotation == SurfaceOrientation.Rotation90)
                     {
-                        activity.RequestedOrientation = Android.Content.PM.ScreenOrientation.ReversePortrait;
+                        activity.RequestedOrientation = ScreenOrientation.ReversePortrait;
                     }
                     else
                     {
-                        activity.RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
+                        activity.RequestedOrientation = ScreenOrientation.Portrait;
                     }
                 }
             }
