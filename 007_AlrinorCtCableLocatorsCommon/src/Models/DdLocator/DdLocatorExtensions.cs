@@ -9,7 +9,7 @@ namespace Alrinor.Ct.CableLocators.Common.Models.DdLocator
         {
             // Enum values with no named member can reach this through casts; those get "Unknown"
             // instead of the bare number that ToString would return.
-            var isValid = ((DdLocatorStatus[])Enum.GetValues(typeof(DdLocatorStatus))).Cast<DdLocatorStatus>().Contains(status);
+            var isValid = Enum.GetValues(typeof(DdLocatorStatus)).Cast<DdLocatorStatus>().Contains(status);
             if (isValid == false)
             {
                 return "Unknown";

@@ -55,7 +55,7 @@ namespace Alrinor.Ct.CableLocators.Common.Models.DdLocator
             if (ReferenceEquals(this, obj)) { return true; }
             // Comparison is by exact, case-sensitive name, and a plain string holding that name
             // also counts as equal.
-            if (obj is string str) { return SessionName == str; };
+            if (obj is string str) { return SessionName == str; }
             if (obj is DdLocatorLogSessionInfo other) { return SessionName == other.SessionName; }
             return false;
         }

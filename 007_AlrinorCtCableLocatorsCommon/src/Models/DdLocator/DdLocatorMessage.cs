@@ -119,7 +119,7 @@ namespace Alrinor.Ct.CableLocators.Common.Models.DdLocator
             
             if (stringMessage.StartsWith(Stx) && stringMessage.EndsWith(Etx))
             {
-                 stringMessage = (string) stringMessage.Substring(1, stringMessage.Length - 1 -1);
+                 stringMessage = stringMessage.Substring(1, stringMessage.Length - 1 -1);
             }
             
             var valueArray = stringMessage.Split(',');

@@ -286,7 +286,7 @@ namespace Alrinor.Ct.CableLocators.Common.Services.Locators
                 // header exactly.
                 return logSession == null
                     ? throw new DdLocatorException(DdLocatorStatus.NoDataAvailable)
-                    : (uint)logSession.Header.NumberOfRows != logSession.Rows.Count ?
+                    : logSession.Header.NumberOfRows != logSession.Rows.Count ?
                     throw new System.IO.InvalidDataException("The number of log rows does not match the header")
                     : logSession;
             }

@@ -1,6 +1,0 @@
-using System;
-
-namespace Microsoft.CodeAnalysis {
-    internal sealed class EmbeddedAttribute : Attribute {
-    }
-}
