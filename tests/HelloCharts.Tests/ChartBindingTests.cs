@@ -54,7 +54,7 @@ namespace HelloCharts.Tests
         {
             Assert.Equal(0d, FloatUtils.NextUp(2.5));
 
-            var call = JavaVM.Class("cyrivik/lib/hellocharts/util/FloatUtils").Calls.Last();
+            var call = JavaVM.Class("lecho/lib/hellocharts/util/FloatUtils").Calls.Last();
             Assert.Equal("nextUp.(D)D", call.Member);
             Assert.Equal(new object[] { 2.5 }, call.Args);
         }

@@ -4,10 +4,10 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Computators {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.computator']/class[@name='ChartComputator']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/computator/ChartComputator", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.computator']/class[@name='ChartComputator']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/computator/ChartComputator", DoNotGenerateAcw=true)]
 	public class ChartComputator : global::Java.Lang.Object {
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/computator/ChartComputator", typeof (ChartComputator));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/computator/ChartComputator", typeof (ChartComputator));
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }

@@ -3,8 +3,8 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Formatters {
 
-	// Metadata.xml XPath interface reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/interface[@name='AxisValueFormatter']"
-	[Register ("cyrivik/lib/hellocharts/formatter/AxisValueFormatter")]
+	// Metadata.xml XPath interface reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/interface[@name='AxisValueFormatter']"
+	[Register ("lecho/lib/hellocharts/formatter/AxisValueFormatter")]
 	public partial interface IAxisValueFormatter : IJavaObject, IJavaPeerable {
 	}
 }

@@ -3,8 +3,8 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Formatters {
 
-	// Metadata.xml XPath interface reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/interface[@name='BubbleChartValueFormatter']"
-	[Register ("cyrivik/lib/hellocharts/formatter/BubbleChartValueFormatter")]
+	// Metadata.xml XPath interface reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/interface[@name='BubbleChartValueFormatter']"
+	[Register ("lecho/lib/hellocharts/formatter/BubbleChartValueFormatter")]
 	public partial interface IBubbleChartValueFormatter : IJavaObject, IJavaPeerable {
 	}
 }

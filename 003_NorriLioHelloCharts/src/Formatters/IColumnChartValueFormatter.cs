@@ -3,8 +3,8 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Formatters {
 
-	// Metadata.xml XPath interface reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/interface[@name='ColumnChartValueFormatter']"
-	[Register ("cyrivik/lib/hellocharts/formatter/ColumnChartValueFormatter")]
+	// Metadata.xml XPath interface reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/interface[@name='ColumnChartValueFormatter']"
+	[Register ("lecho/lib/hellocharts/formatter/ColumnChartValueFormatter")]
 	public partial interface IColumnChartValueFormatter : IJavaObject, IJavaPeerable {
 	}
 }

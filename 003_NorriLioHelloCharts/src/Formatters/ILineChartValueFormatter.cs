@@ -3,8 +3,8 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Formatters {
 
-	// Metadata.xml XPath interface reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/interface[@name='LineChartValueFormatter']"
-	[Register ("cyrivik/lib/hellocharts/formatter/LineChartValueFormatter")]
+	// Metadata.xml XPath interface reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/interface[@name='LineChartValueFormatter']"
+	[Register ("lecho/lib/hellocharts/formatter/LineChartValueFormatter")]
 	public partial interface ILineChartValueFormatter : IJavaObject, IJavaPeerable {
 	}
 }

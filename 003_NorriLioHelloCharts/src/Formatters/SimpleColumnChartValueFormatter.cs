@@ -4,11 +4,11 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Formatters
 {
-    // Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']"
-    [global::Android.Runtime.Register ("cyrivik/lib/hellocharts/formatter/SimpleColumnChartValueFormatter", DoNotGenerateAcw=true)]
+    // Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']"
+    [global::Android.Runtime.Register ("lecho/lib/hellocharts/formatter/SimpleColumnChartValueFormatter", DoNotGenerateAcw=true)]
     public class SimpleColumnChartValueFormatter : global::Java.Lang.Object, global::NorriLio.HelloCharts.Formatters.IColumnChartValueFormatter {
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='getDecimalDigitsNumber' and count(parameter)=0]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='getDecimalDigitsNumber' and count(parameter)=0]"
         public virtual unsafe int DecimalDigitsNumber {
             [Register ("getDecimalDigitsNumber", "()I", "GetGetDecimalDigitsNumberHandler")]
             get {
@@ -20,7 +20,7 @@ namespace NorriLio.HelloCharts.Formatters
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='getDecimalSeparator' and count(parameter)=0]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='getDecimalSeparator' and count(parameter)=0]"
         public virtual unsafe char DecimalSeparator {
             [Register ("getDecimalSeparator", "()C", "GetGetDecimalSeparatorHandler")]
             get {
@@ -45,7 +45,7 @@ namespace NorriLio.HelloCharts.Formatters
         /// signature strings in each __id. If one of those strings is wrong, the call fails when it
         /// runs, not when it compiles.
         /// </summary>
-        internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/formatter/SimpleColumnChartValueFormatter", typeof (global::NorriLio.HelloCharts.Formatters.SimpleColumnChartValueFormatter));
+        internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/formatter/SimpleColumnChartValueFormatter", typeof (global::NorriLio.HelloCharts.Formatters.SimpleColumnChartValueFormatter));
 
         internal static IntPtr class_ref {
             get { return _members.JniPeerType.PeerReference.Handle; }
@@ -68,7 +68,7 @@ namespace NorriLio.HelloCharts.Formatters
             get { return _members.ManagedPeerType; }
         }
 
-        // Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/constructor[@name='SimpleColumnChartValueFormatter' and count(parameter)=0]"
+        // Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/constructor[@name='SimpleColumnChartValueFormatter' and count(parameter)=0]"
         [Register (".ctor", "()V", "")]
         public unsafe SimpleColumnChartValueFormatter () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
@@ -91,7 +91,7 @@ namespace NorriLio.HelloCharts.Formatters
             }
         }
 
-        // Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/constructor[@name='SimpleColumnChartValueFormatter' and count(parameter)=1 and parameter[1][@type='int']]"
+        // Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/constructor[@name='SimpleColumnChartValueFormatter' and count(parameter)=1 and parameter[1][@type='int']]"
         [Register (".ctor", "(I)V", "")]
         public unsafe SimpleColumnChartValueFormatter (int decimalDigitsNumber) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
@@ -179,7 +179,7 @@ namespace NorriLio.HelloCharts.Formatters
         }
 #pragma warning restore 0169
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='formatChartValue' and count(parameter)=2 and parameter[1][@type='char[]'] and parameter[2][@type='cyrivik.lib.hellocharts.model.SubcolumnValue']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='formatChartValue' and count(parameter)=2 and parameter[1][@type='char[]'] and parameter[2][@type='lecho.lib.hellocharts.model.SubcolumnValue']]"
         [Register ("formatChartValue", "([CLlecho/lib/hellocharts/model/SubcolumnValue;)I", "GetFormatChartValue_arrayCLlecho_lib_hellocharts_model_SubcolumnValue_Handler")]
         public virtual unsafe int FormatChartValue (char[] formattedValue, NorriLio.HelloCharts.Models.SubcolumnValue value)
         {
@@ -227,7 +227,7 @@ namespace NorriLio.HelloCharts.Formatters
         }
 #pragma warning restore 0169
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='getAppendedText' and count(parameter)=0]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='getAppendedText' and count(parameter)=0]"
         [Register ("getAppendedText", "()[C", "GetGetAppendedTextHandler")]
         public virtual unsafe char[] GetAppendedText ()
         {
@@ -258,7 +258,7 @@ namespace NorriLio.HelloCharts.Formatters
         }
 #pragma warning restore 0169
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='getPrependedText' and count(parameter)=0]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='getPrependedText' and count(parameter)=0]"
         [Register ("getPrependedText", "()[C", "GetGetPrependedTextHandler")]
         public virtual unsafe char[] GetPrependedText ()
         {
@@ -294,7 +294,7 @@ namespace NorriLio.HelloCharts.Formatters
         }
 #pragma warning restore 0169
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='setAppendedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='setAppendedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
         [Register ("setAppendedText", "([C)Llecho/lib/hellocharts/formatter/SimpleColumnChartValueFormatter;", "GetSetAppendedText_arrayCHandler")]
         public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimpleColumnChartValueFormatter SetAppendedText (char[] appendedText)
         {
@@ -338,7 +338,7 @@ namespace NorriLio.HelloCharts.Formatters
         }
 #pragma warning restore 0169
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='setDecimalDigitsNumber' and count(parameter)=1 and parameter[1][@type='int']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='setDecimalDigitsNumber' and count(parameter)=1 and parameter[1][@type='int']]"
         [Register ("setDecimalDigitsNumber", "(I)Llecho/lib/hellocharts/formatter/SimpleColumnChartValueFormatter;", "GetSetDecimalDigitsNumber_IHandler")]
         public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimpleColumnChartValueFormatter SetDecimalDigitsNumber (int decimalDigitsNumber)
         {
@@ -369,7 +369,7 @@ namespace NorriLio.HelloCharts.Formatters
         }
 #pragma warning restore 0169
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='setDecimalSeparator' and count(parameter)=1 and parameter[1][@type='char']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='setDecimalSeparator' and count(parameter)=1 and parameter[1][@type='char']]"
         [Register ("setDecimalSeparator", "(C)Llecho/lib/hellocharts/formatter/SimpleColumnChartValueFormatter;", "GetSetDecimalSeparator_CHandler")]
         public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimpleColumnChartValueFormatter SetDecimalSeparator (char decimalSeparator)
         {
@@ -403,7 +403,7 @@ namespace NorriLio.HelloCharts.Formatters
         }
 #pragma warning restore 0169
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='setPrependedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleColumnChartValueFormatter']/method[@name='setPrependedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
         [Register ("setPrependedText", "([C)Llecho/lib/hellocharts/formatter/SimpleColumnChartValueFormatter;", "GetSetPrependedText_arrayCHandler")]
         public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimpleColumnChartValueFormatter SetPrependedText (char[] prependedText)
         {

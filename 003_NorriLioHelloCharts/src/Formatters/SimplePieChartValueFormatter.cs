@@ -3,15 +3,15 @@ using Android.Runtime;
 using Java.Interop;
 
 namespace NorriLio.HelloCharts.Formatters {
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/formatter/SimplePieChartValueFormatter", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/formatter/SimplePieChartValueFormatter", DoNotGenerateAcw=true)]
 	public class SimplePieChartValueFormatter : global::Java.Lang.Object, global::NorriLio.HelloCharts.Formatters.IPieChartValueFormatter {
 		/// <summary>
 		/// All JNI lookups for this type go through this one table. The class name must match the
 		/// Register attribute, or method and constructor resolution fails at run time.
 		/// </summary>
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/formatter/SimplePieChartValueFormatter", typeof (SimplePieChartValueFormatter));
-		internal static new IntPtr class_ref {
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/formatter/SimplePieChartValueFormatter", typeof (SimplePieChartValueFormatter));
+		internal static IntPtr class_ref {
 			get {
 				return _members.JniPeerType.PeerReference.Handle;
 			}
@@ -40,7 +40,7 @@ namespace NorriLio.HelloCharts.Formatters {
 		/// </summary>
 		protected SimplePieChartValueFormatter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/constructor[@name='SimplePieChartValueFormatter' and count(parameter)=0]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/constructor[@name='SimplePieChartValueFormatter' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
 		public unsafe SimplePieChartValueFormatter ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
@@ -50,19 +50,18 @@ namespace NorriLio.HelloCharts.Formatters {
 			if (Handle != IntPtr.Zero)
 				return;
 
-			JniObjectReference o;
 			// The Java object is created in two steps, start then finish, with the handle attached
 			// in between. For a managed subclass, callbacks during the Java constructor can then
 			// resolve to this instance.
-			o = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
+			JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
 			// TransferLocalRef hands the local reference to this wrapper, which turns it into its
 			// own handle. The caller must not delete it.
-			SetHandle (o.Handle, JniHandleOwnership.TransferLocalRef);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/constructor[@name='SimplePieChartValueFormatter' and count(parameter)=1 and parameter[1][@type='int']]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/constructor[@name='SimplePieChartValueFormatter' and count(parameter)=1 and parameter[1][@type='int']]"
 		[Register (".ctor", "(I)V", "")]
 		public unsafe SimplePieChartValueFormatter (int decimalDigitsNumber)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
@@ -75,9 +74,8 @@ namespace NorriLio.HelloCharts.Formatters {
 			// signature and values.
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 			__args [0] = new JniArgumentValue (decimalDigitsNumber);
-			JniObjectReference o;
-			o = _members.InstanceMethods.StartCreateInstance ("(I)V", GetType (), __args);
-			SetHandle (o.Handle, JniHandleOwnership.TransferLocalRef);
+			JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("(I)V", GetType (), __args);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("(I)V", this, __args);
 		}
 
@@ -105,7 +103,7 @@ namespace NorriLio.HelloCharts.Formatters {
 #pragma warning restore 0169
 
 		public virtual unsafe int DecimalDigitsNumber {
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='getDecimalDigitsNumber' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='getDecimalDigitsNumber' and count(parameter)=0]"
 			[Register ("getDecimalDigitsNumber", "()I", "GetGetDecimalDigitsNumberHandler")]
 			get {
 				// The id is the Java method name plus its JNI signature. It must match the
@@ -137,7 +135,7 @@ namespace NorriLio.HelloCharts.Formatters {
 #pragma warning restore 0169
 
 		public virtual unsafe char DecimalSeparator {
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='getDecimalSeparator' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='getDecimalSeparator' and count(parameter)=0]"
 			[Register ("getDecimalSeparator", "()C", "GetGetDecimalSeparatorHandler")]
 			get {
 				const string __id = "getDecimalSeparator.()C";
@@ -162,18 +160,18 @@ namespace NorriLio.HelloCharts.Formatters {
 			global::NorriLio.HelloCharts.Formatters.SimplePieChartValueFormatter __this = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Formatters.SimplePieChartValueFormatter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// This is a managed copy of the Java buffer. DoNotTransfer leaves the reference with
 			// the JNI caller, which still owns it.
-			char[] p0 = (char[]) JNIEnv.GetArray (native_formattedValue, JniHandleOwnership.DoNotTransfer, typeof (char));
-			global::NorriLio.HelloCharts.Models.SliceValue p1 = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.SliceValue> (native_value, JniHandleOwnership.DoNotTransfer);
-			int __ret = __this.FormatChartValue (p0, p1);
+			char[] formattedValue = (char[]) JNIEnv.GetArray (native_formattedValue, JniHandleOwnership.DoNotTransfer, typeof (char));
+			global::NorriLio.HelloCharts.Models.SliceValue value = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.SliceValue> (native_value, JniHandleOwnership.DoNotTransfer);
+			int __ret = __this.FormatChartValue (formattedValue, value);
 			// An override writes into the managed copy, so its chars must be pushed back into the
 			// Java array. Otherwise the Java caller would see an unchanged buffer.
-			if (p0 != null)
-				JNIEnv.CopyArray (p0, native_formattedValue);
+			if (formattedValue != null)
+				JNIEnv.CopyArray (formattedValue, native_formattedValue);
 			return __ret;
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='formatChartValue' and count(parameter)=2 and parameter[1][@type='char[]'] and parameter[2][@type='cyrivik.lib.hellocharts.model.SliceValue']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='formatChartValue' and count(parameter)=2 and parameter[1][@type='char[]'] and parameter[2][@type='lecho.lib.hellocharts.model.SliceValue']]"
 		[Register ("formatChartValue", "([CLlecho/lib/hellocharts/model/SliceValue;)I", "GetFormatChartValue_arrayCLlecho_lib_hellocharts_model_SliceValue_Handler")]
 		public virtual unsafe int FormatChartValue (char[] formattedValue, global::NorriLio.HelloCharts.Models.SliceValue value)
 		{
@@ -223,7 +221,7 @@ namespace NorriLio.HelloCharts.Formatters {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='getAppendedText' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='getAppendedText' and count(parameter)=0]"
 		[Register ("getAppendedText", "()[C", "GetGetAppendedTextHandler")]
 		public virtual unsafe char[] GetAppendedText ()
 		{
@@ -254,7 +252,7 @@ namespace NorriLio.HelloCharts.Formatters {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='getPrependedText' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='getPrependedText' and count(parameter)=0]"
 		[Register ("getPrependedText", "()[C", "GetGetPrependedTextHandler")]
 		public virtual unsafe char[] GetPrependedText ()
 		{
@@ -280,17 +278,17 @@ namespace NorriLio.HelloCharts.Formatters {
 			global::NorriLio.HelloCharts.Formatters.SimplePieChartValueFormatter __this = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Formatters.SimplePieChartValueFormatter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The callback works on a managed copy of the text. The copy is written back afterward
 			// so Java sees any changes the override made to the array.
-			char[] p0 = (char[]) JNIEnv.GetArray (native_appendedText, JniHandleOwnership.DoNotTransfer, typeof (char));
+			char[] appendedText = (char[]) JNIEnv.GetArray (native_appendedText, JniHandleOwnership.DoNotTransfer, typeof (char));
 			// The setter returns a formatter so calls can be chained. ToLocalJniHandle hands Java
 			// a local reference to that object's peer, or zero for null.
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetAppendedText (p0));
-			if (p0 != null)
-				JNIEnv.CopyArray (p0, native_appendedText);
+			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetAppendedText (appendedText));
+			if (appendedText != null)
+				JNIEnv.CopyArray (appendedText, native_appendedText);
 			return __ret;
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='setAppendedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='setAppendedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
 		[Register ("setAppendedText", "([C)Llecho/lib/hellocharts/formatter/SimplePieChartValueFormatter;", "GetSetAppendedText_arrayCHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimplePieChartValueFormatter SetAppendedText (char[] appendedText)
 		{
@@ -332,7 +330,7 @@ namespace NorriLio.HelloCharts.Formatters {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='setDecimalDigitsNumber' and count(parameter)=1 and parameter[1][@type='int']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='setDecimalDigitsNumber' and count(parameter)=1 and parameter[1][@type='int']]"
 		[Register ("setDecimalDigitsNumber", "(I)Llecho/lib/hellocharts/formatter/SimplePieChartValueFormatter;", "GetSetDecimalDigitsNumber_IHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimplePieChartValueFormatter SetDecimalDigitsNumber (int decimalDigitsNumber)
 		{
@@ -363,7 +361,7 @@ namespace NorriLio.HelloCharts.Formatters {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='setDecimalSeparator' and count(parameter)=1 and parameter[1][@type='char']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='setDecimalSeparator' and count(parameter)=1 and parameter[1][@type='char']]"
 		[Register ("setDecimalSeparator", "(C)Llecho/lib/hellocharts/formatter/SimplePieChartValueFormatter;", "GetSetDecimalSeparator_CHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimplePieChartValueFormatter SetDecimalSeparator (char decimalSeparator)
 		{
@@ -391,15 +389,15 @@ namespace NorriLio.HelloCharts.Formatters {
 		static IntPtr n_SetPrependedText_arrayC (IntPtr jnienv, IntPtr native__this, IntPtr native_prependedText)
 		{
 			global::NorriLio.HelloCharts.Formatters.SimplePieChartValueFormatter __this = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Formatters.SimplePieChartValueFormatter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			char[] p0 = (char[]) JNIEnv.GetArray (native_prependedText, JniHandleOwnership.DoNotTransfer, typeof (char));
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetPrependedText (p0));
-			if (p0 != null)
-				JNIEnv.CopyArray (p0, native_prependedText);
+			char[] prependedText = (char[]) JNIEnv.GetArray (native_prependedText, JniHandleOwnership.DoNotTransfer, typeof (char));
+			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetPrependedText (prependedText));
+			if (prependedText != null)
+				JNIEnv.CopyArray (prependedText, native_prependedText);
 			return __ret;
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='setPrependedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimplePieChartValueFormatter']/method[@name='setPrependedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
 		[Register ("setPrependedText", "([C)Llecho/lib/hellocharts/formatter/SimplePieChartValueFormatter;", "GetSetPrependedText_arrayCHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimplePieChartValueFormatter SetPrependedText (char[] prependedText)
 		{

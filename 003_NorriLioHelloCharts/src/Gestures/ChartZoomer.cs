@@ -3,10 +3,10 @@ using Android.Runtime;
 using Java.Interop;
 
 namespace NorriLio.HelloCharts.Gestures {
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.gesture']/class[@name='ChartZoomer']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/gesture/ChartZoomer", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.gesture']/class[@name='ChartZoomer']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/gesture/ChartZoomer", DoNotGenerateAcw=true)]
 	public class ChartZoomer : global::Java.Lang.Object {
-		// Metadata.xml XPath field reference: path="/api/package[@name='cyrivik.lib.hellocharts.gesture']/class[@name='ChartZoomer']/field[@name='ZOOM_AMOUNT']"
+		// Metadata.xml XPath field reference: path="/api/package[@name='lecho.lib.hellocharts.gesture']/class[@name='ChartZoomer']/field[@name='ZOOM_AMOUNT']"
 		[Register ("ZOOM_AMOUNT")]
 		public const float ZoomAmount = (float) 0.25;
 
@@ -15,7 +15,7 @@ namespace NorriLio.HelloCharts.Gestures {
 		/// lookup key and must match the Java method name and signature exactly, or the lookup
 		/// fails at run time.
 		/// </summary>
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/gesture/ChartZoomer", typeof (ChartZoomer));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/gesture/ChartZoomer", typeof (ChartZoomer));
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }
@@ -46,7 +46,7 @@ namespace NorriLio.HelloCharts.Gestures {
 		{
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.gesture']/class[@name='ChartZoomer']/constructor[@name='ChartZoomer' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='cyrivik.lib.hellocharts.gesture.ZoomType']]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.gesture']/class[@name='ChartZoomer']/constructor[@name='ChartZoomer' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='lecho.lib.hellocharts.gesture.ZoomType']]"
 		[Register (".ctor", "(Landroid/content/Context;Llecho/lib/hellocharts/gesture/ZoomType;)V", "")]
 		public unsafe ChartZoomer (global::Android.Content.Context context, global::NorriLio.HelloCharts.Gestures.ZoomType zoomType) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -112,7 +112,7 @@ namespace NorriLio.HelloCharts.Gestures {
 		}
 
 		public virtual unsafe global::NorriLio.HelloCharts.Gestures.ZoomType ZoomType {
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.gesture']/class[@name='ChartZoomer']/method[@name='getZoomType' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.gesture']/class[@name='ChartZoomer']/method[@name='getZoomType' and count(parameter)=0]"
 			[Register ("getZoomType", "()Llecho/lib/hellocharts/gesture/ZoomType;", "GetGetZoomTypeHandler")]
 			get {
 				const string __id = "getZoomType.()Llecho/lib/hellocharts/gesture/ZoomType;";
@@ -121,7 +121,7 @@ namespace NorriLio.HelloCharts.Gestures {
 				// null.
 				return global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Gestures.ZoomType> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			}
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.gesture']/class[@name='ChartZoomer']/method[@name='setZoomType' and count(parameter)=1 and parameter[1][@type='cyrivik.lib.hellocharts.gesture.ZoomType']]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.gesture']/class[@name='ChartZoomer']/method[@name='setZoomType' and count(parameter)=1 and parameter[1][@type='lecho.lib.hellocharts.gesture.ZoomType']]"
 			[Register ("setZoomType", "(Llecho/lib/hellocharts/gesture/ZoomType;)V", "GetSetZoomType_Llecho_lib_hellocharts_gesture_ZoomType_Handler")]
 			set {
 				const string __id = "setZoomType.(Llecho/lib/hellocharts/gesture/ZoomType;)V";
@@ -152,7 +152,7 @@ namespace NorriLio.HelloCharts.Gestures {
 			return __this.ComputeZoom (computator);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.gesture']/class[@name='ChartZoomer']/method[@name='computeZoom' and count(parameter)=1 and parameter[1][@type='cyrivik.lib.hellocharts.computator.ChartComputator']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.gesture']/class[@name='ChartZoomer']/method[@name='computeZoom' and count(parameter)=1 and parameter[1][@type='lecho.lib.hellocharts.computator.ChartComputator']]"
 		[Register ("computeZoom", "(Llecho/lib/hellocharts/computator/ChartComputator;)Z", "GetComputeZoom_Llecho_lib_hellocharts_computator_ChartComputator_Handler")]
 		public virtual unsafe bool ComputeZoom (global::NorriLio.HelloCharts.Computators.ChartComputator computator)
 		{
@@ -184,7 +184,7 @@ namespace NorriLio.HelloCharts.Gestures {
 			return __this.Scale (computator, focusX, focusY, scale);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.gesture']/class[@name='ChartZoomer']/method[@name='scale' and count(parameter)=4 and parameter[1][@type='cyrivik.lib.hellocharts.computator.ChartComputator'] and parameter[2][@type='float'] and parameter[3][@type='float'] and parameter[4][@type='float']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.gesture']/class[@name='ChartZoomer']/method[@name='scale' and count(parameter)=4 and parameter[1][@type='lecho.lib.hellocharts.computator.ChartComputator'] and parameter[2][@type='float'] and parameter[3][@type='float'] and parameter[4][@type='float']]"
 		[Register ("scale", "(Llecho/lib/hellocharts/computator/ChartComputator;FFF)Z", "GetScale_Llecho_lib_hellocharts_computator_ChartComputator_FFFHandler")]
 		public virtual unsafe bool Scale (global::NorriLio.HelloCharts.Computators.ChartComputator computator, float focusX, float focusY, float scale)
 		{
@@ -218,7 +218,7 @@ namespace NorriLio.HelloCharts.Gestures {
 			return __this.StartZoom (e, computator);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.gesture']/class[@name='ChartZoomer']/method[@name='startZoom' and count(parameter)=2 and parameter[1][@type='android.view.MotionEvent'] and parameter[2][@type='cyrivik.lib.hellocharts.computator.ChartComputator']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.gesture']/class[@name='ChartZoomer']/method[@name='startZoom' and count(parameter)=2 and parameter[1][@type='android.view.MotionEvent'] and parameter[2][@type='lecho.lib.hellocharts.computator.ChartComputator']]"
 		[Register ("startZoom", "(Landroid/view/MotionEvent;Llecho/lib/hellocharts/computator/ChartComputator;)Z", "GetStartZoom_Landroid_view_MotionEvent_Llecho_lib_hellocharts_computator_ChartComputator_Handler")]
 		public virtual unsafe bool StartZoom (global::Android.Views.MotionEvent e, global::NorriLio.HelloCharts.Computators.ChartComputator computator)
 		{

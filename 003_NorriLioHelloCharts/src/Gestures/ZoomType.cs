@@ -4,10 +4,10 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Gestures {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.gesture']/class[@name='ZoomType']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/gesture/ZoomType", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.gesture']/class[@name='ZoomType']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/gesture/ZoomType", DoNotGenerateAcw=true)]
 	public sealed class ZoomType : global::Java.Lang.Object {
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/gesture/ZoomType", typeof (ZoomType));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/gesture/ZoomType", typeof (ZoomType));
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }

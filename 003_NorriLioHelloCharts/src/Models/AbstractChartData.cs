@@ -4,10 +4,10 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Models {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='AbstractChartData']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/model/AbstractChartData", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='AbstractChartData']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/model/AbstractChartData", DoNotGenerateAcw=true)]
 	public abstract class AbstractChartData : global::Java.Lang.Object {
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/model/AbstractChartData", typeof (AbstractChartData));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/model/AbstractChartData", typeof (AbstractChartData));
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }
@@ -45,7 +45,7 @@ namespace NorriLio.HelloCharts.Models {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='AbstractChartData']/method[@name='finish' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='AbstractChartData']/method[@name='finish' and count(parameter)=0]"
 		[Register ("finish", "()V", "GetFinishHandler")]
 		public virtual unsafe void Finish ()
 		{
@@ -69,7 +69,7 @@ namespace NorriLio.HelloCharts.Models {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='AbstractChartData']/method[@name='update' and count(parameter)=1 and parameter[1][@type='float']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='AbstractChartData']/method[@name='update' and count(parameter)=1 and parameter[1][@type='float']]"
 		[Register ("update", "(F)V", "GetUpdate_FHandler")]
 		public virtual unsafe void Update (float scale)
 		{

@@ -8,7 +8,7 @@ namespace NorriLio.HelloCharts.Models
 	/// DoNotGenerateAcw=true means no Java wrapper class is emitted for Axis itself. The registered
 	/// Java class has to exist in the bound library.
 	/// </summary>
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/model/Axis", DoNotGenerateAcw=true)]
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/model/Axis", DoNotGenerateAcw=true)]
 	public class Axis : global::Java.Lang.Object {
 		/// <summary>
 		/// This is a C# const, so its value is compiled into every calling assembly. A change only
@@ -29,7 +29,7 @@ namespace NorriLio.HelloCharts.Models
 		/// "name.signature" strings used below. The class name here must match the registered Java
 		/// class.
 		/// </summary>
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/model/Axis", typeof (Axis));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/model/Axis", typeof (Axis));
 
 		internal static IntPtr class_ref {
 			get {

@@ -1,6 +1,5 @@
 using Android.Runtime;
 using Java.Interop;
-using NorriLio.HelloCharts.Models;
 using System;
 using System.Collections.Generic;
 
@@ -10,7 +9,7 @@ namespace NorriLio.HelloCharts.Models
 	/// The Java class already exists in the library, so no callable wrapper is generated for it.
 	/// The JNI name must match the Java class exactly, or handle lookups fail at run time.
 	/// </summary>
-	[global::Android.Runtime.Register("cyrivik/lib/hellocharts/model/BubbleChartData", DoNotGenerateAcw = true)]
+	[global::Android.Runtime.Register("lecho/lib/hellocharts/model/BubbleChartData", DoNotGenerateAcw = true)]
 	public class BubbleChartData : global::NorriLio.HelloCharts.Models.AbstractChartData
 	{
 
@@ -31,7 +30,7 @@ namespace NorriLio.HelloCharts.Models
 		/// Each binding class keeps its own peer members, hiding the base ones. Method IDs are then
 		/// looked up on this Java class and not on the abstract parent.
 		/// </summary>
-		internal static new readonly JniPeerMembers _members = new XAPeerMembers("cyrivik/lib/hellocharts/model/BubbleChartData", typeof(BubbleChartData));
+		internal static new readonly JniPeerMembers _members = new XAPeerMembers("lecho/lib/hellocharts/model/BubbleChartData", typeof(BubbleChartData));
 
 		internal static new IntPtr class_ref
 		{

@@ -7,12 +7,12 @@ using Java.Lang;
 
 namespace NorriLio.HelloCharts.Models
 {
-    // Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']"
-    [global::Android.Runtime.Register("cyrivik/lib/hellocharts/model/Column", DoNotGenerateAcw = true)]
+    // Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']"
+    [global::Android.Runtime.Register("lecho/lib/hellocharts/model/Column", DoNotGenerateAcw = true)]
     public class Column : global::Java.Lang.Object
     {
 
-        internal new static nint class_ref
+        internal static IntPtr class_ref
         {
             get
             {
@@ -32,7 +32,7 @@ namespace NorriLio.HelloCharts.Models
         /// ThresholdClass and ThresholdType name the bound Java class and managed type, so the
         /// runtime can tell this class apart from managed subclasses of it.
         /// </summary>
-        protected override nint ThresholdClass
+        protected override IntPtr ThresholdClass
         {
             get
             {
@@ -52,11 +52,11 @@ namespace NorriLio.HelloCharts.Models
         /// The runtime uses this constructor to wrap an existing Java object. transfer says whether
         /// this wrapper takes over javaReference.
         /// </summary>
-        protected Column(nint javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        protected Column(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
 
-        // Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/constructor[@name='Column' and count(parameter)=0]"
+        // Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/constructor[@name='Column' and count(parameter)=0]"
         [global::Android.Runtime.Register(".ctor", "()V", "")]
         public unsafe Column() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
@@ -68,15 +68,15 @@ namespace NorriLio.HelloCharts.Models
 
             // Passing GetType() lets a managed subclass get an instance of its own Java class
             // rather than a plain Column.
-            var __id = _members.InstanceMethods.StartCreateInstance("()V", GetType(), null);
+            var __r = _members.InstanceMethods.StartCreateInstance("()V", GetType(), null);
             // Attaching the handle before FinishCreateInstance means the managed peer is already
             // registered if the Java constructor calls a member that a managed subclass overrides.
             // TransferLocalRef hands the new local reference over to this object.
-            SetHandle(__id.Handle, JniHandleOwnership.TransferLocalRef);
+            SetHandle(__r.Handle, JniHandleOwnership.TransferLocalRef);
             _members.InstanceMethods.FinishCreateInstance("()V", this, null);
         }
 
-        // Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/constructor[@name='Column' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;cyrivik.lib.hellocharts.model.SubcolumnValue&gt;']]"
+        // Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/constructor[@name='Column' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;lecho.lib.hellocharts.model.SubcolumnValue&gt;']]"
         [global::Android.Runtime.Register(".ctor", "(Ljava/util/List;)V", "")]
         public unsafe Column(IList<SubcolumnValue> values) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
@@ -89,8 +89,8 @@ namespace NorriLio.HelloCharts.Models
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_values);
-                var __id = _members.InstanceMethods.StartCreateInstance("(Ljava/util/List;)V", GetType(), __args);
-                SetHandle(__id.Handle, JniHandleOwnership.TransferLocalRef);
+                var __r = _members.InstanceMethods.StartCreateInstance("(Ljava/util/List;)V", GetType(), __args);
+                SetHandle(__r.Handle, JniHandleOwnership.TransferLocalRef);
                 _members.InstanceMethods.FinishCreateInstance("(Ljava/util/List;)V", this, __args);
             }
             finally
@@ -103,7 +103,7 @@ namespace NorriLio.HelloCharts.Models
             }
         }
 
-        // Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/constructor[@name='Column' and count(parameter)=1 and parameter[1][@type='cyrivik.lib.hellocharts.model.Column']]"
+        // Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/constructor[@name='Column' and count(parameter)=1 and parameter[1][@type='lecho.lib.hellocharts.model.Column']]"
         [global::Android.Runtime.Register(".ctor", "(Llecho/lib/hellocharts/model/Column;)V", "")]
         public unsafe Column(global::NorriLio.HelloCharts.Models.Column column) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
@@ -113,8 +113,8 @@ namespace NorriLio.HelloCharts.Models
             JniArgumentValue* __args = stackalloc JniArgumentValue[1];
             // A null column is sent as a null Java reference.
             __args[0] = new JniArgumentValue(column == null ? IntPtr.Zero : column.Handle);
-            var __id = _members.InstanceMethods.StartCreateInstance("(Llecho/lib/hellocharts/model/Column;)V", GetType(), __args);
-            SetHandle(__id.Handle, JniHandleOwnership.TransferLocalRef);
+            var __r = _members.InstanceMethods.StartCreateInstance("(Llecho/lib/hellocharts/model/Column;)V", GetType(), __args);
+            SetHandle(__r.Handle, JniHandleOwnership.TransferLocalRef);
             _members.InstanceMethods.FinishCreateInstance("(Llecho/lib/hellocharts/model/Column;)V", this, __args);
             // Keeps column, and so its handle, alive across the constructor call.
             GC.KeepAlive(column);
@@ -292,7 +292,7 @@ namespace NorriLio.HelloCharts.Models
         }
 #pragma warning restore 0169
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/method[@name='getFormatter' and count(parameter)=0]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/method[@name='getFormatter' and count(parameter)=0]"
         public virtual unsafe global::NorriLio.HelloCharts.Formatters.IColumnChartValueFormatter Formatter
         {
             [global::Android.Runtime.Register("getFormatter", "()Llecho/lib/hellocharts/formatter/ColumnChartValueFormatter;", "GetGetFormatterHandler")]
@@ -308,7 +308,7 @@ namespace NorriLio.HelloCharts.Models
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/method[@name='hasLabels' and count(parameter)=0]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/method[@name='hasLabels' and count(parameter)=0]"
         public virtual unsafe bool HasLabels
         {
             [global::Android.Runtime.Register("hasLabels", "()Z", "GetHasLabelsHandler")]
@@ -319,7 +319,7 @@ namespace NorriLio.HelloCharts.Models
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/method[@name='hasLabelsOnlyForSelected' and count(parameter)=0]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/method[@name='hasLabelsOnlyForSelected' and count(parameter)=0]"
         public virtual unsafe bool HasLabelsOnlyForSelected
         {
             [global::Android.Runtime.Register("hasLabelsOnlyForSelected", "()Z", "GetHasLabelsOnlyForSelectedHandler")]
@@ -330,7 +330,7 @@ namespace NorriLio.HelloCharts.Models
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/method[@name='getValues' and count(parameter)=0]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/method[@name='getValues' and count(parameter)=0]"
         public virtual unsafe global::System.Collections.Generic.IList<global::NorriLio.HelloCharts.Models.SubcolumnValue> Values
         {
             [global::Android.Runtime.Register("getValues", "()Ljava/util/List;", "GetGetValuesHandler")]
@@ -343,7 +343,7 @@ namespace NorriLio.HelloCharts.Models
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/method[@name='finish' and count(parameter)=0]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/method[@name='finish' and count(parameter)=0]"
         [global::Android.Runtime.Register("finish", "()V", "GetFinishHandler")]
         public virtual unsafe void Finish()
         {
@@ -351,7 +351,7 @@ namespace NorriLio.HelloCharts.Models
             _members.InstanceMethods.InvokeVirtualVoidMethod(__id, this, null);
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/method[@name='setFormatter' and count(parameter)=1 and parameter[1][@type='cyrivik.lib.hellocharts.formatter.ColumnChartValueFormatter']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/method[@name='setFormatter' and count(parameter)=1 and parameter[1][@type='lecho.lib.hellocharts.formatter.ColumnChartValueFormatter']]"
         [global::Android.Runtime.Register("setFormatter", "(Llecho/lib/hellocharts/formatter/ColumnChartValueFormatter;)Llecho/lib/hellocharts/model/Column;", "GetSetFormatter_Llecho_lib_hellocharts_formatter_ColumnChartValueFormatter_Handler")]
         public virtual unsafe global::NorriLio.HelloCharts.Models.Column SetFormatter(global::NorriLio.HelloCharts.Formatters.IColumnChartValueFormatter? formatter)
         {
@@ -368,7 +368,7 @@ namespace NorriLio.HelloCharts.Models
             return __result;
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/method[@name='setHasLabels' and count(parameter)=1 and parameter[1][@type='boolean']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/method[@name='setHasLabels' and count(parameter)=1 and parameter[1][@type='boolean']]"
         [global::Android.Runtime.Register("setHasLabels", "(Z)Llecho/lib/hellocharts/model/Column;", "GetSetHasLabels_ZHandler")]
         public virtual unsafe global::NorriLio.HelloCharts.Models.Column SetHasLabels(bool hasLabels)
         {
@@ -378,7 +378,7 @@ namespace NorriLio.HelloCharts.Models
             return global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.Column>(_members.InstanceMethods.InvokeVirtualObjectMethod(__id, this, __args).Handle, JniHandleOwnership.TransferLocalRef)!;
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/method[@name='setHasLabelsOnlyForSelected' and count(parameter)=1 and parameter[1][@type='boolean']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/method[@name='setHasLabelsOnlyForSelected' and count(parameter)=1 and parameter[1][@type='boolean']]"
         [global::Android.Runtime.Register("setHasLabelsOnlyForSelected", "(Z)Llecho/lib/hellocharts/model/Column;", "GetSetHasLabelsOnlyForSelected_ZHandler")]
         public virtual unsafe global::NorriLio.HelloCharts.Models.Column SetHasLabelsOnlyForSelected(bool hasLabelsOnlyForSelected)
         {
@@ -388,7 +388,7 @@ namespace NorriLio.HelloCharts.Models
             return global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.Column>(_members.InstanceMethods.InvokeVirtualObjectMethod(__id, this, __args).Handle, JniHandleOwnership.TransferLocalRef)!;
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/method[@name='setValues' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;? extends cyrivik.lib.hellocharts.model.SubcolumnValue&gt;']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/method[@name='setValues' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;? extends lecho.lib.hellocharts.model.SubcolumnValue&gt;']]"
         [global::Android.Runtime.Register("setValues", "(Ljava/util/List;)Llecho/lib/hellocharts/model/Column;", "GetSetValues_Ljava_util_List_Handler")]
         public virtual unsafe global::NorriLio.HelloCharts.Models.Column SetValues(global::System.Collections.Generic.IList<global::NorriLio.HelloCharts.Models.SubcolumnValue>? values)
         {
@@ -411,7 +411,7 @@ namespace NorriLio.HelloCharts.Models
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='Column']/method[@name='update' and count(parameter)=1 and parameter[1][@type='float']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='Column']/method[@name='update' and count(parameter)=1 and parameter[1][@type='float']]"
         [global::Android.Runtime.Register("update", "(F)V", "GetUpdate_FHandler")]
         public virtual unsafe void Update(float scale)
         {
@@ -424,6 +424,6 @@ namespace NorriLio.HelloCharts.Models
         /// The class name must match the one in the Register attribute on the class. Every
         /// constructor, call and callback in this file looks its member up through this object.
         /// </summary>
-        internal static readonly JniPeerMembers _members = new XAPeerMembers("cyrivik/lib/hellocharts/model/Column", typeof(Column));
+        internal static readonly JniPeerMembers _members = new XAPeerMembers("lecho/lib/hellocharts/model/Column", typeof(Column));
     }
 }

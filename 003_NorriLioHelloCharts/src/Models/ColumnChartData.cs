@@ -4,10 +4,10 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Models {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='ColumnChartData']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/model/ColumnChartData", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='ColumnChartData']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/model/ColumnChartData", DoNotGenerateAcw=true)]
 	public class ColumnChartData : global::NorriLio.HelloCharts.Models.AbstractChartData {
-		internal static new readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/model/ColumnChartData", typeof (ColumnChartData));
+		internal static new readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/model/ColumnChartData", typeof (ColumnChartData));
 
 		internal static new IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }

@@ -3,8 +3,8 @@ using Android.Runtime;
 using Java.Interop;
 namespace NorriLio.HelloCharts.Models
 {
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='ComboLineColumnChartData']"
-	[global::Android.Runtime.Register("cyrivik/lib/hellocharts/model/ComboLineColumnChartData", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='ComboLineColumnChartData']"
+	[global::Android.Runtime.Register("lecho/lib/hellocharts/model/ComboLineColumnChartData", DoNotGenerateAcw=true)]
 	public class ComboLineColumnChartData : global::NorriLio.HelloCharts.Models.AbstractChartData
 	{
 
@@ -51,7 +51,7 @@ namespace NorriLio.HelloCharts.Models
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='ComboLineColumnChartData']/method[@name='getColumnChartData' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='ComboLineColumnChartData']/method[@name='getColumnChartData' and count(parameter)=0]"
 		public virtual unsafe global::NorriLio.HelloCharts.Models.ColumnChartData ColumnChartData {
 			[Register ("getColumnChartData", "()Llecho/lib/hellocharts/model/ColumnChartData;", "GetGetColumnChartDataHandler")]
 			get {
@@ -59,13 +59,11 @@ namespace NorriLio.HelloCharts.Models
 				// lookup fails at run time.
 				const string __id = "getColumnChartData.()Llecho/lib/hellocharts/model/ColumnChartData;";
 				try {
-					global::NorriLio.HelloCharts.Models.ColumnChartData __rm;
 					JniObjectReference __r = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
 					// TransferLocalRef hands the returned local reference to the wrapper, which
 					// then owns and frees it; any other ownership value would leak it or free it
 					// twice.
-					__rm = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.ColumnChartData> (__r.Handle, JniHandleOwnership.TransferLocalRef);
-					return __rm;
+					return global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.ColumnChartData> (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -119,16 +117,14 @@ namespace NorriLio.HelloCharts.Models
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='ComboLineColumnChartData']/method[@name='getLineChartData' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='ComboLineColumnChartData']/method[@name='getLineChartData' and count(parameter)=0]"
 		public virtual unsafe global::NorriLio.HelloCharts.Models.LineChartData LineChartData {
 			[Register ("getLineChartData", "()Llecho/lib/hellocharts/model/LineChartData;", "GetGetLineChartDataHandler")]
 			get {
 				const string __id = "getLineChartData.()Llecho/lib/hellocharts/model/LineChartData;";
 				try {
-					global::NorriLio.HelloCharts.Models.LineChartData __rm;
 					JniObjectReference __r = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
-					__rm = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.LineChartData> (__r.Handle, JniHandleOwnership.TransferLocalRef);
-					return __rm;
+					return global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.LineChartData> (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -178,7 +174,7 @@ namespace NorriLio.HelloCharts.Models
 			}
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='ComboLineColumnChartData']/method[@name='generateDummyData' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='ComboLineColumnChartData']/method[@name='generateDummyData' and count(parameter)=0]"
 		[Register ("generateDummyData", "()Llecho/lib/hellocharts/model/ComboLineColumnChartData;", "")]
 		public static unsafe global::NorriLio.HelloCharts.Models.ComboLineColumnChartData GenerateDummyData ()
 		{
@@ -186,10 +182,8 @@ namespace NorriLio.HelloCharts.Models
 			// returned object.
 			const string __id = "generateDummyData.()Llecho/lib/hellocharts/model/ComboLineColumnChartData;";
 			try {
-				global::NorriLio.HelloCharts.Models.ComboLineColumnChartData __rm;
 				JniObjectReference __r = _members.StaticMethods.InvokeObjectMethod (__id, null);
-				__rm = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.ComboLineColumnChartData> (__r.Handle, JniHandleOwnership.TransferLocalRef);
-				return __rm;
+				return global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.ComboLineColumnChartData> (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 			}
 		}
@@ -230,7 +224,7 @@ namespace NorriLio.HelloCharts.Models
 		/// The class name string must match the Java class, since every method lookup in this type
 		/// goes through these members.
 		/// </summary>
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/model/ComboLineColumnChartData", typeof (ComboLineColumnChartData));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/model/ComboLineColumnChartData", typeof (ComboLineColumnChartData));
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }

@@ -5,10 +5,10 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Models {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='PieChartData']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/model/PieChartData", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='PieChartData']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/model/PieChartData", DoNotGenerateAcw=true)]
 	public class PieChartData : global::NorriLio.HelloCharts.Models.AbstractChartData {
-		internal static new readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/model/PieChartData", typeof (PieChartData));
+		internal static new readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/model/PieChartData", typeof (PieChartData));
 
 		internal static new IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }
@@ -30,7 +30,7 @@ namespace NorriLio.HelloCharts.Models {
 		{
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='PieChartData']/constructor[@name='PieChartData' and count(parameter)=0]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='PieChartData']/constructor[@name='PieChartData' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
 		public unsafe PieChartData () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -42,7 +42,7 @@ namespace NorriLio.HelloCharts.Models {
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='PieChartData']/constructor[@name='PieChartData' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;cyrivik.lib.hellocharts.model.SliceValue&gt;']]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='PieChartData']/constructor[@name='PieChartData' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;lecho.lib.hellocharts.model.SliceValue&gt;']]"
 		[Register (".ctor", "(Ljava/util/List;)V", "")]
 		public unsafe PieChartData (IList<global::NorriLio.HelloCharts.Models.SliceValue> values) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -78,7 +78,7 @@ namespace NorriLio.HelloCharts.Models {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setHasLabels' and count(parameter)=1 and parameter[1][@type='boolean']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setHasLabels' and count(parameter)=1 and parameter[1][@type='boolean']]"
 		[Register ("setHasLabels", "(Z)Llecho/lib/hellocharts/model/PieChartData;", "GetSetHasLabels_ZHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Models.PieChartData SetHasLabels (bool hasLabels)
 		{
@@ -105,7 +105,7 @@ namespace NorriLio.HelloCharts.Models {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setHasLabelsOnlyForSelected' and count(parameter)=1 and parameter[1][@type='boolean']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setHasLabelsOnlyForSelected' and count(parameter)=1 and parameter[1][@type='boolean']]"
 		[Register ("setHasLabelsOnlyForSelected", "(Z)Llecho/lib/hellocharts/model/PieChartData;", "GetSetHasLabelsOnlyForSelected_ZHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Models.PieChartData SetHasLabelsOnlyForSelected (bool hasLabelsOnlyForSelected)
 		{
@@ -132,7 +132,7 @@ namespace NorriLio.HelloCharts.Models {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setHasLabelsOutside' and count(parameter)=1 and parameter[1][@type='boolean']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setHasLabelsOutside' and count(parameter)=1 and parameter[1][@type='boolean']]"
 		[Register ("setHasLabelsOutside", "(Z)Llecho/lib/hellocharts/model/PieChartData;", "GetSetHasLabelsOutside_ZHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Models.PieChartData SetHasLabelsOutside (bool hasLabelsOutside)
 		{
@@ -159,7 +159,7 @@ namespace NorriLio.HelloCharts.Models {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setHasCenterCircle' and count(parameter)=1 and parameter[1][@type='boolean']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setHasCenterCircle' and count(parameter)=1 and parameter[1][@type='boolean']]"
 		[Register ("setHasCenterCircle", "(Z)Llecho/lib/hellocharts/model/PieChartData;", "GetSetHasCenterCircle_ZHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Models.PieChartData SetHasCenterCircle (bool hasCenterCircle)
 		{
@@ -186,7 +186,7 @@ namespace NorriLio.HelloCharts.Models {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setSlicesSpacing' and count(parameter)=1 and parameter[1][@type='int']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setSlicesSpacing' and count(parameter)=1 and parameter[1][@type='int']]"
 		[Register ("setSlicesSpacing", "(I)Llecho/lib/hellocharts/model/PieChartData;", "GetSetSlicesSpacing_IHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Models.PieChartData SetSlicesSpacing (int slicesSpacing)
 		{
@@ -213,7 +213,7 @@ namespace NorriLio.HelloCharts.Models {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setCenterCircleScale' and count(parameter)=1 and parameter[1][@type='float']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='PieChartData']/method[@name='setCenterCircleScale' and count(parameter)=1 and parameter[1][@type='float']]"
 		[Register ("setCenterCircleScale", "(F)Llecho/lib/hellocharts/model/PieChartData;", "GetSetCenterCircleScale_FHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Models.PieChartData SetCenterCircleScale (float centerCircleScale)
 		{

@@ -4,10 +4,10 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Models {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='PointValue']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/model/PointValue", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='PointValue']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/model/PointValue", DoNotGenerateAcw=true)]
 	public class PointValue : global::Java.Lang.Object {
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/model/PointValue", typeof (PointValue));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/model/PointValue", typeof (PointValue));
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }

@@ -4,10 +4,10 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Models {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='SliceValue']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/model/SliceValue", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='SliceValue']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/model/SliceValue", DoNotGenerateAcw=true)]
 	public class SliceValue : global::Java.Lang.Object {
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/model/SliceValue", typeof (SliceValue));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/model/SliceValue", typeof (SliceValue));
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }
@@ -29,7 +29,7 @@ namespace NorriLio.HelloCharts.Models {
 		{
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='SliceValue']/constructor[@name='SliceValue' and count(parameter)=0]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='SliceValue']/constructor[@name='SliceValue' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
 		public unsafe SliceValue () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -41,7 +41,7 @@ namespace NorriLio.HelloCharts.Models {
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='SliceValue']/constructor[@name='SliceValue' and count(parameter)=1 and parameter[1][@type='float']]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='SliceValue']/constructor[@name='SliceValue' and count(parameter)=1 and parameter[1][@type='float']]"
 		[Register (".ctor", "(F)V", "")]
 		public unsafe SliceValue (float value) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -55,7 +55,7 @@ namespace NorriLio.HelloCharts.Models {
 			_members.InstanceMethods.FinishCreateInstance ("(F)V", this, __args);
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.model']/class[@name='SliceValue']/constructor[@name='SliceValue' and count(parameter)=2 and parameter[1][@type='float'] and parameter[2][@type='int']]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.model']/class[@name='SliceValue']/constructor[@name='SliceValue' and count(parameter)=2 and parameter[1][@type='float'] and parameter[2][@type='int']]"
 		[Register (".ctor", "(FI)V", "")]
 		public unsafe SliceValue (float value, int color) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{

@@ -4,10 +4,10 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Utils {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.util']/class[@name='AxisAutoValues']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/util/AxisAutoValues", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.util']/class[@name='AxisAutoValues']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/util/AxisAutoValues", DoNotGenerateAcw=true)]
 	public class AxisAutoValues : global::Java.Lang.Object {
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/util/AxisAutoValues", typeof (AxisAutoValues));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/util/AxisAutoValues", typeof (AxisAutoValues));
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }

@@ -5,7 +5,7 @@ using Object = Java.Lang.Object;
 
 namespace NorriLio.HelloCharts.Utils
 {
-    [Register("cyrivik/lib/hellocharts/util/FloatUtils", DoNotGenerateAcw = true)]
+    [Register("lecho/lib/hellocharts/util/FloatUtils", DoNotGenerateAcw = true)]
     public class FloatUtils : Object
     {
         /// <summary>
@@ -13,7 +13,7 @@ namespace NorriLio.HelloCharts.Utils
         /// strings. Each string must match the Java declaration exactly, or the lookup fails at
         /// call time.
         /// </summary>
-        internal static readonly JniPeerMembers _members = new XAPeerMembers("cyrivik/lib/hellocharts/util/FloatUtils", typeof(FloatUtils));
+        internal static readonly JniPeerMembers _members = new XAPeerMembers("lecho/lib/hellocharts/util/FloatUtils", typeof(FloatUtils));
 
         internal static IntPtr class_ref => _members.JniPeerType.PeerReference.Handle;
 

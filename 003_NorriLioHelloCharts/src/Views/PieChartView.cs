@@ -4,10 +4,10 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Views {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/view/PieChartView", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/view/PieChartView", DoNotGenerateAcw=true)]
 	public class PieChartView : global::Android.Views.View {
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/view/PieChartView", typeof (PieChartView));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/view/PieChartView", typeof (PieChartView));
 
 		internal static IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }
@@ -29,7 +29,7 @@ namespace NorriLio.HelloCharts.Views {
 		{
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/constructor[@name='PieChartView' and count(parameter)=1 and parameter[1][@type='android.content.Context']]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/constructor[@name='PieChartView' and count(parameter)=1 and parameter[1][@type='android.content.Context']]"
 		[Register (".ctor", "(Landroid/content/Context;)V", "")]
 		public unsafe PieChartView (global::Android.Content.Context context) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -47,7 +47,7 @@ namespace NorriLio.HelloCharts.Views {
 			}
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/constructor[@name='PieChartView' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='android.util.AttributeSet']]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/constructor[@name='PieChartView' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='android.util.AttributeSet']]"
 		[Register (".ctor", "(Landroid/content/Context;Landroid/util/AttributeSet;)V", "")]
 		public unsafe PieChartView (global::Android.Content.Context context, global::Android.Util.IAttributeSet attrs) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -67,7 +67,7 @@ namespace NorriLio.HelloCharts.Views {
 			}
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/constructor[@name='PieChartView' and count(parameter)=3 and parameter[1][@type='android.content.Context'] and parameter[2][@type='android.util.AttributeSet'] and parameter[3][@type='int']]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/constructor[@name='PieChartView' and count(parameter)=3 and parameter[1][@type='android.content.Context'] and parameter[2][@type='android.util.AttributeSet'] and parameter[3][@type='int']]"
 		[Register (".ctor", "(Landroid/content/Context;Landroid/util/AttributeSet;I)V", "")]
 		public unsafe PieChartView (global::Android.Content.Context context, global::Android.Util.IAttributeSet attrs, int defStyle) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -121,13 +121,13 @@ namespace NorriLio.HelloCharts.Views {
 #pragma warning restore 0169
 
 		public virtual unsafe bool ChartRotationEnabled {
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='isChartRotationEnabled' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='isChartRotationEnabled' and count(parameter)=0]"
 			[Register ("isChartRotationEnabled", "()Z", "GetIsChartRotationEnabledHandler")]
 			get {
 				const string __id = "isChartRotationEnabled.()Z";
 				return _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
 			}
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='setChartRotationEnabled' and count(parameter)=1 and parameter[1][@type='boolean']]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='setChartRotationEnabled' and count(parameter)=1 and parameter[1][@type='boolean']]"
 			[Register ("setChartRotationEnabled", "(Z)V", "GetSetChartRotationEnabled_ZHandler")]
 			set {
 				const string __id = "setChartRotationEnabled.(Z)V";
@@ -170,13 +170,13 @@ namespace NorriLio.HelloCharts.Views {
 #pragma warning restore 0169
 
 		public virtual unsafe float CircleFillRatio {
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='getCircleFillRatio' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='getCircleFillRatio' and count(parameter)=0]"
 			[Register ("getCircleFillRatio", "()F", "GetGetCircleFillRatioHandler")]
 			get {
 				const string __id = "getCircleFillRatio.()F";
 				return _members.InstanceMethods.InvokeVirtualSingleMethod (__id, this, null);
 			}
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='setCircleFillRatio' and count(parameter)=1 and parameter[1][@type='float']]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='setCircleFillRatio' and count(parameter)=1 and parameter[1][@type='float']]"
 			[Register ("setCircleFillRatio", "(F)V", "GetSetCircleFillRatio_FHandler")]
 			set {
 				const string __id = "setCircleFillRatio.(F)V";
@@ -219,13 +219,13 @@ namespace NorriLio.HelloCharts.Views {
 #pragma warning restore 0169
 
 		public virtual unsafe bool Interactive {
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='isInteractive' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='isInteractive' and count(parameter)=0]"
 			[Register ("isInteractive", "()Z", "GetIsInteractiveHandler")]
 			get {
 				const string __id = "isInteractive.()Z";
 				return _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
 			}
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='setInteractive' and count(parameter)=1 and parameter[1][@type='boolean']]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='setInteractive' and count(parameter)=1 and parameter[1][@type='boolean']]"
 			[Register ("setInteractive", "(Z)V", "GetSetInteractive_ZHandler")]
 			set {
 				const string __id = "setInteractive.(Z)V";
@@ -268,14 +268,14 @@ namespace NorriLio.HelloCharts.Views {
 #pragma warning restore 0169
 
 		public virtual unsafe global::NorriLio.HelloCharts.Models.PieChartData PieChartData {
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='getPieChartData' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='getPieChartData' and count(parameter)=0]"
 			[Register ("getPieChartData", "()Llecho/lib/hellocharts/model/PieChartData;", "GetGetPieChartDataHandler")]
 			get {
 				const string __id = "getPieChartData.()Llecho/lib/hellocharts/model/PieChartData;";
 				JniObjectReference __r = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
 				return global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.PieChartData> (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			}
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='setPieChartData' and count(parameter)=1 and parameter[1][@type='cyrivik.lib.hellocharts.model.PieChartData']]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='setPieChartData' and count(parameter)=1 and parameter[1][@type='lecho.lib.hellocharts.model.PieChartData']]"
 			[Register ("setPieChartData", "(Llecho/lib/hellocharts/model/PieChartData;)V", "GetSetPieChartData_Llecho_lib_hellocharts_model_PieChartData_Handler")]
 			set {
 				const string __id = "setPieChartData.(Llecho/lib/hellocharts/model/PieChartData;)V";
@@ -302,7 +302,7 @@ namespace NorriLio.HelloCharts.Views {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='setChartRotation' and count(parameter)=2 and parameter[1][@type='int'] and parameter[2][@type='boolean']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.view']/class[@name='PieChartView']/method[@name='setChartRotation' and count(parameter)=2 and parameter[1][@type='int'] and parameter[2][@type='boolean']]"
 		[Register ("setChartRotation", "(IZ)V", "GetSetChartRotation_IZHandler")]
 		public virtual unsafe void SetChartRotation (int rotation, bool isAnimated)
 		{

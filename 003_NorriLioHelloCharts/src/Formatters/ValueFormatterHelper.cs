@@ -4,8 +4,8 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Formatters
 {
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/formatter/ValueFormatterHelper", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/formatter/ValueFormatterHelper", DoNotGenerateAcw=true)]
 	public class ValueFormatterHelper : global::Java.Lang.Object {
 
 		/// <summary>
@@ -18,7 +18,7 @@ namespace NorriLio.HelloCharts.Formatters
 			}
 		}
 
-		// Metadata.xml XPath field reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/field[@name='DEFAULT_DIGITS_NUMBER']"
+		// Metadata.xml XPath field reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/field[@name='DEFAULT_DIGITS_NUMBER']"
 		[Register ("DEFAULT_DIGITS_NUMBER")]
 		public const int DefaultDigitsNumber = (int) 0;
 
@@ -42,7 +42,7 @@ namespace NorriLio.HelloCharts.Formatters
 		{
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/constructor[@name='ValueFormatterHelper' and count(parameter)=0]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/constructor[@name='ValueFormatterHelper' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
 		public unsafe ValueFormatterHelper () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -91,7 +91,7 @@ namespace NorriLio.HelloCharts.Formatters
 #pragma warning restore 0169
 
 		public virtual unsafe int DecimalDigitsNumber {
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='getDecimalDigitsNumber' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='getDecimalDigitsNumber' and count(parameter)=0]"
 			[Register ("getDecimalDigitsNumber", "()I", "GetGetDecimalDigitsNumberHandler")]
 			get {
 				const string __id = "getDecimalDigitsNumber.()I";
@@ -117,7 +117,7 @@ namespace NorriLio.HelloCharts.Formatters
 #pragma warning restore 0169
 
 		public virtual unsafe char DecimalSeparator {
-			// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='getDecimalSeparator' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='getDecimalSeparator' and count(parameter)=0]"
 			[Register ("getDecimalSeparator", "()C", "GetGetDecimalSeparatorHandler")]
 			get {
 				const string __id = "getDecimalSeparator.()C";
@@ -150,7 +150,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='appendText' and count(parameter)=1 and parameter[1][@type='char[]']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='appendText' and count(parameter)=1 and parameter[1][@type='char[]']]"
 		[Register ("appendText", "([C)V", "GetAppendText_arrayCHandler")]
 		public virtual unsafe void AppendText (char[] formattedValue)
 		{
@@ -193,7 +193,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='determineDecimalSeparator' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='determineDecimalSeparator' and count(parameter)=0]"
 		[Register ("determineDecimalSeparator", "()V", "GetDetermineDecimalSeparatorHandler")]
 		public virtual unsafe void DetermineDecimalSeparator ()
 		{
@@ -222,7 +222,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='formatFloatValue' and count(parameter)=3 and parameter[1][@type='char[]'] and parameter[2][@type='float'] and parameter[3][@type='int']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='formatFloatValue' and count(parameter)=3 and parameter[1][@type='char[]'] and parameter[2][@type='float'] and parameter[3][@type='int']]"
 		[Register ("formatFloatValue", "([CFI)I", "GetFormatFloatValue_arrayCFIHandler")]
 		public virtual unsafe int FormatFloatValue (char[] formattedValue, float value, int decimalDigitsNumber)
 		{
@@ -276,7 +276,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='formatFloatValueWithPrependedAndAppendedText' and count(parameter)=3 and parameter[1][@type='char[]'] and parameter[2][@type='float'] and parameter[3][@type='char[]']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='formatFloatValueWithPrependedAndAppendedText' and count(parameter)=3 and parameter[1][@type='char[]'] and parameter[2][@type='float'] and parameter[3][@type='char[]']]"
 		[Register ("formatFloatValueWithPrependedAndAppendedText", "([CF[C)I", "GetFormatFloatValueWithPrependedAndAppendedText_arrayCFarrayCHandler")]
 		public virtual unsafe int FormatFloatValueWithPrependedAndAppendedText (char[] formattedValue, float value, char[] label)
 		{
@@ -333,7 +333,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='formatFloatValueWithPrependedAndAppendedText' and count(parameter)=3 and parameter[1][@type='char[]'] and parameter[2][@type='float'] and parameter[3][@type='int']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='formatFloatValueWithPrependedAndAppendedText' and count(parameter)=3 and parameter[1][@type='char[]'] and parameter[2][@type='float'] and parameter[3][@type='int']]"
 		[Register ("formatFloatValueWithPrependedAndAppendedText", "([CFI)I", "GetFormatFloatValueWithPrependedAndAppendedText_arrayCFIHandler")]
 		public virtual unsafe int FormatFloatValueWithPrependedAndAppendedText (char[] formattedValue, float value, int defaultDigitsNumber)
 		{
@@ -378,7 +378,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='formatFloatValueWithPrependedAndAppendedText' and count(parameter)=4 and parameter[1][@type='char[]'] and parameter[2][@type='float'] and parameter[3][@type='int'] and parameter[4][@type='char[]']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='formatFloatValueWithPrependedAndAppendedText' and count(parameter)=4 and parameter[1][@type='char[]'] and parameter[2][@type='float'] and parameter[3][@type='int'] and parameter[4][@type='char[]']]"
 		[Register ("formatFloatValueWithPrependedAndAppendedText", "([CFI[C)I", "GetFormatFloatValueWithPrependedAndAppendedText_arrayCFIarrayCHandler")]
 		public virtual unsafe int FormatFloatValueWithPrependedAndAppendedText (char[] formattedValue, float value, int defaultDigitsNumber, char[] label)
 		{
@@ -428,7 +428,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='getAppendedText' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='getAppendedText' and count(parameter)=0]"
 		[Register ("getAppendedText", "()[C", "GetGetAppendedTextHandler")]
 		public virtual unsafe char[] GetAppendedText ()
 		{
@@ -454,7 +454,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='getAppliedDecimalDigitsNumber' and count(parameter)=1 and parameter[1][@type='int']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='getAppliedDecimalDigitsNumber' and count(parameter)=1 and parameter[1][@type='int']]"
 		[Register ("getAppliedDecimalDigitsNumber", "(I)I", "GetGetAppliedDecimalDigitsNumber_IHandler")]
 		public virtual unsafe int GetAppliedDecimalDigitsNumber (int defaultDigitsNumber)
 		{
@@ -482,7 +482,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='getPrependedText' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='getPrependedText' and count(parameter)=0]"
 		[Register ("getPrependedText", "()[C", "GetGetPrependedTextHandler")]
 		public virtual unsafe char[] GetPrependedText ()
 		{
@@ -515,7 +515,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='prependText' and count(parameter)=2 and parameter[1][@type='char[]'] and parameter[2][@type='int']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='prependText' and count(parameter)=2 and parameter[1][@type='char[]'] and parameter[2][@type='int']]"
 		[Register ("prependText", "([CI)V", "GetPrependText_arrayCIHandler")]
 		public virtual unsafe void PrependText (char[] formattedValue, int charsNumber)
 		{
@@ -557,7 +557,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='setAppendedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='setAppendedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
 		[Register ("setAppendedText", "([C)Llecho/lib/hellocharts/formatter/ValueFormatterHelper;", "GetSetAppendedText_arrayCHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.ValueFormatterHelper SetAppendedText (char[] appendedText)
 		{
@@ -597,7 +597,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='setDecimalDigitsNumber' and count(parameter)=1 and parameter[1][@type='int']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='setDecimalDigitsNumber' and count(parameter)=1 and parameter[1][@type='int']]"
 		[Register ("setDecimalDigitsNumber", "(I)Llecho/lib/hellocharts/formatter/ValueFormatterHelper;", "GetSetDecimalDigitsNumber_IHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.ValueFormatterHelper SetDecimalDigitsNumber (int decimalDigitsNumber)
 		{
@@ -624,7 +624,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='setDecimalSeparator' and count(parameter)=1 and parameter[1][@type='char']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='setDecimalSeparator' and count(parameter)=1 and parameter[1][@type='char']]"
 		[Register ("setDecimalSeparator", "(C)Llecho/lib/hellocharts/formatter/ValueFormatterHelper;", "GetSetDecimalSeparator_CHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.ValueFormatterHelper SetDecimalSeparator (char decimalSeparator)
 		{
@@ -657,7 +657,7 @@ namespace NorriLio.HelloCharts.Formatters
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='setPrependedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='ValueFormatterHelper']/method[@name='setPrependedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
 		[Register ("setPrependedText", "([C)Llecho/lib/hellocharts/formatter/ValueFormatterHelper;", "GetSetPrependedText_arrayCHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.ValueFormatterHelper SetPrependedText (char[] prependedText)
 		{
@@ -683,6 +683,6 @@ namespace NorriLio.HelloCharts.Formatters
 		/// Every call below resolves its Java class and method IDs through this table. The class
 		/// name must match the Register attribute on the type, or method lookups fail at runtime.
 		/// </summary>
-		internal static readonly Java.Interop.JniPeerMembers _members = new Android.Runtime.XAPeerMembers ("cyrivik/lib/hellocharts/formatter/ValueFormatterHelper", typeof (ValueFormatterHelper));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/formatter/ValueFormatterHelper", typeof (ValueFormatterHelper));
 	}
 }

@@ -4,8 +4,8 @@ using Java.Interop;
 
 namespace NorriLio.HelloCharts.Formatters {
 
-	// Metadata.xml XPath class reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']"
-	[global::Android.Runtime.Register ("cyrivik/lib/hellocharts/formatter/SimpleLineChartValueFormatter", DoNotGenerateAcw=true)]
+	// Metadata.xml XPath class reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']"
+	[global::Android.Runtime.Register ("lecho/lib/hellocharts/formatter/SimpleLineChartValueFormatter", DoNotGenerateAcw=true)]
 	public class SimpleLineChartValueFormatter : global::Java.Lang.Object, global::NorriLio.HelloCharts.Formatters.ILineChartValueFormatter {
 		/// <summary>
 		/// Handle of the Java class, shared by all instances and used when registering or looking
@@ -45,10 +45,10 @@ namespace NorriLio.HelloCharts.Formatters {
 		/// Caches the Java class and method lookups for this type; every member below resolves its
 		/// Java method through this object by signature string.
 		/// </summary>
-		internal static readonly JniPeerMembers _members = new XAPeerMembers ("cyrivik/lib/hellocharts/formatter/SimpleLineChartValueFormatter", typeof (SimpleLineChartValueFormatter));
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("lecho/lib/hellocharts/formatter/SimpleLineChartValueFormatter", typeof (SimpleLineChartValueFormatter));
 
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/constructor[@name='SimpleLineChartValueFormatter' and count(parameter)=0]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/constructor[@name='SimpleLineChartValueFormatter' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
 		public unsafe SimpleLineChartValueFormatter () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -70,7 +70,7 @@ namespace NorriLio.HelloCharts.Formatters {
 			}
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/constructor[@name='SimpleLineChartValueFormatter' and count(parameter)=1 and parameter[1][@type='int']]"
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/constructor[@name='SimpleLineChartValueFormatter' and count(parameter)=1 and parameter[1][@type='int']]"
 		[Register (".ctor", "(I)V", "")]
 		public unsafe SimpleLineChartValueFormatter (int decimalDigitsNumber) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -78,13 +78,13 @@ namespace NorriLio.HelloCharts.Formatters {
 				return;
 
 			try {
-				JniArgumentValue* __a = stackalloc JniArgumentValue [1];
-				__a [0] = new JniArgumentValue (decimalDigitsNumber);
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue (decimalDigitsNumber);
 				// The int is sent as the single JNI argument matching the "(I)V" signature; the
 				// signature string must match a Java constructor exactly or the lookup fails.
-				var __r = _members.InstanceMethods.StartCreateInstance ("(I)V", GetType (), __a);
+				var __r = _members.InstanceMethods.StartCreateInstance ("(I)V", GetType (), __args);
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
-				_members.InstanceMethods.FinishCreateInstance ("(I)V", this, __a);
+				_members.InstanceMethods.FinishCreateInstance ("(I)V", this, __args);
 			} finally {
 			}
 		}
@@ -102,7 +102,7 @@ namespace NorriLio.HelloCharts.Formatters {
 			return cb_getDecimalDigitsNumber;
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='getDecimalDigitsNumber' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='getDecimalDigitsNumber' and count(parameter)=0]"
 		public virtual unsafe int DecimalDigitsNumber {
 			[Register ("getDecimalDigitsNumber", "()I", "GetGetDecimalDigitsNumberHandler")]
 			get {
@@ -133,7 +133,7 @@ namespace NorriLio.HelloCharts.Formatters {
 			return cb_getDecimalSeparator;
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='getDecimalSeparator' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='getDecimalSeparator' and count(parameter)=0]"
 		public virtual unsafe char DecimalSeparator {
 			[Register ("getDecimalSeparator", "()C", "GetGetDecimalSeparatorHandler")]
 			get {
@@ -171,18 +171,18 @@ namespace NorriLio.HelloCharts.Formatters {
 			global::NorriLio.HelloCharts.Formatters.SimpleLineChartValueFormatter __this = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Formatters.SimpleLineChartValueFormatter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// Java calls into an override through this path; the Java char array is copied into a
 			// fresh managed array, and only the copy is handed to FormatChartValue.
-			char[] p0 = (char[]) JNIEnv.GetArray (native_formattedValue, JniHandleOwnership.DoNotTransfer, typeof (char));
-			global::NorriLio.HelloCharts.Models.PointValue p1 = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.PointValue> (native_value, JniHandleOwnership.DoNotTransfer);
-			int __ret = __this.FormatChartValue (p0, p1);
+			char[] formattedValue = (char[]) JNIEnv.GetArray (native_formattedValue, JniHandleOwnership.DoNotTransfer, typeof (char));
+			global::NorriLio.HelloCharts.Models.PointValue value = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Models.PointValue> (native_value, JniHandleOwnership.DoNotTransfer);
+			int __ret = __this.FormatChartValue (formattedValue, value);
 			// Writes the override's changes back into the Java array so the Java caller sees the
 			// formatted characters; skipped when Java passed null.
-			if (p0 != null)
-				JNIEnv.CopyArray (p0, native_formattedValue);
+			if (formattedValue != null)
+				JNIEnv.CopyArray (formattedValue, native_formattedValue);
 			return __ret;
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='formatChartValue' and count(parameter)=2 and parameter[1][@type='char[]'] and parameter[2][@type='cyrivik.lib.hellocharts.model.PointValue']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='formatChartValue' and count(parameter)=2 and parameter[1][@type='char[]'] and parameter[2][@type='lecho.lib.hellocharts.model.PointValue']]"
 		[Register ("formatChartValue", "([CLlecho/lib/hellocharts/model/PointValue;)I", "GetFormatChartValue_arrayCLlecho_lib_hellocharts_model_PointValue_Handler")]
 		public virtual unsafe int FormatChartValue (char[] formattedValue, global::NorriLio.HelloCharts.Models.PointValue value)
 		{
@@ -222,7 +222,7 @@ namespace NorriLio.HelloCharts.Formatters {
 			return cb_getAppendedText;
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='getAppendedText' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='getAppendedText' and count(parameter)=0]"
 		[Register ("getAppendedText", "()[C", "GetGetAppendedTextHandler")]
 		public virtual unsafe char[] GetAppendedText ()
 		{
@@ -254,7 +254,7 @@ namespace NorriLio.HelloCharts.Formatters {
 			return cb_getPrependedText;
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='getPrependedText' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='getPrependedText' and count(parameter)=0]"
 		[Register ("getPrependedText", "()[C", "GetGetPrependedTextHandler")]
 		public virtual unsafe char[] GetPrependedText ()
 		{
@@ -285,17 +285,17 @@ namespace NorriLio.HelloCharts.Formatters {
 		private static IntPtr n_SetAppendedText_arrayC (IntPtr jnienv, IntPtr native__this, IntPtr native_appendedText)
 		{
 			global::NorriLio.HelloCharts.Formatters.SimpleLineChartValueFormatter __this = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Formatters.SimpleLineChartValueFormatter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			char[] p0 = (char[]) JNIEnv.GetArray (native_appendedText, JniHandleOwnership.DoNotTransfer, typeof (char));
+			char[] appendedText = (char[]) JNIEnv.GetArray (native_appendedText, JniHandleOwnership.DoNotTransfer, typeof (char));
 			// The managed result is turned into a local JNI reference because the Java caller
 			// expects an object it can use after this callback returns.
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetAppendedText (p0));
-			if (p0 != null)
-				JNIEnv.CopyArray (p0, native_appendedText);
+			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetAppendedText (appendedText));
+			if (appendedText != null)
+				JNIEnv.CopyArray (appendedText, native_appendedText);
 			return __ret;
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='setAppendedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='setAppendedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
 		[Register ("setAppendedText", "([C)Llecho/lib/hellocharts/formatter/SimpleLineChartValueFormatter;", "GetSetAppendedText_arrayCHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimpleLineChartValueFormatter SetAppendedText (char[] appendedText)
 		{
@@ -336,7 +336,7 @@ namespace NorriLio.HelloCharts.Formatters {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='setDecimalDigitsNumber' and count(parameter)=1 and parameter[1][@type='int']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='setDecimalDigitsNumber' and count(parameter)=1 and parameter[1][@type='int']]"
 		[Register ("setDecimalDigitsNumber", "(I)Llecho/lib/hellocharts/formatter/SimpleLineChartValueFormatter;", "GetSetDecimalDigitsNumber_IHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimpleLineChartValueFormatter SetDecimalDigitsNumber (int decimalDigitsNumber)
 		{
@@ -368,7 +368,7 @@ namespace NorriLio.HelloCharts.Formatters {
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='setDecimalSeparator' and count(parameter)=1 and parameter[1][@type='char']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='setDecimalSeparator' and count(parameter)=1 and parameter[1][@type='char']]"
 		[Register ("setDecimalSeparator", "(C)Llecho/lib/hellocharts/formatter/SimpleLineChartValueFormatter;", "GetSetDecimalSeparator_CHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimpleLineChartValueFormatter SetDecimalSeparator (char decimalSeparator)
 		{
@@ -394,15 +394,15 @@ namespace NorriLio.HelloCharts.Formatters {
 		private static IntPtr n_SetPrependedText_arrayC (IntPtr jnienv, IntPtr native__this, IntPtr native_prependedText)
 		{
 			global::NorriLio.HelloCharts.Formatters.SimpleLineChartValueFormatter __this = global::Java.Lang.Object.GetObject<global::NorriLio.HelloCharts.Formatters.SimpleLineChartValueFormatter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			char[] p0 = (char[]) JNIEnv.GetArray (native_prependedText, JniHandleOwnership.DoNotTransfer, typeof (char));
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetPrependedText (p0));
-			if (p0 != null)
-				JNIEnv.CopyArray (p0, native_prependedText);
+			char[] prependedText = (char[]) JNIEnv.GetArray (native_prependedText, JniHandleOwnership.DoNotTransfer, typeof (char));
+			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetPrependedText (prependedText));
+			if (prependedText != null)
+				JNIEnv.CopyArray (prependedText, native_prependedText);
 			return __ret;
 		}
 #pragma warning restore 0169
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='cyrivik.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='setPrependedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='lecho.lib.hellocharts.formatter']/class[@name='SimpleLineChartValueFormatter']/method[@name='setPrependedText' and count(parameter)=1 and parameter[1][@type='char[]']]"
 		[Register ("setPrependedText", "([C)Llecho/lib/hellocharts/formatter/SimpleLineChartValueFormatter;", "GetSetPrependedText_arrayCHandler")]
 		public virtual unsafe global::NorriLio.HelloCharts.Formatters.SimpleLineChartValueFormatter SetPrependedText (char[] prependedText)
 		{
