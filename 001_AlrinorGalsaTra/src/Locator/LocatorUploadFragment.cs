@@ -89,7 +89,7 @@ namespace Alrinor.GalsaTra.Locator
         private bool isInManualDownload;
 
         public LocatorUploadFragment(SQLiteAsyncConnection connection, IUnityContainer container,
-            IDxManagerService dxManagerService) : base()
+            IDxManagerService dxManagerService)
         {
             this.connection = connection;
             this.container = container;
@@ -121,9 +121,7 @@ namespace Alrinor.GalsaTra.Locator
                 dispatcher.Post(() =>
                 {
                     autoSyncBar.SetBackgroundColor(new Color(autoSyncBar.Context.GetColor(color)));
-#pragma warning disable XI0001
                 });
-#pragma warning restore XI0001
             }
         }
 
@@ -176,7 +174,7 @@ namespace Alrinor.GalsaTra.Locator
 
         private BradaviaSwitchButton autoSyncRow;
 
-        private BradaviaSwitchButton autoSyncHeader;
+        private BradaviaSwitchButton locatorLogsHeaderSwitch;
 
         private ApiEmployee selectedEmployee;
 
@@ -209,19 +207,19 @@ namespace Alrinor.GalsaTra.Locator
             // 7001 to 7003 are the request codes passed to StartActivityForResult when asking the
             // user to turn Bluetooth on; each resumes the action that asked for it once the user
             // agrees.
-            if (requestCode is >= 7001 and <= 7003)
+            if (requestCode is >= Constants.REQUEST_ENABLE_BLUETOOTH_MANUAL_DOWNLOAD and <= Constants.REQUEST_ENABLE_BLUETOOTH_LOCATOR_SEARCH)
             {
                 if ((Result) resultCode == Result.Ok)
                 {
                     switch (requestCode)
                     {
-                        case 7001:
+                        case Constants.REQUEST_ENABLE_BLUETOOTH_MANUAL_DOWNLOAD:
                             DownloadFromLocator();
                             break;
-                        case 7002:
+                        case Constants.REQUEST_ENABLE_BLUETOOTH_AUTO_SYNC:
                             StartAutoSync(BluetoothAdapter.DefaultAdapter);
                             break;
-                        case 7003:
+                        case Constants.REQUEST_ENABLE_BLUETOOTH_LOCATOR_SEARCH:
                             chooseLocatorDialog?.OnSearchClicked(this, EventArgs.Empty);
                             break;
                     }
@@ -281,13 +279,13 @@ namespace Alrinor.GalsaTra.Locator
             logHeaderTimeLabelTextView = view.FindViewById<TextView>(Resource.Id.tv_log_header_time);
             logHeaderSizeLabelTextView = view.FindViewById<TextView>(Resource.Id.tv_log_header_size);
 
-            autoSyncHeader = view.FindViewById<BradaviaSwitchButton>(Resource.Id.swch_locator_logs_header);
+            locatorLogsHeaderSwitch = view.FindViewById<BradaviaSwitchButton>(Resource.Id.swch_locator_logs_header);
 
             GroupedList = view.FindViewById<ExpandableListView>(Resource.Id.grpLocatorLogs);
             GroupedList.FastScrollEnabled = true;
 
             groupedListAdapter = new GroupedLogsAdapter(Context, groupedLocatorLogs);
-            groupedListAdapter.OnSelectionChanged += LogsDataAdapter_OnSelectionChanged;
+            groupedListAdapter.OnSelectionChanged += GroupedListAdapter_OnSelectionChanged;
 
             GroupedList.SetAdapter(groupedListAdapter);
 
@@ -315,7 +313,7 @@ namespace Alrinor.GalsaTra.Locator
 
             // events
             selectLocatorButton.Click += BtnSelectLocatorButtonClick;
-            autoSyncHeader.OnChangedValue += SwLocatorLogsButtonHeaderOnChangedValue;
+            locatorLogsHeaderSwitch.OnChangedValue += SwLocatorLogsButtonHeaderOnChangedValue;
             autoSyncRow.OnChangedValue += OnAutoSyncChangedByUser;
             autoSyncFromDateButton.Click += BtnAutoSyncFromDateButtonClick;
             autoSyncToDateButton.Click += BtnAutoSyncToDateButtonClick;
@@ -483,7 +481,7 @@ namespace Alrinor.GalsaTra.Locator
             if (!bluetoothAdapter.IsEnabled)
             {
                 var activateBluetoothIntent = new Intent(BluetoothAdapter.ActionRequestEnable);
-                StartActivityForResult(activateBluetoothIntent, 7001);
+                StartActivityForResult(activateBluetoothIntent, Constants.REQUEST_ENABLE_BLUETOOTH_MANUAL_DOWNLOAD);
                 return;
             }
 
@@ -585,13 +583,13 @@ namespace Alrinor.GalsaTra.Locator
             }
         }
 
-        private void OnIsConnectChanged(object sender, bool e)
+        private void OnIsConnectChanged(object sender, bool isConnected)
         {
             if (selectedLocator != null)
             {
                 dispatcher.Post(() =>
                 {
-                    var toastMessage = e
+                    var toastMessage = isConnected
                         ? GalsaTraTextStrings.ConnectionEstablished
                         : GalsaTraTextStrings.DisconnectedFromLocator;
                     BradaviaToast.MakeText(Context, string.Format(toastMessage, selectedLocator.Name), ToastLength.Long)
@@ -602,7 +600,7 @@ namespace Alrinor.GalsaTra.Locator
 
             // A disconnect counts as an error only while a manual download or auto sync is
             // running; otherwise it is a normal end of session.
-            ConnectionState = e
+            ConnectionState = isConnected
                 ? ConnectionState.Connected
                 : isInManualDownload || IsInAutoSync
                     ? ConnectionState.DisconnectedError
@@ -654,7 +652,6 @@ namespace Alrinor.GalsaTra.Locator
                 // ReSharper disable once AccessToModifiedClosure
                 GroupedList.ExpandGroup(lastGroup.GroupId);
                 groupedListAdapter.NotifyDataSetChanged();
-#pragma warning restore XI0001
                 SetStatusBar(selectedLocator.Name, selectedLocator.LastUpdated, ViewStates.Visible);
                 UpdateFooter();
             });
@@ -670,9 +667,7 @@ namespace Alrinor.GalsaTra.Locator
                     $"{GalsaTraTextStrings.LastContact}: {lastContact.ToLocalTime():t}";
 
                 autoSyncMasterLayout.Visibility = visibility;
-#pragma warning restore XI0001
             });
-#pragma warning restore XI0001
         }
 
         private void UpdateFooter()
@@ -681,7 +676,7 @@ namespace Alrinor.GalsaTra.Locator
                 groupedListAdapter.SelectionCount, groupedListAdapter.Count);
         }
 
-        private void BtnSelectLocatorButtonClick(object sender, EventArgs __)
+        private void BtnSelectLocatorButtonClick(object sender, EventArgs e)
         {
             chooseLocatorDialog = new ChooseLocatorDialog(Context, this);
             chooseLocatorDialog.OnSelectItem += OnBluetoothDeviceSelected;
@@ -699,7 +694,7 @@ namespace Alrinor.GalsaTra.Locator
                     LoginAndUploadSelectedSessionsToDxManager();
                     break;
                 case ACTION_BAR_DELETE_ID:
-                    DeleteSelectedLSessions();
+                    DeleteSelectedSessions();
                     break;
                 case ACTION_BAR_SHARE_ID:
                     ShareSelectedSessions();
@@ -727,7 +722,7 @@ namespace Alrinor.GalsaTra.Locator
             }
 
             var logSharingService =
-                container.Resolve<Contracts.Services.ILogSharingService>();
+                container.Resolve<ILogSharingService>();
             await logSharingService.ShareLogs(selectedLocator, selectedLogSessions.Select(info => info.Id).ToArray());
         }
 
@@ -763,7 +758,7 @@ namespace Alrinor.GalsaTra.Locator
             if (!bluetoothAdapter.IsEnabled)
             {
                 var activateBluetoothIntent = new Intent(BluetoothAdapter.ActionRequestEnable);
-                StartActivityForResult(activateBluetoothIntent, 7002);
+                StartActivityForResult(activateBluetoothIntent, Constants.REQUEST_ENABLE_BLUETOOTH_AUTO_SYNC);
                 return;
             }
 
@@ -822,7 +817,7 @@ namespace Alrinor.GalsaTra.Locator
 
         private void SwLocatorLogsButtonHeaderOnChangedValue(object sender, EventArgs e)
         {
-            groupedListAdapter.SelectAll(autoSyncHeader.Checked);
+            groupedListAdapter.SelectAll(locatorLogsHeaderSwitch.Checked);
         }
 
         private async void OnBluetoothDeviceSelected(DxsDevice item)
@@ -872,13 +867,13 @@ namespace Alrinor.GalsaTra.Locator
             UpdateFooter();
         }
 
-        private async void LogsDataAdapter_OnSelectionChanged(IEnumerable<ILogSessionInfo> changedItems)
+        private async void GroupedListAdapter_OnSelectionChanged(IEnumerable<ILogSessionInfo> changedItems)
         {
             // The handler is detached while the header switch is set in code, so syncing the
             // header does not trigger SelectAll and overwrite the user's selection.
-            autoSyncHeader.OnChangedValue -= SwLocatorLogsButtonHeaderOnChangedValue;
-            autoSyncHeader.Checked = groupedListAdapter.IsAllSelected();
-            autoSyncHeader.OnChangedValue += SwLocatorLogsButtonHeaderOnChangedValue;
+            locatorLogsHeaderSwitch.OnChangedValue -= SwLocatorLogsButtonHeaderOnChangedValue;
+            locatorLogsHeaderSwitch.Checked = groupedListAdapter.IsAllSelected();
+            locatorLogsHeaderSwitch.OnChangedValue += SwLocatorLogsButtonHeaderOnChangedValue;
 
             // Selection flags are saved to the database so they survive a reload from
             // UpdateSessionsFromDataBase.
@@ -893,7 +888,7 @@ namespace Alrinor.GalsaTra.Locator
             employeeNameTextView.Text = $"{user?.LastName ?? string.Empty}, {user?.FirstName ?? string.Empty}";
         }
 
-        private async void DeleteSelectedLSessions()
+        private async void DeleteSelectedSessions()
         {
             if (!CheckForSelectedLocator()
                 || !CheckForCorrectPeriod())
@@ -1019,7 +1014,7 @@ namespace Alrinor.GalsaTra.Locator
         /// When already logged in, the action runs at once. Otherwise it runs only after login and
         /// an employee pick; closing the employee dialog without picking drops it.
         /// </summary>
-        private async void EnsureLogin(System.Action action = null)
+        private async void EnsureLogin(Action action = null)
         {
             var loggedIn = await dxManagerService.IsLoggedIn();
             if (loggedIn)
@@ -1145,7 +1140,7 @@ namespace Alrinor.GalsaTra.Locator
 
                             dispatcher.Post(async () => await UpdateSessionsFromDataBase());
 
-                            void OnFileUploadProgressInAutoSync(object sender, (int scannedFiles, int totalFiles) __)
+                            void OnFileUploadProgressInAutoSync(object sender, (int scannedFiles, int totalFiles) progress)
                             {
                                 // In autoSync, there is only one log and there is a dequeue, so we display the count in the queue
                                 var message = string.Format(GalsaTraTextStrings.AutoSyncUploadStatus,
@@ -1230,16 +1225,16 @@ namespace Alrinor.GalsaTra.Locator
                     // The list is reloaded after upload so changed session state is shown, and the
                     // header switch is matched to the new selection.
                     await UpdateSessionsFromDataBase();
-                    autoSyncHeader.OnChangedValue -= SwLocatorLogsButtonHeaderOnChangedValue;
-                    autoSyncHeader.Checked = groupedListAdapter.IsAllSelected();
-                    autoSyncHeader.OnChangedValue += SwLocatorLogsButtonHeaderOnChangedValue;
+                    locatorLogsHeaderSwitch.OnChangedValue -= SwLocatorLogsButtonHeaderOnChangedValue;
+                    locatorLogsHeaderSwitch.Checked = groupedListAdapter.IsAllSelected();
+                    locatorLogsHeaderSwitch.OnChangedValue += SwLocatorLogsButtonHeaderOnChangedValue;
                 }
             }
 
-            void OnFileUploadProgress(object sender, (int scannedFiles, int totalFiles) tuple)
+            void OnFileUploadProgress(object sender, (int scannedFiles, int totalFiles) progress)
             {
                 var message = string.Format(
-                    GalsaTraTextStrings.UploadedFileXOfY, tuple.scannedFiles, tuple.totalFiles);
+                    GalsaTraTextStrings.UploadedFileXOfY, progress.scannedFiles, progress.totalFiles);
                 DispatchMessageToDialog(message);
             }
         }
@@ -1256,7 +1251,7 @@ namespace Alrinor.GalsaTra.Locator
             DxManagerEmployeeDialog.EmployeeSelectedEvent += DialogOnEmployeeSelectedEvent;
             employeeSelectionDialog.Show();
 
-            void OnClosedOnce(object o, EventArgs args)
+            void OnClosedOnce(object sender, EventArgs e)
             {
                 DxManagerEmployeeDialog.EmployeeSelectedEvent -= DialogOnEmployeeSelectedEvent;
             }

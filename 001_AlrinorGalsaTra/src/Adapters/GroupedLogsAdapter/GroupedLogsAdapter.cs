@@ -36,7 +36,7 @@ namespace Alrinor.GalsaTra.Adapters.GroupedLogsAdapter
 
         public override long GetGroupId(int groupPosition)
         {
-            return  (int)groupPosition;
+            return groupPosition;
         }
 
         public override View GetGroupView(int groupPosition, bool isExpanded, View convertView, ViewGroup parent)
@@ -114,7 +114,7 @@ namespace Alrinor.GalsaTra.Adapters.GroupedLogsAdapter
 
         public override long GetChildId(int groupPosition, int childPosition)
         {
-            return (int)childPosition;
+            return childPosition;
         }
 
         public override void NotifyDataSetChanged()

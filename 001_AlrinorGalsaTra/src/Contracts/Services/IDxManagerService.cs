@@ -31,7 +31,7 @@ namespace Alrinor.GalsaTra.Contracts.Services
         /// </summary>
         event EventHandler<(int Current, int FileCount)> OnFileUploadProgress;
 
-        /// <summary>Uploads all locator logs.</summary>
+        /// <summary>Uploads the logs of the given sessions.</summary>
         /// <param name="device">selected dx device.</param>
         /// <param name="sessionIds">session ids to upload.</param>
         /// <param name="userId">the user guid.</param>

@@ -135,7 +135,7 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
         /// Receives discovery start and finish to toggle the search button and spinner, and found
         /// devices to add or refresh list entries.
         /// </summary>
-        private void OnBluetoothEventReceived(Context d, Intent intent)
+        private void OnBluetoothEventReceived(Context receiverContext, Intent intent)
         {
             string action = intent.Action;
 
@@ -153,11 +153,11 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
             }
             else if (action == BluetoothDevice.ActionFound)
             {
-                var e = intent.GetParcelableExtra(BluetoothDevice.ExtraDevice);
+                var extraDevice = intent.GetParcelableExtra(BluetoothDevice.ExtraDevice);
 
                 // Skips unnamed devices, devices without an address, and names that do not map to
                 // a known locator type.
-                if (!(e is BluetoothDevice bluetoothDevice)
+                if (!(extraDevice is BluetoothDevice bluetoothDevice)
                     || bluetoothDevice.Name == null
                     || bluetoothDevice.Address == null
                     || DxsDevice.GetLocatorTypeFromBluetoothName(bluetoothDevice.Name) == LocatorType.Unknown)
@@ -167,15 +167,15 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
 
                 // Stored MAC addresses are compared in upper case, so the found address is
                 // upper-cased first.
-                DxsDevice[] oldDevices = devices.Where(e => e.MacAddress == bluetoothDevice.Address.ToUpperInvariant()).ToArray();
+                DxsDevice[] oldDevices = devices.Where(device => device.MacAddress == bluetoothDevice.Address.ToUpperInvariant()).ToArray();
 
                 if (oldDevices.Length != 0)
                 {
                     // A device seen again is moved to the top by refreshing its timestamp and
                     // re-sorting, instead of being added twice.
-                    oldDevices.Apply(@as => { @as.LastUpdated = DateTime.UtcNow; });
+                    oldDevices.Apply(device => { device.LastUpdated = DateTime.UtcNow; });
 
-                    DxsDevice[] sorted = devices.OrderByDescending(by => by.LastUpdated).ToArray();
+                    DxsDevice[] sorted = devices.OrderByDescending(device => device.LastUpdated).ToArray();
                     // Cleared and refilled rather than moved item by item, so the adapter sees the
                     // whole new order.
                     devices.Clear();
@@ -240,7 +240,7 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
             Dispose();
         }
 
-        internal void OnSearchClicked(object d, EventArgs __)
+        internal void OnSearchClicked(object sender, EventArgs e)
         {
             BluetoothAdapter bluetoothAdapter = BluetoothAdapter.DefaultAdapter;
 
@@ -255,7 +255,7 @@ namespace Alrinor.GalsaTra.Locator.Dialogs
                 Intent enableBtIntent = new Intent(BluetoothAdapter.ActionRequestEnable);
                 // The request code goes to the fragment's activity result, which calls this
                 // method again once Bluetooth is on, so discovery then starts.
-                fragment.StartActivityForResult(enableBtIntent, 7003);
+                fragment.StartActivityForResult(enableBtIntent, Constants.REQUEST_ENABLE_BLUETOOTH_LOCATOR_SEARCH);
                 return;
             }
 

@@ -69,7 +69,7 @@ namespace Alrinor.GalsaTra.Locator.Dialogs.Adapter
 
             DxsChooseLocatorDialogAdapterViewHolder holder = view?.Tag as DxsChooseLocatorDialogAdapterViewHolder;
             // If there is no view to use create one
-            if (holder is default(DxsChooseLocatorDialogAdapterViewHolder))
+            if (holder is null)
             {
                 holder = new DxsChooseLocatorDialogAdapterViewHolder();
 
