@@ -142,7 +142,7 @@ namespace Bradavia.Components
     public class BradaviaMasterDetailFragment : BradaviaFragment
     {
 		private FragmentActivity m_activity;
-		private Stack<BradaviaFragment> m_FragmentStak;
+		private Stack<BradaviaFragment> m_FragmentStack;
 
 		/// <summary>
 		/// Without an activity, OpenMasterFragment and OpenDetailFragment return without doing
@@ -165,7 +165,7 @@ namespace Bradavia.Components
 		protected override void Reset()
 		{
 			base.Reset();
-			m_FragmentStak = new Stack<BradaviaFragment>();
+			m_FragmentStack = new Stack<BradaviaFragment>();
 		}
 
 		public override void OnCreate(Bundle savedInstanceState)
@@ -193,7 +193,7 @@ namespace Bradavia.Components
 			// it.
 			fragmentTransaction.Add(idContainer, fragment);
 			fragmentTransaction.Commit();
-			m_FragmentStak.Push(fragment);
+			m_FragmentStack.Push(fragment);
 		}
 
 		public void OpenDetailFragment(int idContainer, BradaviaFragment fragment)
@@ -205,7 +205,7 @@ namespace Bradavia.Components
 			fragmentTransaction.Add(idContainer, fragment);
 			fragmentTransaction.AddToBackStack(null);
 			fragmentTransaction.Commit();
-			m_FragmentStak.Push(fragment);
+			m_FragmentStack.Push(fragment);
 			PageChanged();
 		}
 
@@ -214,9 +214,9 @@ namespace Bradavia.Components
 		/// </summary>
 		private void CloseDetailFragment()
 		{
-			if (m_FragmentStak.Count > 1)
+			if (m_FragmentStack.Count > 1)
 			{
-				m_FragmentStak.Pop();
+				m_FragmentStack.Pop();
 				if (m_activity != null && m_activity.SupportFragmentManager.BackStackEntryCount > 0)
 					m_activity.SupportFragmentManager.PopBackStack();
 				PageChanged();
@@ -227,8 +227,8 @@ namespace Bradavia.Components
 		{
 			get
 			{
-				if (m_FragmentStak != null && m_FragmentStak.Count > 0)
-					return m_FragmentStak.Peek();
+				if (m_FragmentStack != null && m_FragmentStack.Count > 0)
+					return m_FragmentStack.Peek();
 				// With an empty stack the container itself stands in as the current page.
 				return this;
 			}
@@ -262,7 +262,7 @@ namespace Bradavia.Components
 		{
 			// True with exactly one fragment open, and also before the stack exists; an empty
 			// stack returns false.
-			return m_FragmentStak == null || m_FragmentStak.Count == 1;
+			return m_FragmentStack == null || m_FragmentStack.Count == 1;
 		}		
 	}
 

@@ -28,10 +28,10 @@ namespace Bradavia.Components
 				if (calculateExtraSpace)
 					totalHeight += item.MeasuredHeight;
 			}
-			ViewGroup.LayoutParams params1 = listView.LayoutParameters;
+			ViewGroup.LayoutParams layoutParams = listView.LayoutParameters;
 			// Dividers sit between rows: 5 rows with a 2 px divider add 4 * 2 = 8 px.
-			params1.Height = totalHeight + (listView.DividerHeight * Math.Max(0, adapter.Count - 1));
-			listView.LayoutParameters = params1;
+			layoutParams.Height = totalHeight + (listView.DividerHeight * Math.Max(0, adapter.Count - 1));
+			listView.LayoutParameters = layoutParams;
 			listView.RequestLayout();
 		}
 

@@ -48,7 +48,7 @@ namespace Bradavia.Components
 			m_bIsOpen = false;
 
 			Visibility = ViewStates.Gone;
-			Orientation = Android.Widget.Orientation.Horizontal;
+			Orientation = Orientation.Horizontal;
 		}
 
 		private void SetNotification(BradaviaNotificationType type)

@@ -124,13 +124,13 @@ namespace Bradavia.Components
 				// Horizontal lines span the parent's width; their height comes from m_size in
 				// OnMeasure.
 				splitter_params = new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent);
-				((MarginLayoutParams)splitter_params).SetMargins(m_margin_left, m_margin_top, m_margin_right, m_margin_bottom);
+				splitter_params.SetMargins(m_margin_left, m_margin_top, m_margin_right, m_margin_bottom);
 			}
 			else
 			{
 				// Vertical lines get m_size as their width and the full height of the parent.
 				splitter_params = new LayoutParams(m_size, LayoutParams.MatchParent);
-				((MarginLayoutParams)splitter_params).SetMargins(m_margin_left, m_margin_top, m_margin_right, m_margin_bottom);
+				splitter_params.SetMargins(m_margin_left, m_margin_top, m_margin_right, m_margin_bottom);
 			}
 			// Setting LayoutParameters here replaces any params the parent would assign, so a
 			// later AddView without params keeps these margins.

@@ -42,11 +42,11 @@ namespace Bradavia.Components.Buttons
                     m_drawable = m_context.GetDrawable(m_IconResID);
 
                 var drawable = m_context.GetDrawable(m_IconResID);
-                drawable = AndroidX.Core.Graphics.Drawable.DrawableCompat.Wrap(drawable);
+                drawable = DrawableCompat.Wrap(drawable);
                 // Mutate gives this drawable its own state, so the tint does not spread to other
                 // drawables loaded from the same resource.
                 drawable.Mutate();
-                AndroidX.Core.Graphics.Drawable.DrawableCompat.SetTint(drawable, m_SelectionColor);
+                DrawableCompat.SetTint(drawable, m_SelectionColor);
 
                 IconDrawable = drawable;
             }

@@ -123,7 +123,7 @@ namespace Bradavia.Components.Buttons
 			this.m_Title.Text = this.m_sTitle;
 		}
 
-		public void SetButtonBackground(int resurceId)
+		public void SetButtonBackground(int resourceId)
 		{
 			
 		}

@@ -132,12 +132,12 @@ namespace Bradavia.Components.Buttons
                 if (value)
                 {
                     m_Icon.ImageAlpha = 255;
-                    m_Text.SetTextColor(new Android.Graphics.Color(m_textColor));
+                    m_Text.SetTextColor(new Color(m_textColor));
                 }
                 else
                 {
                     m_Icon.ImageAlpha = 127;
-                    var color = new Android.Graphics.Color(m_textColor);
+                    var color = new Color(m_textColor);
                     // Keeps the label's RGB and only lowers its alpha, e.g. opaque black becomes
                     // half-transparent black.
                     color.A = 127;

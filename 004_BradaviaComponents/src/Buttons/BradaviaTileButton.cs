@@ -50,7 +50,7 @@ namespace Bradavia.Components.Buttons
 
         protected virtual void InitControl()
         {
-            Orientation = Android.Widget.Orientation.Vertical;
+            Orientation = Orientation.Vertical;
             SetGravity(GravityFlags.CenterHorizontal);
 
             #region Icon

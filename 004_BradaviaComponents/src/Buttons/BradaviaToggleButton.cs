@@ -66,15 +66,15 @@ namespace Bradavia.Components.Buttons
 		public virtual void AddButton(int icon)
 		{
 			int size = Resources.GetDimensionPixelSize(Resource.Dimension.bradavia_togglebutton_size);
-			ImageButton b = new ImageButton(Context);
-			b.LayoutParameters = new ViewGroup.LayoutParams(size, size);
-			b.SetAdjustViewBounds(true);
+			ImageButton button = new ImageButton(Context);
+			button.LayoutParameters = new ViewGroup.LayoutParams(size, size);
+			button.SetAdjustViewBounds(true);
 			// Padding is in raw pixels, not density-scaled.
-			b.SetPadding(19, 15, 19, 15);
-			b.SetImageResource(icon);
+			button.SetPadding(19, 15, 19, 15);
+			button.SetImageResource(icon);
 
-			b.SetOnClickListener(this);
-			m_Items.Add(b);
+			button.SetOnClickListener(this);
+			m_Items.Add(button);
 
 			// With two or more buttons the first gets the top background and the current last the
 			// bottom one; a single button keeps the default background.
@@ -84,7 +84,7 @@ namespace Bradavia.Components.Buttons
 				m_Items[m_Items.Count - 1].SetBackgroundResource(m_Resource_Bottom_Background);
 			}
 
-			this.AddView(b);
+			this.AddView(button);
 		}
 
 		public void OnClick(View view)

@@ -287,7 +287,6 @@ namespace Bradavia.Components.Dialogs
 
             // messages must hold at least one element, and each element must be a string. An empty
             // list throws when page 0 is read below, and a non-string element throws at the cast.
-            ArrayList m_Messages = messages;
             // Zero-based page index, shared by the Back and Next handlers through their closures.
             // It stays between 0 and Count - 1.
             int index = 0;
@@ -312,8 +311,8 @@ namespace Bradavia.Components.Dialogs
 
             // Page counter is one-based. For example, title "Errors" with three messages shows
             // "Errors (1/3)" on the first page.
-            dialogTitle.Text = title + " (" + (index + 1).ToString() + "/" + m_Messages.Count.ToString() + ")";
-            dialogMessage.Text = (string)m_Messages[index];
+            dialogTitle.Text = title + " (" + (index + 1).ToString() + "/" + messages.Count.ToString() + ")";
+            dialogMessage.Text = (string)messages[index];
             if (type == BradaviaDialogsType.None)
             {
                 dialogImage.Visibility = ViewStates.Gone;
@@ -338,7 +337,7 @@ namespace Bradavia.Components.Dialogs
             // The first page has nothing before it, so Back starts disabled. The handlers
             // re-enable it once index is above 0.
             dialogButton1.Enabled = false;
-            if (m_Messages.Count > 1)
+            if (messages.Count > 1)
             {
                 dialogButton1.Visibility = ViewStates.Visible;
                 dialogButton2.Visibility = ViewStates.Invisible;
@@ -346,7 +345,7 @@ namespace Bradavia.Components.Dialogs
                 dialogButton1.Text = buttonBack;
                 // With more than one message, page 0 is never the last page, so this starts as
                 // Next. It turns into Close only on the last page.
-                dialogButton3.Text = (index == m_Messages.Count - 1) ? buttonClose : buttonNext;
+                dialogButton3.Text = (index == messages.Count - 1) ? buttonClose : buttonNext;
 
                 dialogButton1.Click += (s, e) =>
                 {
@@ -354,10 +353,10 @@ namespace Bradavia.Components.Dialogs
                     // is disabled.
                     if (index > 0)
                         index--;
-                    dialogTitle.Text = title + " (" + (index + 1).ToString() + "/" + m_Messages.Count.ToString() + ")";
-                    dialogMessage.Text = (string)m_Messages[index];
+                    dialogTitle.Text = title + " (" + (index + 1).ToString() + "/" + messages.Count.ToString() + ")";
+                    dialogMessage.Text = (string)messages[index];
                     dialogButton1.Enabled = (index > 0);
-                    dialogButton3.Text = (index == m_Messages.Count - 1) ? buttonClose : buttonNext;
+                    dialogButton3.Text = (index == messages.Count - 1) ? buttonClose : buttonNext;
                 };
 
                 dialogButton3.Click += (s, e) =>
@@ -365,15 +364,15 @@ namespace Bradavia.Components.Dialogs
                     // Next and Close share the right button. Below the last page it advances. On
                     // the last page it closes the box and reports Yes, so the callback fires only
                     // after every page has been reached.
-                    if (index < m_Messages.Count - 1)
+                    if (index < messages.Count - 1)
                     {
                         index++;
-                        dialogTitle.Text = title + " (" + (index + 1).ToString() + "/" + m_Messages.Count.ToString() + ")";
-                        dialogMessage.Text = (string)m_Messages[index];
+                        dialogTitle.Text = title + " (" + (index + 1).ToString() + "/" + messages.Count.ToString() + ")";
+                        dialogMessage.Text = (string)messages[index];
                         dialogButton1.Enabled = (index > 0);
-                        dialogButton3.Text = (index == m_Messages.Count - 1) ? buttonClose : buttonNext;
+                        dialogButton3.Text = (index == messages.Count - 1) ? buttonClose : buttonNext;
                     }
-                    else if (index == m_Messages.Count - 1)
+                    else if (index == messages.Count - 1)
                     {
                         if (dialog != null)
                         {

@@ -22,8 +22,6 @@ using Android.Graphics.Drawables;
 
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 
-#region **************************************************************************
-
 namespace Bradavia.Components.Dialogs
 {
     /// <summary>
@@ -82,11 +80,11 @@ namespace Bradavia.Components.Dialogs
                 input.AllowClearText = true;
                 // Stops the soft keyboard from taking over the whole screen in landscape, so the
                 // dialog stays visible behind it.
-                input.ImeOptions = Android.Views.InputMethods.ImeAction.ImeFlagNoFullscreen;
+                input.ImeOptions = ImeAction.ImeFlagNoFullscreen;
                 input.EditorAction += (s, e) => {
                     // The Done key runs the same checks as accept, but raises no ButtonClick
                     // callback.
-                    if (e.ActionId == Android.Views.InputMethods.ImeAction.Done)
+                    if (e.ActionId == ImeAction.Done)
                     {
                         if (ValidInput(input) && inputSource.CheckNewValue(input.Text))
                         {
@@ -375,7 +373,7 @@ namespace Bradavia.Components.Dialogs
                     ((BradaviaEditDouble)inputSource).Value = ((BradaviaEditDouble)input).Value;
                 // Si no es ninguno de los anteriores, el valor es el componente base
                 else
-                    ((BradaviaEditText)inputSource).Text = ((BradaviaEditText)input).Text;
+                    inputSource.Text = input.Text;
             }
         }
 
@@ -469,6 +467,5 @@ namespace Bradavia.Components.Dialogs
 
             return input;
         }
-        #endregion
     }
 }

@@ -200,7 +200,7 @@ namespace Bradavia.Components.Dialogs
 
             protected List<BradaviaMultiProgressDialogItem> m_Items;
             protected ListView m_ListProgress;
-            protected BradaviaMultiProgressDialogTaskAdapter m_Adapater;
+            protected BradaviaMultiProgressDialogTaskAdapter m_Adapter;
 
             protected object m_ExternalParameter;
 
@@ -242,8 +242,8 @@ namespace Bradavia.Components.Dialogs
 
                     dialogTitle.Text = title;
                     m_dialogMessage.Text = message;
-                    m_Adapater = new BradaviaMultiProgressDialogTaskAdapter(context, items);
-                    m_ListProgress.Adapter = m_Adapater;
+                    m_Adapter = new BradaviaMultiProgressDialogTaskAdapter(context, items);
+                    m_ListProgress.Adapter = m_Adapter;
 
                     m_dialogButton1.Visibility = ViewStates.Invisible;
                     m_dialogButton2.Visibility = ViewStates.Invisible;
@@ -302,8 +302,8 @@ namespace Bradavia.Components.Dialogs
 
             protected override Boolean RunInBackground(params Java.Lang.String[] @params)
             {
-                if (Android.OS.Looper.MyLooper() == null)
-                    Android.OS.Looper.Prepare();
+                if (Looper.MyLooper() == null)
+                    Looper.Prepare();
                 // Unlike the waiting dialog, the caller's param is forwarded to the execute
                 // callback and later to the complete callback.
                 return m_execute(m_context, m_ExternalParameter, UpdateProgressBar, @params);
@@ -331,7 +331,7 @@ namespace Bradavia.Components.Dialogs
                         {
                             m_Items[index].State = state;
                             m_Items[index].Progress = iProgress;
-                            m_Adapater.NotifyDataSetChanged();
+                            m_Adapter.NotifyDataSetChanged();
                             // The list scrolls only when a row below the visible area is updated;
                             // rows above are not scrolled to.
                             if (index > m_ListProgress.LastVisiblePosition)

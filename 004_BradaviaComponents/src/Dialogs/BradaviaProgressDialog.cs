@@ -26,8 +26,6 @@ using Android.Views.Animations;
 
 using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
 
-#region **************************************************************************
-
 namespace Bradavia.Components.Dialogs
 {
     public class BradaviaProgressDialog
@@ -135,8 +133,8 @@ namespace Bradavia.Components.Dialogs
             {
                 // Gives the worker thread a looper, so code in execute that needs one, such as
                 // creating a Handler, does not throw.
-                if (Android.OS.Looper.MyLooper() == null)
-                    Android.OS.Looper.Prepare();
+                if (Looper.MyLooper() == null)
+                    Looper.Prepare();
                 
                 return m_execute(m_context, m_ExternalParameter, UpdateProgressBar, @params);
             }
@@ -181,6 +179,5 @@ namespace Bradavia.Components.Dialogs
             // The single empty string is passed through to execute as its params.
             task.Execute("");
         }
-        #endregion
     }
 }

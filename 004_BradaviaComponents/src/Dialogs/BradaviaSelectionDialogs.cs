@@ -157,8 +157,8 @@ namespace Bradavia.Components.Dialogs
         {
             private List<BradaviaSelectionDialogItem> m_items;
 
-            public delegate void EventHandler_SideMenuAdapterClick(View view, int position);
-            public event EventHandler_SideMenuAdapterClick OnItemClick;
+            public delegate void EventHandler_SelectionDialogAdapterClick(View view, int position);
+            public event EventHandler_SelectionDialogAdapterClick OnItemClick;
 
             public BradaviaSelectionDialogAdapter(List<BradaviaSelectionDialogItem> items)
             {
@@ -177,13 +177,13 @@ namespace Bradavia.Components.Dialogs
                     view = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.bradavia_lyt_dialog_selection_item, parent, false);
 
 
-                return new BradaviaSelectionDiaolgViewHolder(view);
+                return new BradaviaSelectionDialogViewHolder(view);
             }
 
             public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
             {
-                (holder as BradaviaSelectionDiaolgViewHolder).SetSideMenuListener(this);
-                BradaviaSelectionDiaolgViewHolder actualHolder = holder as BradaviaSelectionDiaolgViewHolder;
+                (holder as BradaviaSelectionDialogViewHolder).SetSelectionDialogListener(this);
+                BradaviaSelectionDialogViewHolder actualHolder = holder as BradaviaSelectionDialogViewHolder;
 
                 actualHolder.Image.SetImageResource(m_items[position].Image);
                 actualHolder.Caption.Text = m_items[position].Caption;
@@ -203,7 +203,7 @@ namespace Bradavia.Components.Dialogs
                 }
             }
 
-            private class BradaviaSelectionDiaolgViewHolder : RecyclerView.ViewHolder, View.IOnClickListener
+            private class BradaviaSelectionDialogViewHolder : RecyclerView.ViewHolder, View.IOnClickListener
             {
                 private IBradaviaSelectionDialogListener m_listener;
                 public View MainView
@@ -223,7 +223,7 @@ namespace Bradavia.Components.Dialogs
                     get;
                     private set;
                 }
-                public BradaviaSelectionDiaolgViewHolder(View itemView) : base(itemView)
+                public BradaviaSelectionDialogViewHolder(View itemView) : base(itemView)
                 {
                     MainView = itemView;
                     Image = itemView.FindViewById<ImageView>(Resource.Id.imageView1);
@@ -239,7 +239,7 @@ namespace Bradavia.Components.Dialogs
                         m_listener.OnClick(v, AdapterPosition);
                 }
 
-                public void SetSideMenuListener(IBradaviaSelectionDialogListener listener)
+                public void SetSelectionDialogListener(IBradaviaSelectionDialogListener listener)
                 {
                     m_listener = listener;
                 }

@@ -140,8 +140,8 @@ namespace Bradavia.Components.Dialogs
                 // The dialog image spins about its own centre, taking 800 ms per turn and
                 // repeating until the dialog is dismissed.
                 RotateAnimation rotateAnim = new RotateAnimation(0.0f, 360.0f,
-                    Android.Views.Animations.Dimension.RelativeToSelf, 0.5f,
-                        Android.Views.Animations.Dimension.RelativeToSelf, 0.5f);
+                    Dimension.RelativeToSelf, 0.5f,
+                        Dimension.RelativeToSelf, 0.5f);
 
                 //// 0.8 second rotation duration
                 rotateAnim.Duration = 800;
@@ -159,8 +159,8 @@ namespace Bradavia.Components.Dialogs
             {
                 // Gives the worker thread a looper, so that code inside the execute callback which
                 // needs one, such as creating a Handler, does not throw.
-                if (Android.OS.Looper.MyLooper() == null)
-                    Android.OS.Looper.Prepare();
+                if (Looper.MyLooper() == null)
+                    Looper.Prepare();
 
                 // No external parameter here; UpdateProgressBar is passed so that the callback can
                 // report progress from the background thread.

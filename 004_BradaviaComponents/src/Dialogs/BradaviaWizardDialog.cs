@@ -18,9 +18,9 @@ namespace Bradavia.Components.Dialogs
 	{
 		public static void Show(Context context, int style, List<BradaviaWizardDialogPage> pages)
 		{
-			AlertDialog.Builder alertDialog = new AlertDialog.Builder(context, style);
+			AlertDialog.Builder builder = new AlertDialog.Builder(context, style);
 
-			alertDialog.SetCancelable(false);
+			builder.SetCancelable(false);
 
 			// Declared before the click handlers so they can capture it; it is assigned only after
 			// Create, hence the null-conditional Dismiss calls.
@@ -109,8 +109,8 @@ namespace Bradavia.Components.Dialogs
 				indicator.SetSelection(iPageIndex);
 			};
 
-			alertDialog.SetView(viewDialog);
-			dialog = alertDialog.Create();
+			builder.SetView(viewDialog);
+			dialog = builder.Create();
 			dialog.Show();
 
 			// Window size must be set after Show, because before that the dialog window has not

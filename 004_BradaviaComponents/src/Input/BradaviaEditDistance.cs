@@ -21,8 +21,7 @@ namespace Bradavia.Components.Input
       #region protected
 
       /// <summary>
-      /// Value in this control's base unit, without the Delta offset; only the text shows the
-      /// offset added.
+      /// Unit the value is shown in and parsed from.
       /// </summary>
       private BradaviaDistanceUnits m_DType;
       private bool m_bAcceptBlankField;
@@ -228,7 +227,7 @@ namespace Bradavia.Components.Input
             }
             catch (Exception e) {
                // Exceptions are only logged; focus is left as it is.
-               Android.Util.Log.Debug("TextEdit", "ERROR: " + e.Message);
+               Log.Debug("TextEdit", "ERROR: " + e.Message);
             }
          }
       }
@@ -240,7 +239,7 @@ namespace Bradavia.Components.Input
          if (BradaviaStringConverter.IsUnitFractional(this.DistanceType)) {
             this.InputType = InputTypes.Null;
             InputMethodManager imm = (InputMethodManager)this.Context.GetSystemService (Context.InputMethodService);
-            imm.HideSoftInputFromWindow (this.WindowToken, Android.Views.InputMethods.HideSoftInputFlags.ImplicitOnly);
+            imm.HideSoftInputFromWindow (this.WindowToken, HideSoftInputFlags.ImplicitOnly);
             base.ShowKeyboardDialog();
          }
          else

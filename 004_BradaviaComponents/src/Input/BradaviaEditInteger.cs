@@ -40,7 +40,7 @@ namespace Bradavia.Components.Input
         {
         }
 
-        public BradaviaEditInteger(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+        public BradaviaEditInteger(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
         #endregion
@@ -57,7 +57,7 @@ namespace Bradavia.Components.Input
 
 			SetMaxLines(1);
 			this.Gravity = GravityFlags.CenterVertical;
-			this.InputType = Android.Text.InputTypes.ClassNumber | Android.Text.InputTypes.NumberFlagSigned;
+			this.InputType = InputTypes.ClassNumber | InputTypes.NumberFlagSigned;
 			Lenght = 25;
 		}
 
@@ -142,7 +142,7 @@ namespace Bradavia.Components.Input
         /// </summary>
         protected virtual int CalcValueBase()
 		{
-			int iValue = Bradavia.Core.Conversion.BradaviaStringConverter.StringToInt(Text);
+			int iValue = BradaviaStringConverter.StringToInt(Text);
 
             if (m_bCheckMin == true && iValue < MinValue) iValue = MinValue;
 			else if (m_bCheckMax == true && iValue > MaxValue) iValue = MaxValue;

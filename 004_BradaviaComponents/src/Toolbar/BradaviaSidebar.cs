@@ -52,7 +52,7 @@ namespace Bradavia.Components.Toolbar
                 
                 float fValue = a.GetDimension(Resource.Styleable.bradavia_sidebar_border_size, 0f);
                 m_iBorderSize = (int)fValue;
-                m_Orientation = (BradaviaSidebarOrientation)a.GetInt(Resource.Styleable.bradavia_sidebar_orientation, 0);
+                m_Orientation = (BradaviaSidebarOrientation)a.GetInt(Resource.Styleable.bradavia_sidebar_orientation, (int)BradaviaSidebarOrientation.RightToLeft);
 
                 // The TypedArray must be recycled once the values are copied out; none of them is
                 // read from it afterwards.
@@ -169,7 +169,7 @@ namespace Bradavia.Components.Toolbar
         /// Wraps the button in a RelativeLayout cell so separators can be pinned to its edges;
         /// later code relies on Button.Parent being this cell.
         /// </summary>
-        protected virtual void AddItem(BradaviaBarItem item, int iMarginLeft, int iMarginTop, int iMarginRigth, int iMarginBottom, bool bAutoAddSeparatorBottom = false)
+        protected virtual void AddItem(BradaviaBarItem item, int iMarginLeft, int iMarginTop, int iMarginRight, int iMarginBottom, bool bAutoAddSeparatorBottom = false)
         {
             if (item == null)
                 return;
@@ -189,7 +189,7 @@ namespace Bradavia.Components.Toolbar
             {
                 layButtonParams = new RelativeLayout.LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent);
             }
-            layButtonParams.SetMargins(iMarginLeft, iMarginTop, iMarginRigth, iMarginBottom);
+            layButtonParams.SetMargins(iMarginLeft, iMarginTop, iMarginRight, iMarginBottom);
             layButton.LayoutParameters = layButtonParams;
 
             layButton.SetClipChildren(true);
